@@ -1,0 +1,130 @@
+using OutlookSyncDb.Properties;
+
+namespace OutlookSyncDb.SynchronizeAnalysis
+{
+  /// <summary>
+  /// Hilfsklasse zur Aggregation eines Analyseresultates
+  /// </summary>
+  public class AnalyseResult
+  {
+    /// <summary>
+    /// All counts start at zero until the caller fills them in.
+    /// </summary>
+    public AnalyseResult()
+    {
+    }
+    #region Public Properties
+    /// <summary>
+    /// Hinzugefügte Outlook Items
+    /// </summary>
+    public int OutlookAdd
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Hinzugefügte Softphone Items
+    /// </summary>
+    public int DbAdd
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Geänderte Outlook Items
+    /// </summary>
+    public int OutlookChange
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Geänderte Softphone Items
+    /// </summary>
+    public int DbChange
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Gelöschte Outlook Items
+    /// </summary>
+    public int OutlookDelete
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Gelöschte Softphone Items
+    /// </summary>
+    public int DbDelete
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Gesamtsumme Outlook Items
+    /// </summary>
+    public int OutlookItemsCount
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Gesamtsumme Softphone Items
+    /// </summary>
+    public int DbItemsCount
+    {
+      get;
+      set;
+    }
+    /// <summary>
+    /// Synchronisationsrichtung
+    /// </summary>
+    public SyncDirection Direction
+    {
+      get;
+      set;
+    }
+    public string Profilename
+    {
+      get;
+      set;
+    }
+    #endregion
+    #region Public Methods
+    /// <summary>
+    /// Builds the summary text for the chosen direction, showing only the side or sides that
+    /// direction synchronises.
+    /// </summary>
+    public override string ToString()
+    {
+      string result = string.Empty;
+      // The same AnalyseCountResult format serves both sides, so it must take the side label as
+      // {0}, then the add, change and delete counts as {1} to {3}.
+      string outlookString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseOutlookCountDes, this.OutlookAdd, this.OutlookChange, this.OutlookDelete);
+      string dbString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseDbCountDes, this.DbAdd, this.DbChange, this.DbDelete);
+      // Both side totals are always formatted, even when the switch below leaves one of them out.
+      string outlookSumChanges = string.Format(Resources.AnalyseCountSumOutlook,this.OutlookItemsCount);
+      string dbSumChanges = string.Format(Resources.AnalyseCountSumDb, this.DbItemsCount);
+      switch (this.Direction)
+      {
+        case SyncDirection.Both:
+          // Both totals come first, followed by the per-side detail lines, Outlook before Db.
+          result = outlookSumChanges + dbSumChanges  + System.Environment.NewLine + outlookString + System.Environment.NewLine + dbString;
+          break;
+        case SyncDirection.FromOutlookToDb:
+          result = outlookSumChanges +  System.Environment.NewLine + outlookString;
+          break;
+        case SyncDirection.FromDbToOutlook:
+          result = dbSumChanges + System.Environment.NewLine + dbString;
+          break;
+        // Any other direction value yields an empty string rather than an exception.
+        default:
+          break;
+      }
+      return result;
+    }
+    #endregion
+  }
+}

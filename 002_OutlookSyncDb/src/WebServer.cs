@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Web;
+using OutlookSyncDb.Common;
+using OutlookSyncDb.Log;
+using OutlookSyncDb.Properties;
+using OutlookSyncDb.SynchronizeProfile;
+
+namespace OutlookSyncDb
+{
+    public class WebServer
+    {
+        private HttpListener listener;
+
+        public void Listen()
+        {
+            ServiceSettings serviceSettings = AppSettings.Default.ServiceSettings;
+            this.listener = new HttpListener();
+            this.listener.Prefixes.Add(serviceSettings.WebServiceUrlPrefix);
+            this.listener.Start();
+            this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object)null);
+        }
+
+        public void ShutDown()
+        {
+            this.listener.Close();
+        }
+
+        private void contextReceivedCallback(IAsyncResult asyncResult)
+        {
+            HttpListenerContext context = this.listener.EndGetContext(asyncResult);
+            this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object) null);
+            this.processRequest(context);
+        }
+
+        private void writeResponse(HttpListenerContext context, string response)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(response);
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private void runSync(HttpListenerContext context, string input)
+        {
+            if (string.IsNullOrWhiteSpace(input))
+            {
+                this.writeError(context, 400);
+            }
+            else
+            {
+                ProfileSelection fromRequestInput = ProfileSelection.GetFromRequestInput(input);
+                if (fromRequestInput == null)
+                {
+                    this.writeError(context, 404);
+                }
+                else
+                {
+                    string response = HttpResource.Feedback.Replace("#synccmd#", HttpUtility.HtmlEncode(fromRequestInput.CommandDescription));
+                    this.writeResponse(context, response);
+                    try
+                    {
+                        ProcessStartInfo startInfo = new ProcessStartInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Constants.AssemblyNameCodeBase))
+                        {
+                            Arguments = fromRequestInput.SyncArguments
+                        };
+                        using (Process process = new Process() { StartInfo = startInfo })
+                            process.Start();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogWriter.Write("Fehler bei der Synchronisation!", ex, EventIdType.WebServiceSyncError);
+                    }
+                }
+            }
+        }
+
+        private void processRequest(HttpListenerContext context)
+        {
+            switch (context.Request.HttpMethod)
+            {
+                case "GET":
+                    try
+                    {
+                        if (context.Request.QueryString.Count > 0)
+                        {
+                            this.runSync(context, HttpUtility.UrlDecode(context.Request.Url.Query.Substring(1)));
+                            break;
+                        }
+                        List<Profile> source = Profile.GetProfileList(true);
+                        IEnumerable<DisplayProfileSelection> right = source.Select<Profile, DisplayProfileSelection>((Func<Profile, DisplayProfileSelection>) (x => new DisplayProfileSelection(x)));
+                        IEnumerable<DisplayProfileSelection> groups = source.Where<Profile>((Func<Profile, bool>) (x => !string.IsNullOrWhiteSpace(x.ProfileGroup))).Select<Profile, string>((Func<Profile, string>) (x => x.ProfileGroup)).Distinct<string>().Select<string, DisplayProfileSelection>((Func<string, DisplayProfileSelection>) (x => new DisplayProfileSelection(x)));
+                        if (source.Count > 0)
+                        {
+                            IEnumerable<DisplayProfileSelection> union1 = groups.Union<DisplayProfileSelection>(right).Union<DisplayProfileSelection>((IEnumerable<DisplayProfileSelection>) new DisplayProfileSelection[1]
+                            {
+                new DisplayProfileSelection()
+                            });
+                            DisplayProfileSelection[] array = union1.OrderBy<DisplayProfileSelection, string>((Func<DisplayProfileSelection, string>)(x => x.DisplayName)).OrderByDescending<DisplayProfileSelection, SelectionKind>((Func<DisplayProfileSelection, SelectionKind>)(x => x.Kind)).ToArray<DisplayProfileSelection>();
+                            string str = string.Empty;
+                            foreach (DisplayProfileSelection displayProfileSelection in array)
+                            {
+                                string encodedName = HttpUtility.HtmlEncode(displayProfileSelection.DisplayName);
+                                switch (displayProfileSelection.Kind)
+                                {
+                                    case SelectionKind.Group:
+                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td><b>{1}</b></td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        continue;
+                                    case SelectionKind.All:
+                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input checked=\"checked\" name=\"Sync\" type=\"radio\" value=\"{0}\" /></td>\r\n\t\t\t<td><i><b>{1}</b></i></td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        continue;
+                                    default:
+                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td>{1}</td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        continue;
+                                }
+                            }
+                            this.writeResponse(context, HttpResource.RemoteFormular.Replace("#table#", str));
+                            break;
+                        }
+                        this.writeResponse(context, HttpResource.NoProfile);
+                        break;
+                    }
+                    catch (Exception ex)
+                    {
+                        LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError);
+                        break;
+                    }
+                case "POST":
+                    List<byte> byteList = new List<byte>();
+                    int num = context.Request.InputStream.ReadByte();
+                    while (num != -1)
+                    {
+                        byteList.Add((byte) num);
+                        num = context.Request.InputStream.ReadByte();
+                    }
+                    string input = HttpUtility.UrlDecode(byteList.ToArray(), Encoding.UTF8);
+                    this.runSync(context, input);
+                    break;
+            }
+        }
+
+        private void writeError(HttpListenerContext context, int statusCode)
+        {
+            try
+            {
+                string str = string.Format(HttpResource.ErrorPage, (object) statusCode);
+                byte[] bytes = Encoding.UTF8.GetBytes(str);
+                context.Response.StatusCode = statusCode;
+                context.Response.StatusDescription = str;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+            catch
+            {
+            }
+        }
+    }
+}
