@@ -1,15 +1,10 @@
-using CoreUtilities;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraSplashScreen;
-using JalverenAlgorithmen;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Contact;
 using OutlookSyncDb.Log;
-using OutlookSyncDb.Resources;
 using OutlookSyncDb.SynchronizeAnalysis;
-using OutlookSyncDb.SynchronizeLog;
 using OutlookSyncDb.SynchronizeProfile;
 using System;
 using System.Collections.Concurrent;

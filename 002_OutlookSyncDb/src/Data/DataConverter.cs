@@ -103,12 +103,12 @@ namespace OutlookSyncDb.Data
             {
                 // The picture path is handled separately: the file is written only when the
                 // contact has a picture but no stored path yet.
-                if (Convert.ToBoolean(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "HasPicture", ItemType = ItemType.olContactItem, DataType = OutlookFieldType.Boolean })))
+                if (Convert.ToBoolean(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "HasPicture", ItemType = OutlookItemType.olContactItem, DataType = OutlookFieldType.Boolean })))
                 {
-                    if (string.IsNullOrEmpty(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePath", ItemType = ItemType.olContactItem, DataType = OutlookFieldType.String }) as string))
+                    if (string.IsNullOrEmpty(outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePath", ItemType = OutlookItemType.olContactItem, DataType = OutlookFieldType.String }) as string))
                     {
                         // contact picture is available but not stored to any file -> if requested save and set field value...    
-                        var formatStringParams = relation.Transformer.Parameter as FormatStringParameter;
+                        var formatStringParams = relation.Transformer?.Parameter as FormatStringParameter;
                         if (formatStringParams != null)
                         {
                             // The file name comes from the entry id hash, so the same item maps to
@@ -123,14 +123,14 @@ namespace OutlookSyncDb.Data
                             {
                                 using (FileStream fsWriter = new FileStream(fullFileName, FileMode.Create))
                                 {
-                                    var raw = outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicture", ItemType = ItemType.olContactItem, DataType = OutlookFieldType.Binary }) as byte[];
+                                    var raw = outlookItem.GetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicture", ItemType = OutlookItemType.olContactItem, DataType = OutlookFieldType.Binary }) as byte[];
                                     // Throws when the item returns no picture bytes; the catch
                                     // below logs it like any other write failure.
                                     fsWriter.Write(raw, 0, raw.Length);
                                 }
                                 // The item only records the path after the file was written
                                 // successfully.
-                                outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = ItemType.olContactItem, DataType = OutlookFieldType.String }, fullFileName);
+                                outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = OutlookItemType.olContactItem, DataType = OutlookFieldType.String }, fullFileName);
                             }
                             catch (Exception ex)
                             {
@@ -150,7 +150,7 @@ namespace OutlookSyncDb.Data
                     {
                         // Clears a stale path entry when the contact no longer has a picture; a
                         // failure is logged, not rethrown.
-                        outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = ItemType.olContactItem, DataType = OutlookFieldType.String }, null);
+                        outlookItem.SetPropertyValue(new OutlookFieldProperties { FieldName = "ContactPicturePathEntry", ItemType = OutlookItemType.olContactItem, DataType = OutlookFieldType.String }, null);
                     }catch(Exception ex)
                     {
                         profile.LogWriter.WriteWithRef(Resources.ErrorRemoveContactPicture, ex,
@@ -232,10 +232,9 @@ namespace OutlookSyncDb.Data
             {
                 if (value != null)
                 {
-                    // Unlike the standard-field overload, this writes a plain DateTime to
-                    // MySqlDateTime columns as well.
+                    // Like the standard-field overload, MySqlDateTime columns get the wrapper.
                     if (Convert.ToDateTime(value).Year < 4500)
-                        dbValue = Convert.ToDateTime(value);
+                        dbValue = dbDataType == @"System.DateTime" ? (object)Convert.ToDateTime(value) : new MySqlDateTime(Convert.ToDateTime(value));
                 }
             }
             else if (dbDataType == @"System.TimeSpan" && value != null)
@@ -252,8 +251,8 @@ namespace OutlookSyncDb.Data
                         foreach(var item in valueKeywordArray)
                             tmpDbValue += item + ";";
                         // Drops the trailing separator: keywords {"A","B"} become "A;B". An empty
-                        // array leaves an empty string, and Remove(-1) throws.
-                        dbValue = tmpDbValue.Remove(tmpDbValue.Length - 1);
+                        // array leaves an empty string.
+                        dbValue = tmpDbValue.Length > 0 ? tmpDbValue.Remove(tmpDbValue.Length - 1) : tmpDbValue;
                     }
                     else
                     {

@@ -50,7 +50,7 @@ namespace OutlookSyncDb.Data
 
             if (!profile.Table.UseUserdefinedSqlCommand)
             {
-                if (profile.SyncProperties.Direction == SyncDirection.Bidirectional || profile.SyncProperties.Direction == SyncDirection.FromOutlookToDb)
+                if (profile.SyncProperties.Direction == SyncDirection.Both || profile.SyncProperties.Direction == SyncDirection.FromOutlookToDb)
                 {
 
                     // The temp insert is only needed when rows are created from the mail side and

@@ -12,7 +12,6 @@ using OutlookSyncDb.Data;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.SynchronizeProfile.DbConnectionProperties;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
 
 namespace OutlookSyncDb.DbWebService
@@ -111,8 +110,8 @@ namespace OutlookSyncDb.DbWebService
             #region PK
 
             if (profile.PkProperties.PrimaryKeyField != null &&
-                !profile.StdFieldRelations.Any(x => x.DbField == profile.PkProperties.PrimaryKeyField) &&
-                !profile.UserFieldRelations.Any(x => x.DbField == profile.PkProperties.PrimaryKeyField) &&
+                !profile.StdFieldRelations.Any(x => profile.PkProperties.PrimaryKeyField.Equals(x.DbField)) &&
+                !profile.UserFieldRelations.Any(x => profile.PkProperties.PrimaryKeyField.Equals(x.DbField)) &&
                 dbDr.Table.Columns.Contains(profile.PkProperties.PrimaryKeyField.Name))
             {
                 if (dbDr[profile.PkProperties.PrimaryKeyField.Name] != null &&
@@ -144,7 +143,7 @@ namespace OutlookSyncDb.DbWebService
                         }
                         dbDr[relation.DbField.Name] = value;
                         xmlWriter.WriteStartElement(relation.DbField.Name);
-                        xmlWriter.WriteAttributeString("type", GetTypeString(valueDataFormat));
+                        xmlWriter.WriteAttributeString("type", GetTypeString(valueDataFormat, profile.DbWebService.DataFormat));
                         xmlWriter.WriteValue(value);
                         xmlWriter.WriteEndElement();
                     }
@@ -174,7 +173,7 @@ namespace OutlookSyncDb.DbWebService
                         }
                         dbDr[relation.DbField.Name] = value;
                         xmlWriter.WriteStartElement(relation.DbField.Name);
-                        xmlWriter.WriteAttributeString("type", GetTypeString(valueDataFormat));
+                        xmlWriter.WriteAttributeString("type", GetTypeString(valueDataFormat, profile.DbWebService.DataFormat));
                         xmlWriter.WriteValue(value);
                         xmlWriter.WriteEndElement();
                     }
@@ -235,8 +234,11 @@ namespace OutlookSyncDb.DbWebService
             }
         }
 
-        public static string GetTypeString(ValueDataFormat dataFormat)
+        public static string GetTypeString(ValueDataFormat dataFormat, ReaderWriterDataFormat readerWriterDataFormat)
         {
+            // The JSON writer only knows the JSON types string, number and boolean.
+            if (readerWriterDataFormat == ReaderWriterDataFormat.JSON)
+                return dataFormat == ValueDataFormat.boolean ? "boolean" : dataFormat == ValueDataFormat.@string || dataFormat == ValueDataFormat.datetime ? "string" : "number";
             return dataFormat.ToString();
         }
 

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -161,6 +161,10 @@ namespace OutlookSyncDb.Log
                 case EventIdType.ResetCmdIsSet:
                 case EventIdType.ErrorReadingLastSyncState:
                 case EventIdType.ErrorExecuteGlobalAppointmentSqlCmd:
+                case EventIdType.LiveSyncMutexWarning1:
+                case EventIdType.LiveSyncMutexWarning2:
+                case EventIdType.LiveSyncUnsubscribeWarning:
+                case EventIdType.WarningRaised:
                     type = EventLogEntryType.Warning;
                     break;
 
@@ -183,6 +187,15 @@ namespace OutlookSyncDb.Log
                 case EventIdType.ErrorMigrateMgrDynDb:
                 case EventIdType.ErrorWhileCheckStateDbExists:
                 case EventIdType.ErrorMigrateStateDb:
+                case EventIdType.ErrorRisedEx:
+                case EventIdType.LiveSyncConnectionError:
+                case EventIdType.LiveSyncDequeueError:
+                case EventIdType.LiveSyncGeneralError:
+                case EventIdType.LiveSyncNoSubcriptionForConnectionError:
+                case EventIdType.LiveSyncReconnectError:
+                case EventIdType.LiveSyncRunSyncError:
+                case EventIdType.LiveSyncSubscriptionError:
+                case EventIdType.LiveSyncException:
                     type = EventLogEntryType.Error;
                     break;
 

@@ -124,7 +124,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 idOnly.Add(ItemSchema.Sensitivity);
             }
 
-            if (AnalyseProfile.EwsFolder.DefaultItemType == OutlookItemType.olJournalItem && AnalyseProfile.EwsFolder.JournalTypeFilter != OutlookJournalType.None)
+            if (AnalyseProfile.EwsFolder.DefaultItemType == OutlookItemType.olJournalItem && AnalyseProfile.EwsFolder.JournalTypeFilter != JournalTypeFlag.None)
             {
                 idOnly.Add(EwsItem.JournalTypePropertyDefinition);
             }
@@ -289,7 +289,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
                             bool isMatchingJournalTypeFilter = true;
                             // If the journal type property is missing, the item still matches.
-                            if (AnalyseProfile.EwsFolder.DefaultItemType == OutlookItemType.olJournalItem && AnalyseProfile.EwsFolder.JournalTypeFilter != OutlookJournalType.None)
+                            if (AnalyseProfile.EwsFolder.DefaultItemType == OutlookItemType.olJournalItem && AnalyseProfile.EwsFolder.JournalTypeFilter != JournalTypeFlag.None)
 								if (item.TryGetProperty(EwsItem.JournalTypePropertyDefinition, out string journalType))
 									isMatchingJournalTypeFilter = JournalType.IsMatch(AnalyseProfile.EwsFolder.JournalTypeFilter, journalType);
 

@@ -58,7 +58,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
 
             // Sensitivity is only read when the folder filter is something other than Normal, so
             // the extra property is requested just in that case.
-            if (AnalyseProfile.EwsFolder.SensitivityFilterResolved != SensitivityFilterType.Normal) {
+            if (AnalyseProfile.EwsFolder.SensitivityFilterResolved != SensitivityFilterType.None) {
                 ps.Add(ItemSchema.Sensitivity);
             }
 

@@ -102,10 +102,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             
 
-            // Only ResetSyncFlag.Irrelevant runs the normal comparison. Any other flag skips the
+            // Only ResetSyncFlag.None runs the normal comparison. Any other flag skips the
             // whole diff and goes to the reset branch below, which fills only deletion or change
             // lists and never adds.
-            if (syncResetFlag == ResetSyncFlag.Irrelevant)
+            if (syncResetFlag == ResetSyncFlag.None)
             {
                 // Items deleted on both sides are matched by their state Id. Neither side needs an
                 // action for them; their state rows are removed in the clean-up below.

@@ -8,26 +8,20 @@ using System.ComponentModel.DataAnnotations;
 
 using System.Drawing.Design;
 using System.ComponentModel;
-using TelteZa.Outlook;
 using TelteZa.Shared;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
-using TelteZa.Common;
-using TelteZa.Common.Logging;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using FirebirdSql.Data.FirebirdClient;
 using MySql.Data.MySqlClient;
-using TelteZa.Statistics;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraScheduler;
 using Fbk = FirebirdSql.Data.FirebirdClient;
 using Microsoft.Exchange.WebServices.Data;
-using TelteZa.Trace;
 
 using TelteZa;
 using OutlookSyncDb;
-using OutlookSyncDb.DB;
 using OutlookSyncDb.Common;
 
 namespace OutlookSyncDb.SynchronizeProfile
@@ -315,7 +309,7 @@ public class EncryptedTextSubstitution : TextSubstitution
 				d.Value = value;
 			}
 			else
-				this.Add(new OemField { Name = name, Value = value });
+				{ this.Add(new OemField { Name = name }); this[name] = value; }
 		}
 	}
 }

@@ -4,27 +4,21 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 
 using System.Drawing.Design;
-using TelteZa.Outlook;
 using TelteZa.Shared;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
-using TelteZa.Common;
-using TelteZa.Common.Logging;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using FirebirdSql.Data.FirebirdClient;
 using MySql.Data.MySqlClient;
-using TelteZa.Statistics;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraScheduler;
 using Fbk = FirebirdSql.Data.FirebirdClient;
 using Microsoft.Exchange.WebServices.Data;
-using TelteZa.Trace;
 using Microsoft.EntityFrameworkCore;
 
 using TelteZa;
 using OutlookSyncDb;
-using OutlookSyncDb.DB;
 using OutlookSyncDb.Common;
 
 namespace OutlookSyncDb.SynchronizeProfile

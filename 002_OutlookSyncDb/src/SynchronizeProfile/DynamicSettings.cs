@@ -14,7 +14,6 @@ using OutlookSyncDb.Log;
 using OutlookSyncDb.Common;
 using System.Drawing.Design;
 using System.Data.SqlServerCe;
-using OutlookSyncDb.ManagedDynData;
 using System.Data.SQLite;
 
 namespace OutlookSyncDb.SynchronizeProfile

@@ -188,7 +188,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// </summary>
         public override string ToString()
         {
-            if (Logon == LogonMethod.Default)
+            if (Logon == LogonMethod.OutlookDefaultLogon)
                 return "Standard";
             else if (Logon == LogonMethod.OutlookProfileLogon)
                 return OutlookProfileName;

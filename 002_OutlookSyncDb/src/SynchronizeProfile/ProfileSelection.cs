@@ -1,4 +1,4 @@
-using System.Linq;
+﻿using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace OutlookSyncDb.SynchronizeProfile
@@ -175,6 +175,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                 }
                 // These branches replace the object created from args[0]. Any Command (ResetIcs)
                 // or Option set there is lost once a target is given.
+                var first = repackInfo;
                 if (args.Length >= 3)
                 {
                     if (string.Compare(args[1], uidArg, true) == 0)
@@ -201,6 +202,12 @@ namespace OutlookSyncDb.SynchronizeProfile
                             ProfileName = args[2]
                         };
                     }
+                }
+
+                if (first != null && repackInfo != first)
+                {
+                    repackInfo.Command = first.Command;
+                    repackInfo.Option = first.Option;
                 }
 
                 if (repackInfo != null)

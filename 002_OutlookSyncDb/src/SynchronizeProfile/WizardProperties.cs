@@ -184,7 +184,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                         // linked profile's state database. getAssignedValue runs inside the LINQ
                         // to SQL predicate, so it is not translated into SQL the way the other
                         // conditions are.
-                        IQueryable<SyncItem> result = dataContext.SyncItems.Where(x => x.ProfileId == this.Profile.Uid && x.DbItemPrimaryKey == this.getAssignedValue(linkId, linkedContactProfile, SearchKind.FromLinkIdToPk));
+                        IQueryable<SyncItem> result = dataContext.SyncItems.Where(x => x.ProfileId == linkedContactProfile.Uid && x.DbItemPrimaryKey == this.getAssignedValue(linkId, linkedContactProfile, SearchKind.FromLinkIdToPk));
 
                         // Returns as soon as any linked profile has a match, and only the first
                         // row is projected.

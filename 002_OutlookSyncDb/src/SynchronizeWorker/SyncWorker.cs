@@ -1805,7 +1805,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 {
                                     // Existing Outlook items only take Normal relations. OnlyNew
                                     // relations are applied only when an item is created.
-                                    if (relation.ToOutlookBehaviour == TransmissionBehaviour.Normal)
+                                    if (relation.ToOutlookBehaviour == TransmissionBehaviour.Always)
                                         changedItem.SetPropertyValue(relation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, relation));
                                 }
                             }
@@ -1824,7 +1824,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                     dbValue = dbDr[uRelation.DbField.Name];
                                 if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
-                                    if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Normal)
+                                    if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always)
                                         changedItem.SetUserPropertyValue(uRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
                                 }
                             }
@@ -1935,7 +1935,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                     dbValue = dbDr[relation.DbField.Name];
                                 if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
-                                    if (relation.ToOutlookBehaviour == TransmissionBehaviour.Normal || relation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
+                                    if (relation.ToOutlookBehaviour == TransmissionBehaviour.Always || relation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                         outlookItem.SetPropertyValue(relation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, relation));
                                 }
                             }
@@ -1949,7 +1949,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                                 if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
-                                    if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Normal || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
+                                    if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                         outlookItem.SetUserPropertyValue(uRelation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
                                 }
                             }
@@ -2109,7 +2109,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                             // It is not written to a single occurrence.
                                             if (relation.OutlookField.FieldName == "DevExpressXmlRecurrenceInfo")
                                                 continue;
-                                            if (relation.ToOutlookBehaviour == TransmissionBehaviour.Normal || relation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
+                                            if (relation.ToOutlookBehaviour == TransmissionBehaviour.Always || relation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                                 item.SetPropertyValue(relation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, relation));
                                         }
                                     }
@@ -2121,7 +2121,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                             dbValue = dbDr[uRelation.DbField.Name];
                                         if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
                                         {
-                                            if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Normal || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
+                                            if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                                 item.SetUserPropertyValue(uRelation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
                                         }
                                     }

@@ -1,7 +1,6 @@
 using TelteZa.SharedDb;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Enums;
 using OutlookSyncDb.Log;
 using System.Data.OleDb;
 

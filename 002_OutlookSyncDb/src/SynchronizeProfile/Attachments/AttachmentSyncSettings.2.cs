@@ -3,7 +3,6 @@ using OutlookSyncDb.Common;
 using TelteZa.SharedDb;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Data;
-using OutlookSyncDb.Enums;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Xml.Serialization;
 using OutlookSyncDb.Localization;

@@ -1,7 +1,6 @@
 using System;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.Synchronize;
 using OutlookSyncDb.Common;
 using System.Xml.Schema;
 using Microsoft.Win32.TaskScheduler;

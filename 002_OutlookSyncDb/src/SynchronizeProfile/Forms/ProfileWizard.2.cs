@@ -141,7 +141,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                if (EditProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Mapi)
+                if (EditProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
                 {
                     RDOSession session = RdoConnector.GetSession(EditProfile.OutlookConnection);
                     if (RdoConnector.IsExchangeVersion2007OrHigher(session))

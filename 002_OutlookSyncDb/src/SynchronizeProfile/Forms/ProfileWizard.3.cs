@@ -405,7 +405,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             bool skipUpdating = !EditProfile.WizardProperties.ShowPage8;
             bool skipAttachments = !EditProfile.WizardProperties.ShowPage9;
 
-            if (skipDynamicProfileWizardPage || (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Normal && EditProfile.IsAlreadySynchronized))
+            if (skipDynamicProfileWizardPage || (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Single && EditProfile.IsAlreadySynchronized))
             {
                 skipDynProf = true;
             }

@@ -451,8 +451,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             // The update page is needed only when data flows into the DB (both ways or Outlook to
             // DB) and the DB side is a web service or a user-defined SQL command.
-            return ((EditProfile.DbConnectionMethod == DbConnectionMethod.WebService || (EditProfile.DbConnectionMethod == DbConnectionMethod.SQL && EditProfile.Table.UseUserdefinedSqlCommand)) &&
-               (EditProfile.SyncProperties.Direction == SyncDirection.BothWay || EditProfile.SyncProperties.Direction == SyncDirection.FromOutlookToDb));        
+            return ((EditProfile.DbConnectionMethod == DbConnectionMethod.WebService || (EditProfile.DbConnectionMethod == DbConnectionMethod.Database && EditProfile.Table.UseUserdefinedSqlCommand)) &&
+               (EditProfile.SyncProperties.Direction == SyncDirection.Both || EditProfile.SyncProperties.Direction == SyncDirection.FromOutlookToDb));        
         }
 
         private void setQuotesVisibility()
@@ -465,14 +465,14 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             // Falls back to SQL when the combo box has no DbConnectionMethod value yet, for
             // example while the value is still null during loading.
-            DbConnectionMethod connMethod = DbConnectionMethod.SQL;
+            DbConnectionMethod connMethod = DbConnectionMethod.Database;
             if (dbConnectionMethodComboBoxEdit.EditValue is DbConnectionMethod)
                 connMethod = (DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue;
             // The temp key applies only to an auto-value primary key on a plain SQL table (no
             // user-defined command) when data can flow back into the DB.
-            tempKeyLayoutControlItem.Visibility = pkIsAutoValueCheckEdit.Checked && connMethod == DbConnectionMethod.SQL && !EditProfile.Table.UseUserdefinedSqlCommand && 
+            tempKeyLayoutControlItem.Visibility = pkIsAutoValueCheckEdit.Checked && connMethod == DbConnectionMethod.Database && !EditProfile.Table.UseUserdefinedSqlCommand && 
                 EditProfile.SyncProperties.Direction != SyncDirection.FromDbToOutlook ? LayoutVisibility.Always : LayoutVisibility.Never;
-            setDummyAutoValueTabLayoutControlItem.Visibility = connMethod == DbConnectionMethod.SQL && !EditProfile.Table.UseUserdefinedSqlCommand &&
+            setDummyAutoValueTabLayoutControlItem.Visibility = connMethod == DbConnectionMethod.Database && !EditProfile.Table.UseUserdefinedSqlCommand &&
                 EditProfile.SyncProperties.Direction != SyncDirection.FromDbToOutlook ? LayoutVisibility.Always : LayoutVisibility.Never;
 
         }
@@ -488,7 +488,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         private void newConfigVisibility()
         {
             // The new-config group shows only for Jalvorio OEM fields below version 4.
-            if (EditProfile.OemFields.OemType == OemFieldsType.Jalvorio && EditProfile.OemFields.Version < 4)
+            if (EditProfile.OemFields.OemType == OemFieldsType.Wice && EditProfile.OemFields.Version < 4)
                 newConfigLayoutControlGroup.Visibility = LayoutVisibility.Always;
             else
                 newConfigLayoutControlGroup.Visibility = LayoutVisibility.Never;

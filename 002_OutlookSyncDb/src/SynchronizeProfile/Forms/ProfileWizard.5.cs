@@ -161,10 +161,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             {
                 // The SQL groups and the web service groups are shown in pairs, so exactly one
                 // pair is visible for these two methods.
-                sqlDataSourceLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.ConnectToSqlDatabase ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+                sqlDataSourceLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.Database ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                 dbWebServiceLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.WebService ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                 webserviceUpdatingLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.WebService ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-                sqlUpdatingLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.ConnectToSqlDatabase ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+                sqlUpdatingLayoutControlGroup.Visibility = ((DbConnectionMethod)dbConnectionMethodComboBoxEdit.EditValue) == DbConnectionMethod.Database ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             }
         }
 

@@ -5,19 +5,20 @@ namespace OutlookSyncDb.SynchronizeAnalysis
   /// <summary>
   /// Hilfsklasse zur Aggregation eines Analyseresultates
   /// </summary>
-  public class AnalyseResult
+  public class AnalyseDisplayResult
   {
     /// <summary>
     /// All counts start at zero until the caller fills them in.
     /// </summary>
-    public AnalyseResult()
+    public AnalyseDisplayResult(string profilename)
     {
+      this.Profilename = profilename;
     }
     #region Public Properties
     /// <summary>
     /// Hinzugefügte Outlook Items
     /// </summary>
-    public int OutlookAdd
+    public int AddOutlook
     {
       get;
       set;
@@ -25,7 +26,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Hinzugefügte Softphone Items
     /// </summary>
-    public int DbAdd
+    public int AddDb
     {
       get;
       set;
@@ -33,7 +34,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Geänderte Outlook Items
     /// </summary>
-    public int OutlookChange
+    public int ChangeOutlook
     {
       get;
       set;
@@ -41,7 +42,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Geänderte Softphone Items
     /// </summary>
-    public int DbChange
+    public int ChangeDb
     {
       get;
       set;
@@ -49,7 +50,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Gelöschte Outlook Items
     /// </summary>
-    public int OutlookDelete
+    public int DeleteOutlook
     {
       get;
       set;
@@ -57,7 +58,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Gelöschte Softphone Items
     /// </summary>
-    public int DbDelete
+    public int DeleteDb
     {
       get;
       set;
@@ -65,7 +66,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
     /// <summary>
     /// Gesamtsumme Outlook Items
     /// </summary>
-    public int OutlookItemsCount
+    public string OutlookItemsCount
     {
       get;
       set;
@@ -91,6 +92,13 @@ namespace OutlookSyncDb.SynchronizeAnalysis
       get;
       set;
     }
+    public int DbAddModifiedOccurrencesCount { get; set; }
+    public int DbChangedModifiedOccurrencesCount { get; set; }
+    public int DbDeletedOccurrencesCount { get; set; }
+    public int DbResetedOccurrencesCount { get; set; }
+    public int OutlookModifiedOccurrencesCount { get; set; }
+    public int OutlookDeletedOccurrencesCount { get; set; }
+    public int OutlookResetRecurrenceCount { get; set; }
     #endregion
     #region Public Methods
     /// <summary>
@@ -102,8 +110,8 @@ namespace OutlookSyncDb.SynchronizeAnalysis
       string result = string.Empty;
       // The same AnalyseCountResult format serves both sides, so it must take the side label as
       // {0}, then the add, change and delete counts as {1} to {3}.
-      string outlookString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseOutlookCountDes, this.OutlookAdd, this.OutlookChange, this.OutlookDelete);
-      string dbString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseDbCountDes, this.DbAdd, this.DbChange, this.DbDelete);
+      string outlookString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseOutlookCountDes, this.AddOutlook, this.ChangeOutlook, this.DeleteOutlook);
+      string dbString = string.Format(Resources.AnalyseCountResult, Resources.AnalyseDbCountDes, this.AddDb, this.ChangeDb, this.DeleteDb);
       // Both side totals are always formatted, even when the switch below leaves one of them out.
       string outlookSumChanges = string.Format(Resources.AnalyseCountSumOutlook,this.OutlookItemsCount);
       string dbSumChanges = string.Format(Resources.AnalyseCountSumDb, this.DbItemsCount);

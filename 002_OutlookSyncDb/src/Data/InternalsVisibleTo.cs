@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests reach the internal SQL builder and transformers.
+[assembly: InternalsVisibleTo("OutlookSyncDb.Tests")]

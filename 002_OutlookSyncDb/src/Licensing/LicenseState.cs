@@ -1,0 +1,10 @@
+namespace OutlookSyncDb.Licensing
+{
+    public enum LicenseState
+    {
+        Valid,
+        Invalid,
+        Evaluation,
+        EvaluationExpired
+    }
+}
