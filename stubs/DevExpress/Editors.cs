@@ -175,7 +175,7 @@ namespace DevExpress.XtraEditors
             buttonPanel.Controls.Clear();
             foreach (var b in p.Buttons.Where(ShowsButton))
             {
-                var btn = new Button { Text = b.DisplayText, Enabled = b.Enabled && !p.ReadOnly, Margin = Padding.Empty, Tag = b, FlatStyle = FlatStyle.System };
+                var btn = new Button { Text = b.DisplayText, Enabled = b.Enabled && !p.ReadOnly, Margin = Padding.Empty, Padding = Padding.Empty, Tag = b, FlatStyle = FlatStyle.Flat };
                 btn.Image = b.ImageOptions.Image ?? Utils.ImageCollection.GetImage(b.ImageOptions.ImageList, b.ImageOptions.ImageIndex);
                 if (btn.Image != null) btn.Text = "";
                 btn.Size = new Size(b.Width > 0 ? b.Width : Math.Max(22, TextRenderer.MeasureText(btn.Text, btn.Font).Width + 8), 20);

@@ -118,9 +118,10 @@ namespace DevExpress.XtraEditors
             set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); }
         }
 
+        /// <summary>The shown text (tags removed when AllowHtmlString).</summary>
         public override string Text
         {
-            get => rawText;
+            get => base.Text;
             set
             {
                 rawText = value ?? "";

@@ -97,7 +97,6 @@ namespace MailboxStore
                     }
                     if (folder.ChangeNumber == last)
                         continue;
-                    seen[folder.Id] = folder.ChangeNumber;
                     var changes = new List<KeyValuePair<long, StoreChange>>();
                     foreach (var item in folder.Items)
                     {
@@ -108,6 +107,7 @@ namespace MailboxStore
                     }
                     foreach (var t in folder.Tombstones.Where(t => t.ChangeNumber > last))
                         changes.Add(new KeyValuePair<long, StoreChange>(t.ChangeNumber, change(StoreChangeKind.Deleted, folder, t.Id)));
+                    seen[folder.Id] = folder.ChangeNumber;
                     foreach (var c in changes.OrderBy(c => c.Key))
                         Changed?.Invoke(this, c.Value);
                 }

@@ -38,7 +38,7 @@ namespace OutlookSyncDb.Common
                 ImageCodecInfo[] info = ImageCodecInfo.GetImageEncoders();
                 EncoderParameters encoderParameters = new EncoderParameters(1);
                 encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, 100L);
-                thumb.Save(filePath, info[1], encoderParameters);
+                thumb.Save(filePath, System.Array.Find(info, x => x.FormatID == ImageFormat.Jpeg.Guid), encoderParameters);
             }
         }
 
@@ -48,7 +48,7 @@ namespace OutlookSyncDb.Common
             var result = fileName;
             if (result.StartsWith("\""))
             {
-                result = Regex.Match(result, "(?<=\").+(?=\"\\.)").Value;
+                result = result.Replace("\"", string.Empty);
             }
 
             //Entferne alle Zeichen, die für den Dateinamen nicht zugelässig sind

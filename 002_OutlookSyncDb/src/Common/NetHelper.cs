@@ -93,7 +93,7 @@ namespace OutlookSyncDb.Common
                 return true;
             }
 
-            if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
+            if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors)
             {
                 if (chain != null && chain.ChainStatus != null)
                 {

@@ -101,7 +101,7 @@ namespace OutlookSyncDb.Data
                         if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == 5)
                         {
                             if(dbColumn.DataType.FullName == @"System.String")
-                                insertValues.Add($"'{((ConstantStringParameter) relation.Transformer.Parameter).Value}'");
+                                insertValues.Add($"'{((ConstantStringParameter) relation.Transformer.Parameter).Value?.Replace("'", "''")}'");
                             else
                                 insertValues.Add($"{((ConstantStringParameter)relation.Transformer.Parameter).Value}");
                         }
@@ -125,7 +125,7 @@ namespace OutlookSyncDb.Data
                         if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == 5)
                         {
                             if (dbColumn.DataType.FullName == @"System.String")
-                                insertValues.Add($"'{((ConstantStringParameter)relation.Transformer.Parameter).Value}'");
+                                insertValues.Add($"'{((ConstantStringParameter)relation.Transformer.Parameter).Value?.Replace("'", "''")}'");
                             else
                                 insertValues.Add($"{((ConstantStringParameter)relation.Transformer.Parameter).Value}");
                         }

@@ -50,7 +50,7 @@ namespace OutlookSyncDb.Outlook
 
     public enum StoreKind { skUnknown = 0, skPstAnsi = 1, skPstUnicode = 2, skPrimaryExchangeMailbox = 3, skDelegateExchangeMailbox = 4, skPublicFolders = 5 }
 
-    public enum DefaultFolderType { Calendar = 9, Contacts = 10, Journal = 11, Notes = 12, Task = 13 }
+    public enum DefaultFolderType { Calendar, Contacts, Journal, Notes, Task }
 
     public static class DefaultFolderTypeHelpers
     {

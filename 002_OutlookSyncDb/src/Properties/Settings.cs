@@ -170,7 +170,7 @@ namespace OutlookSyncDb.Properties
         public bool PreviousSettingsUpgraded { get { return (bool)this["PreviousSettingsUpgraded"]; } set { this["PreviousSettingsUpgraded"] = value; } }
 
         [UserScopedSetting]
-        [DefaultSettingValue("@")]
+        [DefaultSettingValue("p")]
         public string ParameterPrefix { get { return (string)this["ParameterPrefix"]; } set { this["ParameterPrefix"] = value; } }
 
         [UserScopedSetting]

@@ -1,4 +1,3 @@
-#if DATA_LAYER_TESTS // defined by the test project once the data layer (issue [H]) is in the program build
 using System;
 using System.Data;
 using System.IO;
@@ -128,4 +127,3 @@ namespace OutlookSyncDb.Tests.Data
         }
     }
 }
-#endif

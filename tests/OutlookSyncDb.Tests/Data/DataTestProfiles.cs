@@ -1,4 +1,3 @@
-#if DATA_LAYER_TESTS // defined by the test project once the data layer (issue [H]) is in the program build
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -69,7 +68,7 @@ namespace OutlookSyncDb.Tests.Data
             {
                 UserRelation("LastName"),
                 UserRelation("FirstName"),
-                UserRelation("Source", Transformer(TransformerFactory.ConstantStringIndex, new ConstantStringParameter { Value = "Outlook" }))
+                UserRelation("Source", Transformer(TransformerFactory.ConstantStringIndex, new ConstantStringParameter { Value = "Outlook's" }))
             };
             return profile;
         }
@@ -144,4 +143,3 @@ namespace OutlookSyncDb.Tests.Data
         }
     }
 }
-#endif

@@ -1,4 +1,3 @@
-#if DATA_LAYER_TESTS // defined by the test project once the data layer (issue [H]) is in the program build
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -108,4 +107,3 @@ namespace OutlookSyncDb.Tests.Data
         }
     }
 }
-#endif

@@ -1,4 +1,3 @@
-#if DATA_LAYER_TESTS // defined by the test project once the data layer (issue [H]) is in the program build
 using System.Data.SQLite;
 using System.Linq;
 using TelteZa.SharedDb;
@@ -37,4 +36,3 @@ namespace OutlookSyncDb.Tests.Data
         }
     }
 }
-#endif

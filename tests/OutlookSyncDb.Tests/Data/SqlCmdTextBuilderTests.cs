@@ -1,4 +1,3 @@
-#if DATA_LAYER_TESTS // defined by the test project once the data layer (issue [H]) is in the program build
 using System.Collections.Generic;
 using System.Data.SQLite;
 using MySql.Data.MySqlClient;
@@ -50,12 +49,12 @@ namespace OutlookSyncDb.Tests.Data
                 var profile = ContactsProfile(SqliteProvider);
                 var builder = new SqlCmdTextBuilder(profile, Schema(adapter));
 
-                // NOT NULL columns get a default or the constant of their transformer.
-                Assert.Equal($"INSERT INTO [contacts] ([TempKey],[LastName],[Source]) VALUES ('{profile.TempText}','','Outlook')", builder.InsertTempCmdText);
+                // NOT NULL columns get a default or the constant of their transformer (quoted).
+                Assert.Equal($"INSERT INTO [contacts] ([TempKey],[LastName],[Source]) VALUES ('{profile.TempText}','','Outlook''s')", builder.InsertTempCmdText);
                 Assert.Equal(1, Execute(connection, builder.InsertTempCmdText));
                 var rows = Query(connection, adapter, builder.SelectTempCmdText);
                 Assert.Single(rows.Rows);
-                Assert.Equal("Outlook", rows.Rows[0]["Source"]);
+                Assert.Equal("Outlook's", rows.Rows[0]["Source"]);
 
                 Assert.Equal(1, Execute(connection, builder.DeleteCmdText, new SQLiteParameter(builder.PkParameterName, rows.Rows[0]["Id"])));
                 Assert.Equal(0, Execute(connection, builder.DeleteTempCmdText));
@@ -142,4 +141,3 @@ namespace OutlookSyncDb.Tests.Data
         }
     }
 }
-#endif

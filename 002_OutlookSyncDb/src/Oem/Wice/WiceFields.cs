@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Localization;
 using OutlookSyncDb.SynchronizeProfile;
 
@@ -24,6 +26,19 @@ namespace OutlookSyncDb.Oem.Wice
 
         [LocalizedDescription("WiceFields_UserIdentifier")]
         public string UserIdentifier { get { return this["UserIdentifier"]; } set { this["UserIdentifier"] = value; } }
+
+        /// <summary>
+        /// Art der Items, die das Profil abgleicht (Eintrag "ItemType"); null, wenn nicht gesetzt.
+        /// </summary>
+        public OutlookItemType? ItemType
+        {
+            get
+            {
+                OutlookItemType type;
+                return Enum.TryParse(this["ItemType"], out type) ? type : (OutlookItemType?)null;
+            }
+            set { this["ItemType"] = value.HasValue ? value.Value.ToString() : null; }
+        }
 
         [LocalizedDescription("WiceFields_Password")]
         [PasswordPropertyText(true)]

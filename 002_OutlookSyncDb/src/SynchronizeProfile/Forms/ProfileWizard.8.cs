@@ -41,7 +41,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
                 // Bestimme die neue Konfiguraiotn
 
-                OutlookSyncDb.Outlook.OutlookItemType? outlookItemType = EditProfile.OemFields.GetSpezialized<Oem.Jalvorio.JalvorioFields>()?.ItemType;
+                OutlookSyncDb.Outlook.OutlookItemType? outlookItemType = EditProfile.OemFields.GetSpezialized<Oem.Wice.WiceFields>()?.ItemType;
                 if (outlookItemType != null)
                 {
                     switch (outlookItemType)
