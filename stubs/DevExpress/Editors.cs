@@ -178,7 +178,8 @@ namespace DevExpress.XtraEditors
                 var btn = new Button { Text = b.DisplayText, Enabled = b.Enabled && !p.ReadOnly, Margin = Padding.Empty, Padding = Padding.Empty, Tag = b, FlatStyle = FlatStyle.Flat };
                 btn.Image = b.ImageOptions.Image ?? Utils.ImageCollection.GetImage(b.ImageOptions.ImageList, b.ImageOptions.ImageIndex);
                 if (btn.Image != null) btn.Text = "";
-                btn.Size = new Size(b.Width > 0 ? b.Width : Math.Max(22, TextRenderer.MeasureText(btn.Text, btn.Font).Width + 8), 20);
+                btn.Size = new Size(b.Width > 0 ? b.Width : Math.Max(24, TextRenderer.MeasureText(btn.Text, btn.Font).Width + 10), Math.Max(Height, 20));
+                btn.Font = new Font(Font.FontFamily, 7f);
                 btn.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) OnButtonPressed(b); };
                 btn.Click += (s, e) => PerformClick(b);
                 buttonPanel.Controls.Add(btn);

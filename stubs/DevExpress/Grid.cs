@@ -378,6 +378,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 col.Tag = c;
                 col.Name = c.Name ?? c.FieldName;
                 col.Visible = true;
+                col.ReadOnly = true; // cells are edited by the column editors only
                 if (c.Width > 0) col.Width = c.Width;
                 col.AutoSizeMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
                 if (c.AppearanceCell.Options.UseFont && c.AppearanceCell.Font != null) col.DefaultCellStyle.Font = c.AppearanceCell.Font;

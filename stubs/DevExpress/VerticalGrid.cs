@@ -33,7 +33,7 @@ namespace DevExpress.XtraVerticalGrid
         readonly InplaceEditorHost host;
         readonly List<BaseRow> shownRows = new List<BaseRow>();
         BaseRow focused;
-        bool refreshing;
+        bool refreshing, refreshPending;
 
         public PropertyGridControl()
         {
@@ -42,7 +42,7 @@ namespace DevExpress.XtraVerticalGrid
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, ColumnHeadersVisible = false,
                 EditMode = DataGridViewEditMode.EditProgrammatically, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-                BackgroundColor = SystemColors.Window, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
+                BackgroundColor = SystemColors.Window, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, ReadOnly = true
             };
             grid.Columns.Add("caption", "");
             grid.Columns.Add("value", "");
@@ -117,9 +117,9 @@ namespace DevExpress.XtraVerticalGrid
         }
 
         public void CloseEditor() => host.Close(true);
-        public override void Refresh() { RefreshRows(); base.Refresh(); }
+        public override void Refresh() { RefreshNow(); base.Refresh(); }
         public void BeginInit() { }
-        public void EndInit() => RefreshRows();
+        public void EndInit() => RefreshNow();
 
         void MoveToValue()
         {
@@ -135,8 +135,16 @@ namespace DevExpress.XtraVerticalGrid
             }
         }
 
-        /// <summary>Shows the visible rows again with the current values.</summary>
+        /// <summary>Shows the visible rows again with the current values (after the current event, once).</summary>
         internal void RefreshRows()
+        {
+            if (!IsHandleCreated) { RefreshNow(); return; }
+            if (refreshPending) return;
+            refreshPending = true;
+            BeginInvoke((Action)(() => { refreshPending = false; RefreshNow(); }));
+        }
+
+        void RefreshNow()
         {
             if (refreshing) return;
             refreshing = true;
@@ -144,13 +152,13 @@ namespace DevExpress.XtraVerticalGrid
             {
                 host.Close(false);
                 foreach (var r in Flatten(Rows)) r.Grid = this;
-                var cell = grid.CurrentCell;
+                int column = Math.Max(grid.CurrentCell?.ColumnIndex ?? 1, 0);
                 var keep = focused;
                 shownRows.Clear();
                 grid.Rows.Clear();
                 AddRows(Rows, 0, true);
                 int i = shownRows.IndexOf(keep);
-                if (i >= 0) grid.CurrentCell = grid[cell?.ColumnIndex ?? 1, i];
+                if (i >= 0) grid.CurrentCell = grid[column, i];
             }
             finally { refreshing = false; }
         }
