@@ -195,7 +195,6 @@ namespace DevExpress.XtraBars
         }
 
         public void ShowPopup(Point screenPoint) => BuildMenu().Show(screenPoint);
-        public void HidePopup() => menu?.Close();
     }
 }
 
@@ -217,8 +216,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPageGroup : Component
     {
-        public RibbonPageGroup() { }
-        public RibbonPageGroup(string text) { Text = text; }
         public string Name { get; set; }
         public string Text { get; set; } = "";
         public bool ShowCaptionButton { get; set; } = true;
@@ -227,8 +224,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPage : Component
     {
-        public RibbonPage() { }
-        public RibbonPage(string text) { Text = text; }
         public string Name { get; set; }
         public string Text { get; set; } = "";
         public bool Visible { get; set; } = true;

@@ -76,7 +76,6 @@ namespace DevExpress.XtraEditors
         {
             OnEditValueChanged();
             EditValueChanged?.Invoke(this, EventArgs.Empty);
-            properties.RaiseEditValueChanged(this);
             OnTextChanged(EventArgs.Empty);
         }
 
@@ -127,7 +126,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Box?.Focus(); }
-        public void SelectAll() => Box.SelectAll();
+        internal void CaretToEnd() => Box.Select(Box.TextLength, 0);
     }
 
     public class MemoEdit : TextEdit
@@ -207,11 +206,7 @@ namespace DevExpress.XtraEditors
     {
         protected override RepositoryItem CreateProperties() => new RepositoryItemSpinEdit();
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
-        public decimal Value
-        {
-            get => decimal.TryParse(Convert.ToString(EditValue), out var d) ? d : 0m;
-            set => EditValue = value;
-        }
+        decimal Value => decimal.TryParse(Convert.ToString(EditValue), out var d) ? d : 0m;
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
@@ -257,7 +252,6 @@ namespace DevExpress.XtraEditors
             {
                 SetValueFromUser(ItemValue(Combo.SelectedItem));
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-                OnSelectedIndexChanged();
                 SelectedValueChanged?.Invoke(this, EventArgs.Empty);
             };
             Combo.TextUpdate += (s, e) => SetValueFromUser(Combo.Text);
@@ -277,7 +271,6 @@ namespace DevExpress.XtraEditors
         protected virtual void OnDropDown() { }
         protected abstract IList DisplayItems();
         protected virtual int DropDownRows => 7;
-        protected virtual void OnSelectedIndexChanged() { }
 
         protected override void ApplyProperties()
         {
@@ -313,8 +306,6 @@ namespace DevExpress.XtraEditors
             get => Combo.SelectedItem;
             set => EditValue = ItemValue(value);
         }
-
-        public void ShowPopup() => Combo.DroppedDown = true;
     }
 
     /// <summary>A drop-down list or editable combo box; the EditValue is the item (or the typed text).</summary>
@@ -324,7 +315,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
         protected override IList DisplayItems() => Properties.ItemsCore;
         protected override int DropDownRows => Properties.DropDownRows;
-        protected override void OnSelectedIndexChanged() => Properties.RaiseSelectedIndexChanged(this);
     }
 
     /// <summary>A drop-down list of ImageComboBoxItems; shows the Description, the EditValue is the item's Value.</summary>
@@ -360,8 +350,6 @@ namespace DevExpress.XtraEditors
             base.ApplyProperties();
             if (Combo != null) Combo.DropDownStyle = ComboBoxStyle.DropDownList;
         }
-
-        public object GetSelectedDataRow() => (Combo.SelectedItem as LookUpRow)?.Row;
 
         sealed class LookUpRow
         {
@@ -461,12 +449,6 @@ namespace DevExpress.XtraEditors
         {
             get => EditValue is bool b && b;
             set => EditValue = value;
-        }
-
-        public CheckState CheckState
-        {
-            get => box.CheckState;
-            set => Checked = value == CheckState.Checked;
         }
 
         protected override void ApplyProperties()

@@ -25,8 +25,6 @@ namespace DevExpress.XtraEditors
     public static class XtraMessageBox
     {
         public static DialogResult Show(string text) => MessageBox.Show(text);
-        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
     }
@@ -147,19 +145,24 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public IStyleController StyleController { get; set; }
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         public IStyleController StyleController { get; set; }
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
     }
 
     public class NavigatorButton

@@ -87,9 +87,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItem
     {
-        public ImageComboBoxItem() { }
         public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
-        public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
         public string Description { get; set; }
         public object Value { get; set; }
         public int ImageIndex { get; set; } = -1;
@@ -138,10 +136,10 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
-            : this(fieldName, caption) { Width = width; FormatType = formatType; FormatString = formatString; Visible = visible; Alignment = alignment; }
+        {
+            FieldName = fieldName; Caption = caption; Width = width; FormatType = formatType; FormatString = formatString; Visible = visible; Alignment = alignment;
+        }
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
@@ -159,11 +157,9 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
     public class MaskProperties
     {
         public string EditMask { get; set; } = "";
-        public MaskType MaskType { get; set; }
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
@@ -177,7 +173,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         bool readOnly;
         public event EventHandler PropertiesChanged;
-        public event EventHandler EditValueChanged;
         public string Name { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -189,7 +184,6 @@ namespace DevExpress.XtraEditors.Repository
         public void EndInit() => OnPropertiesChanged();
 
         protected internal void OnPropertiesChanged() => PropertiesChanged?.Invoke(this, EventArgs.Empty);
-        internal void RaiseEditValueChanged(object editor) => EditValueChanged?.Invoke(editor, EventArgs.Empty);
 
         /// <summary>A new editor control that uses these settings (for in-place editing).</summary>
         public virtual BaseEdit CreateEditor() { var e = new TextEdit(); e.AssignProperties(this); return e; }
@@ -268,8 +262,6 @@ namespace DevExpress.XtraEditors.Repository
         protected internal virtual ComboBoxItemCollection ItemsCore => items;
         public int DropDownRows { get; set; } = 7;
         public bool ImmediatePopup { get; set; }
-        public event EventHandler SelectedIndexChanged;
-        internal void RaiseSelectedIndexChanged(object editor) => SelectedIndexChanged?.Invoke(editor, EventArgs.Empty);
         public override BaseEdit CreateEditor() { var e = new ComboBoxEdit(); e.AssignProperties(this); return e; }
     }
 

@@ -70,7 +70,6 @@ namespace DevExpress.XtraGrid
     {
         public string Name { get; set; }
         public GridColumn Column { get; set; }
-        public bool ApplyToRow { get; set; }
         public FormatConditionRuleValue Rule { get; set; }
     }
 
@@ -213,7 +212,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         int focusedRow = -1;
 
         public GridView() { Columns = new GridColumnCollection(this); }
-        public GridView(GridControl control) : this() { GridControl = control; }
 
         public GridColumnCollection Columns { get; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
@@ -233,7 +231,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public BaseEdit ActiveEditor => host?.ActiveEditor;
         public int FocusedRowHandle => grid?.CurrentCell?.RowIndex ?? -1;
-        public int RowCount => grid?.RowCount ?? 0;
 
         public GridColumn FocusedColumn
         {
@@ -292,10 +289,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         PropertyDescriptor Descriptor(object row, string field) =>
             row == null || string.IsNullOrEmpty(field) ? null : TypeDescriptor.GetProperties(row).Find(field, true);
 
-        public object GetRow(int rowHandle) => grid != null && rowHandle >= 0 && rowHandle < grid.RowCount ? grid.Rows[rowHandle].DataBoundItem : null;
+        internal object GetRow(int rowHandle) => grid != null && rowHandle >= 0 && rowHandle < grid.RowCount ? grid.Rows[rowHandle].DataBoundItem : null;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public object GetRowCellValue(int rowHandle, GridColumn column) => column == null ? null : Descriptor(GetRow(rowHandle), column.FieldName)?.GetValue(GetRow(rowHandle));
-        public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
+        internal object GetRowCellValue(int rowHandle, GridColumn column) => column == null ? null : Descriptor(GetRow(rowHandle), column.FieldName)?.GetValue(GetRow(rowHandle));
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -322,20 +318,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>Opens the focused cell's editor.</summary>
-        public bool ShowEditor() => host?.Show() ?? false;
+        bool ShowEditor() => host?.Show() ?? false;
 
         public void ShowEditorByKey(KeyEventArgs e) => host?.Show(e.KeyCode);
 
         /// <summary>Writes the active editor's value to its cell and closes the editor.</summary>
         public void CloseEditor() => host?.Close(true);
-        public void HideEditor() => host?.Close(false);
 
         public void RefreshRow(int rowHandle)
         {
             if (grid != null && rowHandle >= 0 && rowHandle < grid.RowCount) grid.InvalidateRow(rowHandle);
         }
 
-        public void RefreshData() => GridControl?.RefreshDataSource();
 
         /// <summary>Removes the selected rows (the focused row when none is selected) from the data source.</summary>
         public void DeleteSelectedRows()
@@ -410,22 +404,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (fc.Appearance.Options.UseForeColor) e.CellStyle.ForeColor = fc.Appearance.ForeColor;
                 }
             foreach (var rule in FormatRules)
-                if (rule.Rule != null && rule.Column != null && (rule.ApplyToRow || rule.Column == c) && rule.Rule.Condition == FormatCondition.Equal
+                if (rule.Rule != null && rule.Column != null && rule.Column == c && rule.Rule.Condition == FormatCondition.Equal
                     && Convert.ToString(field(rule.Column.FieldName)) == Convert.ToString(rule.Rule.Value1))
                 {
                     if (rule.Rule.Appearance.Options.UseFont && rule.Rule.Appearance.Font != null) e.CellStyle.Font = rule.Rule.Appearance.Font;
                     if (rule.Rule.Appearance.Options.UseForeColor) e.CellStyle.ForeColor = rule.Rule.Appearance.ForeColor;
                 }
-        }
-    }
-
-    namespace ViewInfo
-    {
-        /// <summary>Where a point of a GridView lies (row and column).</summary>
-        public class GridHitInfo
-        {
-            public int RowHandle { get; set; } = -1;
-            public GridColumn Column { get; set; }
         }
     }
 }
@@ -460,7 +444,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnFilterMode FilterMode { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnGroupInterval GroupInterval { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
 
         void Changed() => View?.BuildColumns();
     }
@@ -470,8 +453,7 @@ namespace DevExpress.XtraGrid.Columns
         readonly GridView view;
         internal GridColumnCollection(GridView view) { this.view = view; }
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Items.Add(Own(c)); view.BuildColumns(); }
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
+        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
         GridColumn Own(GridColumn c) { c.View = view; return c; }
         protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, Own(item)); view.BuildColumns(); }
         protected override void RemoveItem(int index) { this[index].View = null; base.RemoveItem(index); view.BuildColumns(); }
@@ -480,7 +462,7 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfo
     {
-        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; column.SortOrder = sortOrder; }
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
         public GridColumn Column { get; }
         public ColumnSortOrder SortOrder { get; }
     }

@@ -54,7 +54,7 @@ namespace DevExpress.XtraEditors.Internal
             editor.BringToFront();
             editor.Focus();
             if (editor is CheckEdit ce && key == Keys.None && typed == '\0') ce.Checked = !ce.Checked;
-            else if (editor is TextEdit te && typed != '\0' && !char.IsControl(typed)) te.EditValue = typed.ToString();
+            else if (editor is TextEdit te && typed != '\0' && !char.IsControl(typed)) { te.EditValue = typed.ToString(); te.CaretToEnd(); }
             else if (key == Keys.Delete) editor.EditValue = null;
             return true;
         }

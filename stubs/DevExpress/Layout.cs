@@ -126,15 +126,12 @@ namespace DevExpress.XtraLayout
             {
                 var g = pages.FirstOrDefault(p => p.Value == Tabs.SelectedTab).Key;
                 if (g == null || g == selected) return;
-                var old = selected;
                 selected = g;
-                SelectedPageChanged?.Invoke(this, new LayoutTabPageChangedEventArgs(old, g));
                 g.RaiseShown();
             };
         }
 
         public TabbedGroupsCollection TabPages { get; }
-        public event LayoutTabPageChangedEventHandler SelectedPageChanged;
 
         public LayoutControlGroup SelectedTabPage
         {
@@ -170,14 +167,6 @@ namespace DevExpress.XtraLayout
         }
     }
 
-    public class LayoutTabPageChangedEventArgs : EventArgs
-    {
-        public LayoutTabPageChangedEventArgs(LayoutControlGroup prevPage, LayoutControlGroup page) { PrevPage = prevPage; Page = page; }
-        public LayoutControlGroup PrevPage { get; }
-        public LayoutControlGroup Page { get; }
-    }
-    public delegate void LayoutTabPageChangedEventHandler(object sender, LayoutTabPageChangedEventArgs e);
-
     /// <summary>Places the controls of the items of Root (see the file comment).</summary>
     public class LayoutControl : Panel, ISupportInitialize, IStyleController
     {
@@ -202,7 +191,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Places every item's control; the controls of hidden items are hidden.</summary>
-        public void Arrange()
+        void Arrange()
         {
             if (root == null || arranging) return;
             arranging = true;
@@ -279,7 +268,7 @@ namespace DevExpress.XtraLayout
             return n;
         }
 
-        int GroupHeader(LayoutControlGroup g) => g != root && g.GroupBordersVisible && g.TextVisible && g.Text.Length > 0 ? CaptionHeight + Gap : 0;
+        int GroupHeader(LayoutControlGroup g) => g != root && g.Parent != null && g.GroupBordersVisible && g.TextVisible && g.Text.Length > 0 ? CaptionHeight + Gap : 0;
 
         /// <summary>Cuts the nodes into bands by horizontal lines (rows), else by vertical lines (columns).</summary>
         Node Split(List<Node> nodes)

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress namespaces that the program's files import without using one of their types
-// (XtraTab, XtraTreeList.Nodes, XtraGrid.Views.Card/Layout, XtraGrid.Repository, XtraLayout.Helpers,
+// (XtraTab, XtraTreeList.Nodes, XtraGrid.Views.Grid.ViewInfo, XtraGrid.Views.Card/Layout, XtraGrid.Repository, XtraLayout.Helpers,
 // Data.Filtering, DevExpress.Schedule, XtraRichEdit.Export): each holds one type of that namespace so the imports compile.
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { public class GridHitInfo { } }
 namespace DevExpress.XtraTab { public class XtraTabControl : System.Windows.Forms.TabControl { } }
 namespace DevExpress.XtraTreeList.Nodes { public class TreeListNode { } }
 namespace DevExpress.XtraGrid.Views.Card { public class CardView : DevExpress.XtraGrid.Views.Grid.GridView { } }

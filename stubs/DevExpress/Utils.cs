@@ -10,7 +10,6 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, NoWrap, Wrap }
     public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
     public enum FormatType { None, Numeric, DateTime, Custom }
@@ -21,14 +20,12 @@ namespace DevExpress.Utils
     {
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
     }
@@ -80,10 +77,6 @@ namespace DevExpress.Utils
     {
         readonly Dictionary<int, string> keys = new Dictionary<int, string>();
         public void SetKeyName(int index, string name) => keys[index] = name;
-        public Image this[string key]
-        {
-            get { foreach (var kv in keys) if (kv.Value == key && kv.Key < Count) return this[kv.Key]; return null; }
-        }
     }
 
     /// <summary>A list of images used by buttons and bar items through an image index.</summary>

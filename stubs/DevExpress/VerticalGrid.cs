@@ -83,8 +83,6 @@ namespace DevExpress.XtraVerticalGrid
         public VGridOptionsView OptionsView { get; } = new VGridOptionsView();
         public PGridOptionsBehavior OptionsBehavior { get; } = new PGridOptionsBehavior();
         public bool AutoGenerateRows { get; set; } = true;
-        public BaseRow FocusedRow { get => focused; set { int i = shownRows.IndexOf(value); if (i >= 0) grid.CurrentCell = grid[1, i]; } }
-        public BaseEdit ActiveEditor => host.ActiveEditor;
         public event CellValueChangedEventHandler CellValueChanged;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
 
@@ -395,10 +393,8 @@ namespace DevExpress.XtraVerticalGrid.Events
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
+    /// <summary>Names a record of a vertical grid (the property grid shows one record: SelectedObject).</summary>
     public class RecordObjectEventArgs : EventArgs
     {
-        public RecordObjectEventArgs(int recordIndex, object recordObject) { RecordIndex = recordIndex; RecordObject = recordObject; }
-        public int RecordIndex { get; }
-        public object RecordObject { get; }
     }
 }

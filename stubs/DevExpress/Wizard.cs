@@ -107,8 +107,6 @@ namespace DevExpress.XtraWizard
             }
         }
 
-        public int SelectedPageIndex { get => Pages.IndexOf(selected); set { if (value >= 0 && value < Pages.Count) SelectedPage = Pages[value]; } }
-
         internal void OnPageAdded(BaseWizardPage page)
         {
             page.Visible = false;

@@ -4,17 +4,11 @@ using System.Linq;
 using System.Management.Instrumentation;
 using System.Windows.Forms;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Common.Extensions;
-using OutlookSyncDb.Contracts;
-using OutlookSyncDb.Icalendar;
-using OutlookSyncDb.Icalendar.Model;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.SynchronizeProfile;
-using OutlookSyncDb.SynchronizeState;
 using OutlookSyncDb.SynchronizeWorker;
 using Microsoft.Exchange.WebServices.Data;
-using ModifiedOccurrenceItem = OutlookSyncDb.SynchronizeState.ModifiedOccurrenceItem;
 
 namespace OutlookSyncDb.SynchronizeAnalysis
 {

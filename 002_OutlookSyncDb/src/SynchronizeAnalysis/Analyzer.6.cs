@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Exchange.WebServices.Data;
-using OutlookSyncDb.OutlookWrapper;
 
 namespace OutlookSyncDb.SynchronizeAnalysis
 {

@@ -17,10 +17,8 @@ using OutlookSyncDb.Outlook;
 
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.Log;
-using OutlookSyncDb.Database;
 using OutlookSyncDb.Rdo;
 using Redemption;
-using OutlookSyncDb.Ics;
 
 
 using Microsoft.Exchange.WebServices.Data;

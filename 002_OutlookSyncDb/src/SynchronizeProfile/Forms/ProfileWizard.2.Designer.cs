@@ -1,5 +1,3 @@
-using OutlookSyncDb.Classes.Undo;
-using OutlookSyncDb.Forms;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {
@@ -114,7 +112,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             // 
             // profileBindingSource
             // 
-            this.profileBindingSource.DataSource = typeof(OutlookSyncDb.Classes.SynchronizeProfile.Profile);
+            this.profileBindingSource.DataSource = typeof(OutlookSyncDb.SynchronizeProfile.Profile);
             // 
             // unlockEditingButton
             // 

@@ -412,12 +412,6 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             dlg.ShowDialog();
         }
 
-        private void createTableButton_Click(object sender, EventArgs e)
-        {
-            CreateTableForm dlg = new CreateTableForm(EditProfile);
-            dlg.ShowDialog();
-        }
-
         #endregion
 
         private void tableNameGridLookUpEdit_QueryPopUp(object sender, System.ComponentModel.CancelEventArgs e)

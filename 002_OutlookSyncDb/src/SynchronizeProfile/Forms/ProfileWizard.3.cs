@@ -4,9 +4,6 @@ using DevExpress.XtraGrid.Columns;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.Properties;
 using OutlookSyncDb.Rdo;
-using OutlookSyncDb.SimpleDb;
-using SyncDbData.Models;
-using SyncDbData.Operations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -621,8 +618,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         /// </summary>
         private void setOemVisibility()
         {
-            jalvorioTabLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-            jalvorio2TabLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            wiceTabLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            wice2TabLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
         }
 
 

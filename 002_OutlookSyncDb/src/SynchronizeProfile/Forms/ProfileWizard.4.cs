@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using OutlookSyncDb.Db;
 
 using DevExpress.XtraEditors;
 using OutlookSyncDb.SynchronizeProfile;
@@ -18,24 +17,15 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraVerticalGrid.Events;
-using OutlookSyncDb.UserControls;
-using OutlookSyncDb.ActiproExtensions;
 using ActiproSoftware.SyntaxEditor;
-using OutlookSyncDb.UserCredentials;
 using Microsoft.Exchange.WebServices.Autodiscover;
 using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.Outlook;
 using DevExpress.XtraLayout.Helpers;
-using OutlookSyncDb.Db.Services;
-using OutlookSyncDb.Xml;
 using OutlookSyncDb.SynchronizeProfile.Attachments;
-using OutlookSyncDb.Db.WebService.EntityDTO;
 using Attachment = Microsoft.Exchange.WebServices.Data.Attachment;
 using ItemType = Microsoft.Exchange.WebServices.Data.ItemType;
 using System.Collections.Generic;
-using OutlookSyncDb.SynchronizeProfile.Forms.OemFields;
-using OutlookSyncDb.Misc;
-using OutlookSyncDb.Dynamic;
 using DevExpress.XtraTreeList.Nodes;
 using System.Runtime.CompilerServices;
 using OutlookSyncDb.Properties;
@@ -52,7 +42,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             switch (EditProfile.AttachmentSettings.SyncType)
             {
-                case SyncType.NoSync:
+                case SyncType.Inactive:
                     this.attachmentTableRow.Visible = false;
                     this.attachmentSyncBehaviourRow.Visible = false;
                     this.attachmentFolderCategory.Visible = false;
@@ -62,8 +52,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     break;
                 // Both data-field variants hide the folder category and path row. The attachments
                 // are stored in the table instead.
-                case SyncType.DataField:
-                case SyncType.DataFieldCompressed:
+                case SyncType.Db:
+                case SyncType.ToLocalDbStore:
                     this.attachmentTableRow.Visible = true;
                     this.attachmentSyncBehaviourRow.Visible = true;
                     this.attachmentFolderCategory.Visible = false;
@@ -74,7 +64,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     break;
                 // Unknown sync types fall through to the folder-path layout, which shows every
                 // attachment row.
-                case SyncType.FolderPath:
+                case SyncType.FileSystem:
                 default:
                     this.attachmentTableRow.Visible = true;
                     this.attachmentSyncBehaviourRow.Visible = true;

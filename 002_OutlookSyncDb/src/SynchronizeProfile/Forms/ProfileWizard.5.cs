@@ -9,18 +9,12 @@ using OutlookSyncDb.Data;
 using OutlookSyncDb.Rdo;
 using Redemption;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Db;
 using DevExpress.XtraEditors.Controls;
-using OutlookSyncDb.Logging;
 using OutlookSyncDb.SynchronizeProfile.Forms;
 using Microsoft.EntityFrameworkCore;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
-using OutlookSyncDb.DbMgt;
-using OutlookSyncDb.Loging;
-using OutlookSyncDb.FbgMgt;
 using OutlookSyncDb.SynchronizeProfile.DynamicProfile;
 using OutlookSyncDb.Licensing;
-using OutlookSyncDb.SynchronizeProfile.ScriptEditor;
 using TelteZa.SharedDb;
 
 namespace OutlookSyncDb.SynchronizeProfile.Forms

@@ -15,13 +15,9 @@ using DevExpress.XtraVerticalGrid;
 using OutlookSyncDb.Oem;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeProfile.DbWebService;
-using OutlookSyncDb.SynchronizeProfile.Sql;
 using DbParameter = System.Data.Common.DbParameter;
-using OutlookSyncDb.Referenced;
 using OutlookSyncDb.DbWebService;
-using OutlookSyncDb.Wai;
 using OutlookSyncDb.Common;
-using OutlookSyncDb.Referenced.Localizing;
 using DbConnection = System.Data.Common.DbConnection;
 using DbException = System.Data.Common.DbException;
 
@@ -784,7 +780,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 EditProfile.OutlookConnection.EwsCertificateCheckMethod = connectionResult.SslMethod;
                 EditProfile.OutlookConnection.EwsIgnoreRedirection = true;
                 // Keep-alive is turned on only for servers reported as Exchange 2013 or newer.
-                EditProfile.OutlookConnection.EwsKeepAlive = connectionResult.EwsServerVersion >= ExchangeWebServiceVersion.Exchange2013;
+                EditProfile.OutlookConnection.EwsKeepAlive = connectionResult.EwsServerVersion >= Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013;
 
 
             }

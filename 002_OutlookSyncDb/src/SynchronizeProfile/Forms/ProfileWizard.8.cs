@@ -21,7 +21,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraVerticalGrid;
 
-using OutlookSyncDb.Translation;
 using OutlookSyncDb.Outlook;
 
 

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace OutlookSyncDb.Forms
+{
+    public partial class MainForm : Form
+    {
+    }
+}
