@@ -18,6 +18,11 @@ namespace OutlookSyncDb
     {
         private HttpListener listener;
 
+        /// <summary>
+        /// Das gestartete Synchronisationsprogramm: OutlookSyncDb.exe aus dem eigenen Ordner.
+        /// </summary>
+        public string SyncExecutablePath { get; set; } = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Constants.AssemblyNameCodeBase);
+
         public void Listen()
         {
             ServiceSettings serviceSettings = AppSettings.Default.ServiceSettings;
@@ -55,7 +60,7 @@ namespace OutlookSyncDb
             else
             {
                 ProfileSelection fromRequestInput = ProfileSelection.GetFromRequestInput(input);
-                if (fromRequestInput == null)
+                if (fromRequestInput == null || !selectsAnyProfile(fromRequestInput))
                 {
                     this.writeError(context, 404);
                 }
@@ -65,7 +70,7 @@ namespace OutlookSyncDb
                     this.writeResponse(context, response);
                     try
                     {
-                        ProcessStartInfo startInfo = new ProcessStartInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Constants.AssemblyNameCodeBase))
+                        ProcessStartInfo startInfo = new ProcessStartInfo(this.SyncExecutablePath)
                         {
                             Arguments = fromRequestInput.SyncArguments
                         };
@@ -78,6 +83,17 @@ namespace OutlookSyncDb
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Ein unbekanntes Profil, eine leere Gruppe oder eine unbekannte Uid wird mit 404 beantwortet.
+        /// </summary>
+        private static bool selectsAnyProfile(ProfileSelection selection)
+        {
+            return selection.Kind == SelectionKind.All || Profile.GetProfileList(false).Any(x =>
+                (selection.Kind == SelectionKind.Profile && string.Equals(x.ProfileName, selection.ProfileName, StringComparison.OrdinalIgnoreCase)) ||
+                (selection.Kind == SelectionKind.Group && string.Equals(x.ProfileGroup, selection.GroupName, StringComparison.OrdinalIgnoreCase)) ||
+                (selection.Kind == SelectionKind.Uid && x.Uid == selection.Uid));
         }
 
         private void processRequest(HttpListenerContext context)
@@ -93,7 +109,7 @@ namespace OutlookSyncDb
                             break;
                         }
                         List<Profile> source = Profile.GetProfileList(true);
-                        IEnumerable<DisplayProfileSelection> right = source.Select<Profile, DisplayProfileSelection>((Func<Profile, DisplayProfileSelection>) (x => new DisplayProfileSelection(x)));
+                        IEnumerable<DisplayProfileSelection> right = source.Select<Profile, DisplayProfileSelection>((Func<Profile, DisplayProfileSelection>) (x => new DisplayProfileSelection(x, source)));
                         IEnumerable<DisplayProfileSelection> groups = source.Where<Profile>((Func<Profile, bool>) (x => !string.IsNullOrWhiteSpace(x.ProfileGroup))).Select<Profile, string>((Func<Profile, string>) (x => x.ProfileGroup)).Distinct<string>().Select<string, DisplayProfileSelection>((Func<string, DisplayProfileSelection>) (x => new DisplayProfileSelection(x)));
                         if (source.Count > 0)
                         {

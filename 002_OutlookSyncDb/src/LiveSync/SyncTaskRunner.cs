@@ -30,6 +30,11 @@ namespace OutlookSyncDb.LiveSync
         Timer refreshTimer;
         bool isPaused;
 
+        /// <summary>
+        /// Das gestartete Synchronisationsprogramm: OutlookSyncDb.exe aus dem eigenen Ordner.
+        /// </summary>
+        public string SyncExecutablePath { get; set; } = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Constants.AssemblyNameCodeBase);
+
         #region IDisposable Members
 
         public void Dispose()
@@ -245,7 +250,14 @@ namespace OutlookSyncDb.LiveSync
             MutexAccessRule rule = new MutexAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), MutexRights.FullControl, AccessControlType.Allow);
             mutSec.AddAccessRule(rule);
 
-            mutex.SetAccessControl(mutSec);
+            try
+            {
+                mutex.SetAccessControl(mutSec);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // Mono kennt keine Zugriffsrechte auf Mutexe; der Mutex ist ohne sie nutzbar.
+            }
 
             return mutex;
         }
@@ -286,7 +298,7 @@ namespace OutlookSyncDb.LiveSync
             try
             {
                 // The sync executable is expected in the same directory as this assembly.
-                ProcessStartInfo processStartInfo = new ProcessStartInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Constants.AssemblyNameCodeBase))
+                ProcessStartInfo processStartInfo = new ProcessStartInfo(SyncExecutablePath)
                 {
                     Arguments = profileArg
                 };
