@@ -140,6 +140,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateProperties() => new RepositoryItemMemoEdit();
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); if (Box != null) Box.Size = ClientSize; }
         protected override void ShowValue(object value) =>
             base.ShowValue(value is string s ? s.Replace("\r\n", "\n").Replace("\n", "\r\n") : value);
     }

@@ -29,6 +29,9 @@ namespace OutlookSyncDb.LiveSync
         Timer runSyncTimer;
         Timer refreshTimer;
         bool isPaused;
+        // Laufende, von diesem Runner gestartete Prozesse; unter Mono heißen alle verwalteten Prozesse
+        // "mono-sgen", so dass die Suche nach dem Prozessnamen sie nicht findet.
+        int runningProcessCount;
 
         /// <summary>
         /// Das gestartete Synchronisationsprogramm: OutlookSyncDb.exe aus dem eigenen Ordner.
@@ -165,7 +168,7 @@ namespace OutlookSyncDb.LiveSync
             {
                 // This counts every running process with the sync executable's name, including
                 // ones this runner did not start. The count is taken once per tick.
-                int processCount = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Constants.AssemblyNameCodeBase)).Count();
+                int processCount = Math.Max(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Constants.AssemblyNameCodeBase)).Count(), runningProcessCount);
 
                 int taskCount = 0;
                 // taskCount covers threads started in this tick, whose processes may not be
@@ -327,6 +330,7 @@ namespace OutlookSyncDb.LiveSync
                     if (liveSyncMutexAquired && syncMutexAquired)
                     {
                         syncTaskProcess.Start();
+                        Interlocked.Increment(ref runningProcessCount);
 
                         LogWriter.Write("Synchronisation gestartet.", EventIdType.LiveSyncSyncStart, new NameValuePair("Profil", profileName), new NameValuePair("PID", syncTaskProcess.Id), new NameValuePair("ThreadId", Thread.CurrentThread.ManagedThreadId));
 
@@ -339,6 +343,7 @@ namespace OutlookSyncDb.LiveSync
                         syncMutexReleased = true;
 
                         syncTaskProcess.WaitForExit();
+                        Interlocked.Decrement(ref runningProcessCount);
                         liveSyncMutex.ReleaseMutex();
                         liveSyncMutexReleased = true;
 

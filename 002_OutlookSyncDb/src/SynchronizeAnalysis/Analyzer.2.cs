@@ -195,7 +195,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 // Without an ICS state the sync reports every current item as new. Any previously
                 // known item that is not in that list must therefore have been deleted.
-                this.rawDeletedOutlookItems = previousOutlookItemList.Where(p => !newIcsItemsList.Any(this.isSameOutlookItem(p))).Cast<IAnalysisItem>().ToList();
+                this.rawDeletedOutlookItems = previousOutlookItemList.Where(p => !newIcsItemsList.Any(isSameOutlookItem(p))).Cast<IAnalysisItem>().ToList();
             }
             else
             {

@@ -525,7 +525,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
             pkParameter.ParameterName = SqlCmdTextBuilder.GetPkParameterName(AnalyseProfile.DbConnection.DbProvider);
 
             attachmentDa = provider.CreateDataAdapter();
-            if (AnalyseProfile.AttachmentSettings.SyncType != SynchronizeProfile.Attachments.SyncType.None) {
+            if (AnalyseProfile.AttachmentSettings.SyncType != SynchronizeProfile.Attachments.SyncType.Inactive) {
                 var cmdAttachment = conn.CreateCommand();
 
                 if (Provider.SupportsCommandTimeout(AnalyseProfile.DbConnection.DbProvider)) {
@@ -542,7 +542,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
         public int GetHashCodeForAttachments(DbDataAdapter attachmentDa, DbParameter pkParameterForAttachmentDa,
             object pkValue) {
             int hash = 0;
-            if (AnalyseProfile.AttachmentSettings.SyncType != SynchronizeProfile.Attachments.SyncType.None) {
+            if (AnalyseProfile.AttachmentSettings.SyncType != SynchronizeProfile.Attachments.SyncType.Inactive) {
                 var dt = new DataTable();
                 pkParameterForAttachmentDa.Value = pkValue;
                 attachmentDa.Fill(dt);
@@ -578,10 +578,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
                     if (!AnalyseProfile.AttachmentSettings.LastModifiedTimeFieldIsSet &&
                         !AnalyseProfile.AttachmentSettings.TimestampFieldIsSet)
                         switch (AnalyseProfile.AttachmentSettings.SyncType) {
-                            case SynchronizeProfile.Attachments.SyncType.BinaryBlob:
+                            case SynchronizeProfile.Attachments.SyncType.Db:
                                 hash ^= computeHash((byte[]) drAtt[AnalyseProfile.AttachmentSettings.DataField]);
                                 break;
-                            case SynchronizeProfile.Attachments.SyncType.Base64Coded:
+                            case SynchronizeProfile.Attachments.SyncType.ToLocalDbStore:
                                 hash ^= drAtt[AnalyseProfile.AttachmentSettings.DataField].ToString().GetHashCode();
                                 break;
                             case SynchronizeProfile.Attachments.SyncType.FileSystem:

@@ -1091,7 +1091,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
                                 // Exceptions changed only in the DB are written back too, carrying
                                 // the state's Outlook hash. This reverts the DB edit.
-                                changedModifiedOccurrencesForDb = (changedModifiedOccurrencesInEws
+                                changedModifiedOccurrencesForDb = (newModifiedOccurrencesInEws
                                     .Union(changedModifiedOccurrencesInEws))
                                     .Where(
                                         x =>
@@ -1425,24 +1425,24 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     // Every previously synced Outlook item is deleted, except those already gone
                     // from Outlook.
                     case ResetSyncFlag.OutlookItems:
-                        deletionsForOutlookList = previousOutlookItemList.Where(x => !rawDeletedOutlookItems.Any(isSameOutlookItem(x))).ToList();
+                        deletionsForOutlookList = previousOutlookItemList.Where(x => !rawDeletedOutlookItems.Any(isSameOutlookItem(x))).Cast<IAnalysisItem>().ToList();
                         break;
 
                     // Every previously synced DB item is deleted, except those already gone from
                     // the DB.
                     case ResetSyncFlag.DbItems:
-                        deletionsForDbList = previousDbItemList.Where(x => !rawDeletedDbItems.Any(y => y.DbItemPrimaryKey == x.DbItemPrimaryKey)).ToList();
+                        deletionsForDbList = previousDbItemList.Where(x => !rawDeletedDbItems.Any(y => y.DbItemPrimaryKey == x.DbItemPrimaryKey)).Cast<IAnalysisItem>().ToList();
                         break;
 
                     case ResetSyncFlag.BothSides:
-                        deletionsForOutlookList = previousOutlookItemList.Where(x => !rawDeletedOutlookItems.Any(isSameOutlookItem(x))).ToList();
-                        deletionsForDbList = previousDbItemList.Where(x => !rawDeletedDbItems.Any(y => y.DbItemPrimaryKey == x.DbItemPrimaryKey)).ToList();
+                        deletionsForOutlookList = previousOutlookItemList.Where(x => !rawDeletedOutlookItems.Any(isSameOutlookItem(x))).Cast<IAnalysisItem>().ToList();
+                        deletionsForDbList = previousDbItemList.Where(x => !rawDeletedDbItems.Any(y => y.DbItemPrimaryKey == x.DbItemPrimaryKey)).Cast<IAnalysisItem>().ToList();
                         break;
 
                     // All previously synced Outlook items are queued as changes so that Outlook is
                     // written again from the state.
                     case ResetSyncFlag.WritePkToOutlook:
-                        changesForOutlookList = previousOutlookItemList.ToList();
+                        changesForOutlookList = previousOutlookItemList.Cast<IAnalysisItem>().ToList();
                         break;
                 }
             }

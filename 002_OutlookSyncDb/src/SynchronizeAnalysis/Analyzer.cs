@@ -180,7 +180,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             // The cache is used only for Exchange connections. The current-scan dictionary wins
             // over the stored hash, and only when neither has the entry id is the hash computed
             // from the item.
-            if (useHashCodeDictionary && AnalyseProfile.OutlookConnection.OutlookConnectorType == OutlookConnectorType.Exchange)
+            if (useHashCodeDictionary && AnalyseProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Ews)
             {
                 if (outlookItemsHashcodeDictionary != null && outlookItemsHashcodeDictionary.ContainsKey(item.EntryID))
                 {
@@ -203,7 +203,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 object value = item.GetPropertyValue(stdRel.OutlookField);
 
-                if (stdRel.HashBehaviour == HashBehaviour.OutlookDbTransformerEqual || stdRel.HashBehaviour == HashBehaviour.OnlyOutlook)
+                if (stdRel.HashBehaviour != HashBehaviour.OnlyDb)
                 {
 
                     switch (stdRel.OutlookField.DataType)
@@ -303,7 +303,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 object value = item.GetUserPropertyValue(userRel.OutlookField);
 
-                if (userRel.HashBehaviour == HashBehaviour.OutlookDbTransformerEqual || userRel.HashBehaviour == HashBehaviour.OnlyOutlook)
+                if (userRel.HashBehaviour != HashBehaviour.OnlyDb)
                 {
                     if (value != null)
                     {
@@ -376,7 +376,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             }
 
             // Attachments als Byte[] einfach am Ende dranheften.. haben jetzt eh einen eigenen Hash
-            if (AnalyseProfile.AttachmentSettings.SyncType != AttachmentType.None)
+            if (AnalyseProfile.AttachmentSettings.IsActivated)
             {
                 // The attachment hash is combined whenever attachments sync, but its debug entry
                 // is added even when debug logging is off.
@@ -395,7 +395,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             // An empty LogOutlookItem setting records every item; otherwise only the matching
             // source key is recorded. debugItems is never trimmed here, so it grows with the item
             // count.
-            if (string.IsNullOrWhiteSpace(AppSettings.Default.LogOutlookItem) || id == AppSettings.Default.LogOutlookItem)
+            if (writeDebugLog && (string.IsNullOrWhiteSpace(AppSettings.Default.LogOutlookItem) || id == AppSettings.Default.LogOutlookItem))
             {
 
                 debugItems.Add(new DebugItem()

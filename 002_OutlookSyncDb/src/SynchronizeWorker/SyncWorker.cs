@@ -329,13 +329,13 @@ namespace OutlookSyncDb.SynchronizeWorker
                     // BinaryBlob and Base64Coded both require the data field to be set. They read
                     // the content twice, once for the insert parameters and once for the update
                     // parameters.
-                    case  SyncType.BinaryBlob:
+                    case  SyncType.Db:
                         insertParaDictionary[settings.DataField].DbType = DbType.Binary;
                         insertParaDictionary[settings.DataField].Value = att.GetContent();
                         updateParaDictionary[settings.DataField].DbType = DbType.Binary;
                         updateParaDictionary[settings.DataField].Value = att.GetContent();
                         break;
-                    case  SyncType.Base64Coded:
+                    case  SyncType.ToLocalDbStore:
                         insertParaDictionary[settings.DataField].Value = Convert.ToBase64String(att.GetContent());
                         updateParaDictionary[settings.DataField].Value = Convert.ToBase64String(att.GetContent());
                         break;
@@ -1236,7 +1236,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                     {
                         // Existing items only get their attachments rewritten in Normal behaviour,
                         // but the attachment hash is always included.
-                        if (profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == SyncBehaviour.Normal)
+                        if (profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.ValidateAllowDelete)
                             insertAttachmentsInDb(dbConn, outlookItem, dbDr[profile.PkProperties.PrimaryKeyField.Name]);
                         dbItemHashCode = dbItemHashCode ^getHashCodeForAttachments(dbDr[profile.PkProperties.PrimaryKeyField.Name]);
                     }
@@ -1408,7 +1408,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 // OutlookSourceKey is filled from the master's change key here.
                                 // The error item identity must stay the same between runs to be
                                 // recognised as known.
-                                var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookChangeKey, RecurrenceIndex = modifiedOccurrence.RecurrenceIndex, RecurrenceMasterId = modifiedOccurrence.MasterId };
+                                var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookSourceKey, RecurrenceIndex = modifiedOccurrence.RecurrenceIndex, RecurrenceMasterId = modifiedOccurrence.MasterId };
                                 logErrorWarning(ex, c, ic, errorItem, LogWarningType.InsertOccurrenceToDb1);
                             }
                             this.updateSyncStateNewOrChangedOccurrence(
@@ -1424,7 +1424,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                         }
                         catch (Exception ex)
                         {
-                            var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookChangeKey, RecurrenceIndex = modifiedOccurrence.RecurrenceIndex, RecurrenceMasterId = modifiedOccurrence.MasterId };
+                            var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookSourceKey, RecurrenceIndex = modifiedOccurrence.RecurrenceIndex, RecurrenceMasterId = modifiedOccurrence.MasterId };
                             logErrorWarning(ex, c, ic, errorItem, LogWarningType.InsertOccurrenceToDb2);
                         }
                     }
@@ -1432,7 +1432,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                 }
                 catch (Exception ex)
                 {
-                    var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookChangeKey, RecurrenceMasterId = mainSyncItem.RecurrenceMasterId };
+                    var errorItem = new ErrorItem { OutlookSourceKey = mainSyncItem.OutlookSourceKey, RecurrenceMasterId = mainSyncItem.RecurrenceMasterId };
                     logErrorWarning(ex, c, ic, errorItem, LogWarningType.InsertOccurrenceToDb3);
                 }
                 if (Cancelled)
@@ -1501,7 +1501,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             var dbItemHashCode = analyser.GetDataRowHashCode(dbDr);
                             try
                             {
-                                if (this.profile.AttachmentSettings.IsActivated && this.profile.AttachmentSettings.SyncBehaviour == SyncBehaviour.Normal)
+                                if (this.profile.AttachmentSettings.IsActivated && this.profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.ValidateAllowDelete)
                                     insertAttachmentsInDb(this.dbConn, item, dbDr[this.profile.PkProperties.PrimaryKeyField.Name]);
                                 dbItemHashCode = dbItemHashCode ^ getHashCodeForAttachments(dbDr[this.profile.PkProperties.PrimaryKeyField.Name]);
                             }
@@ -1787,7 +1787,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                             // primary key field are written back. This stamps existing Outlook
                             // items with their DB key without touching other data.
                             if (this.resetSyncFlag == ResetSyncFlag.WritePkToOutlook)
-                                stdRelationItems = this.profile.StdFieldRelations.AssignedFullList.Where(x => x.DbField.Name == profile.PkProperties.PrimaryKeyField.Name).ToList();
+                                stdRelationItems = this.profile.StdFieldRelations.AssignedFullList.Where(x => x.DbField?.Name == profile.PkProperties.PrimaryKeyField.Name).ToList();
                             else
                                 stdRelationItems = this.profile.StdFieldRelations.AssignedFullList;
 
@@ -1801,7 +1801,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 // Values are skipped when a one-way transformer runs only toward
                                 // the database, unless it is configured to return the raw value in
                                 // the reverse direction.
-                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
                                     // Existing Outlook items only take Normal relations. OnlyNew
                                     // relations are applied only when an item is created.
@@ -1822,7 +1822,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 var oneWaytransformer = uRelation.Transformer?.Parameter as IOneWayTransformerParameter;
                                 if(uRelation.HasDbField())
                                     dbValue = dbDr[uRelation.DbField.Name];
-                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
                                     if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always)
                                         changedItem.SetUserPropertyValue(uRelation.OutlookField, dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
@@ -1833,7 +1833,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 changedItem.SetUserPropertyValue(new UserFieldProperties { Name = "SyncProfileUid", Type = UserPropertyType.olText }, $"{profile.Uid}", UserPropertyAddMethod.SetOnlyNamedMapiProperty);
                             }
 
-                            if (profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == SyncBehaviour.Normal)
+                            if (profile.AttachmentSettings.IsActivated && profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.ValidateAllowDelete)
                             {
                                 try
                                 {
@@ -1933,7 +1933,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                                 if (relation.HasDbField())
                                     dbValue = dbDr[relation.DbField.Name];
-                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
                                     if (relation.ToOutlookBehaviour == TransmissionBehaviour.Always || relation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                         outlookItem.SetPropertyValue(relation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, relation));
@@ -1947,7 +1947,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                 if (uRelation.HasDbField())
                                     dbValue = dbDr[uRelation.DbField.Name];
 
-                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                 {
                                     if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                         outlookItem.SetUserPropertyValue(uRelation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
@@ -1998,7 +1998,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                     olHashCode, outlookItem.ChangeKey, outlookItem.SourceKey,
                                     newItem.RecurrenceMasterId, convertedEMailMessageClass, isRead, false);
 
-                                if (profile.OutlookConnection.OutlookConnectorType == Outlook.ConnectorType.Ews && profile.SyncProperties.UseICS && !string.IsNullOrEmpty(outlookItem.SourceKey))
+                                if ((profile.OutlookConnection.OutlookConnectorType == Outlook.ConnectorType.Ews || profile.SyncProperties.UseICS) && !string.IsNullOrEmpty(outlookItem.SourceKey))
                                     newIcsOutlookItems.Add(outlookItem.SourceKey);
 
                                 executeGlobalAppointmentSqlCmdIfNeeded(outlookItem.SourceKey, newItem.DbItemPrimaryKey);
@@ -2103,7 +2103,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                                         if (relation.HasDbField())
                                             dbValue = dbDr[relation.DbField.Name];
-                                        if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                        if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                         {
                                             // The recurrence XML relation belongs to the master.
                                             // It is not written to a single occurrence.
@@ -2119,7 +2119,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                         var oneWaytransformer = uRelation.Transformer?.Parameter as IOneWayTransformerParameter;
                                         if (uRelation.HasDbField())
                                             dbValue = dbDr[uRelation.DbField.Name];
-                                        if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != TransformUniDirection.ToDb || oneWaytransformer.ReturnRawInReverse)
+                                        if (oneWaytransformer == null || oneWaytransformer.OneWayDirection != OneWayDirection.FromOutlookToDb || oneWaytransformer.ReturnRawInReverse)
                                         {
                                             if (uRelation.ToOutlookBehaviour == TransmissionBehaviour.Always || uRelation.ToOutlookBehaviour == TransmissionBehaviour.OnlyNew)
                                                 item.SetUserPropertyValue(uRelation.OutlookField, this.dataConverter.ConvertToOutlookValue(dbValue, uRelation), this.profile.SyncProperties.UserPropertyAddMethod);
@@ -2135,7 +2135,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                                         // Occurrence attachments are written when the attachment
                                         // behaviour is Normal, or when the occurrence has no state
                                         // yet (Id 0), meaning it is new.
-                                        if (profile.AttachmentSettings.SyncBehaviour == SyncBehaviour.Normal || newOccurrence.Id == 0)
+                                        if (profile.AttachmentSettings.SyncBehaviour == AttachmentSyncBehaviour.ValidateAllowDelete || newOccurrence.Id == 0)
                                         {
                                             DbDataAdapter da;
                                             DbParameter pkPara;
@@ -2808,11 +2808,11 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                     // Owner and business unit settings must be Guid strings. Otherwise new Guid
                     // throws before any file is imported.
-                    pOwningBusinessUnit.Value = new Guid(businessUnit);
-                    pCreatedBy.Value = new Guid(owningUser);
-                    pModifiedBy.Value = new Guid(owningUser);
-                    pModifiedBy2.Value = new Guid(owningUser);
-                    pOwnerId.Value = new Guid(owningUser);
+                    pOwningBusinessUnit.Value = businessUnit;
+                    pCreatedBy.Value = owningUser;
+                    pModifiedBy.Value = owningUser;
+                    pModifiedBy2.Value = owningUser;
+                    pOwnerId.Value = owningUser;
                     pNoteText.Value = DBNull.Value;
 
 

@@ -17,7 +17,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
         public ContactLinkSettingsDialog(Profile profile)
         {
-            var bar = DialogLayout.Setup(this, "Linked contacts profile", new Size(380, 360), true);
+            DialogLayout.Setup(this, "Linked contacts profile", new Size(380, 360), true);
             profilesListBox = DialogLayout.Fill(this, new ListBoxControl());
             DialogLayout.Caption(this, "Contacts profile whose synchronised items give the link values:");
             profilesListBox.DoubleClick += (s, e) => DialogResult = DialogResult.OK;

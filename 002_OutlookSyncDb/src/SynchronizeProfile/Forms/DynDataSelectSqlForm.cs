@@ -27,7 +27,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             statusLabel = new LabelControl { Dock = DockStyle.Bottom, Padding = new Padding(4) };
             Controls.Add(statusLabel);
 
-            var split = DialogLayout.Fill(this, new SplitContainer { Orientation = Orientation.Horizontal, SplitterDistance = 180 });
+            var split = DialogLayout.Fill(this, new SplitContainer { Orientation = Orientation.Horizontal });
+            split.SplitterDistance = 160;
             selectMemoEdit = DialogLayout.Fill(split.Panel1, new MemoEdit { EditValue = settings.SelectCommand });
             result = DialogLayout.ReadOnlyGrid(split.Panel2, null);
             DialogLayout.Caption(this, string.Format("Control data source: {0}", settings.ControlTableType));

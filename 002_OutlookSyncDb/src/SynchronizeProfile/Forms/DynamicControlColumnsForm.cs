@@ -16,7 +16,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             var settings = profile.DynamicProfileSettings;
             DialogLayout.Setup(this, string.Format("Placeholders of the control data - {0}", profile.ProfileName), new Size(700, 420), false);
-            var split = DialogLayout.Fill(this, new SplitContainer { SplitterDistance = 200 });
+            var split = DialogLayout.Fill(this, new SplitContainer());
+            split.SplitterDistance = 200;
             var placeholderListBox = DialogLayout.Fill(split.Panel1, new ListBoxControl());
             placeholderListBox.DoubleClick += (s, e) =>
             {

@@ -22,7 +22,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         private readonly TextEdit domainTextEdit = new TextEdit { Dock = DockStyle.Fill };
         private readonly TextEdit passwordTextEdit = new TextEdit { Dock = DockStyle.Fill };
         private readonly ComboBoxEdit sslComboBoxEdit = new ComboBoxEdit { Dock = DockStyle.Fill };
-        private readonly MemoEdit resultMemoEdit = new MemoEdit { Dock = DockStyle.Fill };
+        private readonly MemoEdit resultMemoEdit = new MemoEdit();
         private readonly SimpleButton okButton;
 
         public EwsAutodiscoverWizard()
@@ -32,7 +32,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             okButton.Enabled = false;
             DialogLayout.AddButton(bar, "Search", (s, e) => search());
 
-            var table = DialogLayout.Fill(this, new TableLayoutPanel { ColumnCount = 2, Padding = new Padding(8) });
+            DialogLayout.Fill(this, resultMemoEdit);
+            var table = new TableLayoutPanel { ColumnCount = 2, Padding = new Padding(8), Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            Controls.Add(table);
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             passwordTextEdit.Properties.PasswordChar = '*';
@@ -49,8 +51,6 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             addRow(table, "Domain:", domainTextEdit);
             addRow(table, "Password:", passwordTextEdit);
             addRow(table, "Certificate check:", sslComboBoxEdit);
-            addRow(table, "Result:", resultMemoEdit);
-            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
             foreach (var edit in new BaseEdit[] { emailTextEdit, userTextEdit, domainTextEdit, passwordTextEdit, sslComboBoxEdit })
             {
                 edit.EditValueChanged += (s, e) => { EwsConnectionResult = null; okButton.Enabled = false; };

@@ -432,7 +432,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 {
                     if (EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.ManagedSqlite || EditProfile.DynamicProfileSettings.ControlTableType == DynamicControlTableType.ManagedSharedSqlite)
                     {
-                        if (dynamicProfileDataContext.ChangeTracker.HasChanges() &&
+                        if (dynamicProfileDataContext != null && dynamicProfileDataContext.ChangeTracker.HasChanges() &&
                             (DevExpress.XtraEditors.XtraMessageBox.Show(Resources.ControlDataSave,
                             Resources.MsgBoxQuestion, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes))
                         {
@@ -460,11 +460,6 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 if (e.PrevPage == dbConnectionWizardPage)
                 {
                     refreshFields();
-                }
-
-                if (e.Page == stdFieldRelWizardPage)
-                {
-                    refreshOutlookStdFieldList();
                 }
 
                 if (e.Page == dynamicProfileWizardPage && skipDynProf)
@@ -503,6 +498,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 if (e.Page == attachmentWizardPage && skipAttachments)
                 {
                     e.Page = completionWizardPage1;
+                }
+                if (e.Page == stdFieldRelWizardPage)
+                {
+                    refreshOutlookStdFieldList();
                 }
             }
             if (e.Direction == DevExpress.XtraWizard.Direction.Backward)

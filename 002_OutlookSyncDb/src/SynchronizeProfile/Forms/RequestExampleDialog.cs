@@ -13,24 +13,16 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         public RequestExampleDialog(string request, string headers, string body)
         {
             DialogLayout.Setup(this, "Example request", new Size(680, 520), false);
-            var table = DialogLayout.Fill(this, new TableLayoutPanel { ColumnCount = 1, RowCount = 6, Padding = new Padding(4) });
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.RowStyles.Add(new RowStyle(SizeType.Percent, 20));
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.RowStyles.Add(new RowStyle(SizeType.Percent, 25));
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.RowStyles.Add(new RowStyle(SizeType.Percent, 55));
-            addPart(table, "Request:", request);
-            addPart(table, "Headers:", headers);
-            addPart(table, "Body:", body);
+            DialogLayout.Fill(this, part("Body", body));
+            Controls.Add(part("Headers", headers, 130));
+            Controls.Add(part("Request", request, 90));
         }
 
-        private static void addPart(TableLayoutPanel table, string caption, string text)
+        private static GroupControl part(string caption, string text, int height = 0)
         {
-            table.Controls.Add(new LabelControl { Text = caption });
-            var memo = new MemoEdit { Dock = DockStyle.Fill, EditValue = text ?? string.Empty };
-            memo.Properties.ReadOnly = true;
-            table.Controls.Add(memo);
+            var group = new GroupControl { Text = caption, Dock = DockStyle.Top, Height = height };
+            DialogLayout.Fill(group, new MemoEdit { EditValue = text ?? string.Empty, Properties = { ReadOnly = true } });
+            return group;
         }
     }
 }

@@ -30,9 +30,10 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             this.data = data ?? new byte[0];
             this.dataFormat = dataFormat;
             this.namespaceManager = namespaceManager ?? new XmlNamespaceManager(new NameTable());
-            var bar = DialogLayout.Setup(this, string.Format("Example response ({0}, {1} bytes)", dataFormat, this.data.Length), new Size(720, 560), false);
+            DialogLayout.Setup(this, string.Format("Example response ({0}, {1} bytes)", dataFormat, this.data.Length), new Size(720, 560), false);
 
-            var split = DialogLayout.Fill(this, new SplitContainer { Orientation = Orientation.Horizontal, SplitterDistance = 330 });
+            var split = DialogLayout.Fill(this, new SplitContainer { Orientation = Orientation.Horizontal });
+            split.SplitterDistance = 330;
             var tabs = DialogLayout.Fill(split.Panel1, new TabControl());
             string text = Encoding.UTF8.GetString(DbWebServiceReaderHelper.ClearData(this.data));
             addPage(tabs, "Response", dataFormat == ReaderWriterDataFormat.XML ? DbWebServiceReaderHelper.FormatXml(text) : text);

@@ -392,7 +392,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     // Advances to the next entry so repeated clicks insert successive columns.
                     // SelectedIndex can reach Count - 1 here, and the step may then go past the
                     // last item.
-                    if ((comboBoxEdit.Properties.Items.Count > 0) && (comboBoxEdit.SelectedIndex < comboBoxEdit.Properties.Items.Count))
+                    if ((comboBoxEdit.Properties.Items.Count > 0) && (comboBoxEdit.SelectedIndex < comboBoxEdit.Properties.Items.Count - 1))
                     {
                         comboBoxEdit.SelectedIndex++;
                     }
@@ -453,7 +453,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             // the connection's quote prefix and suffix. ".+" is greedy, so with several quoted
             // names on that line the match runs to the last suffix. It reads the saved select
             // command, not the editor text, so unsaved edits to the select are not seen here.
-            var m = Regex.Match(profile.Table.UserdefinedSelectCommand, string.Format(@"(?<=FROM\s+)(\w+|{0}.+{1})", Regex.Escape(profile.DbConnection.ActualQuotePrefix), Regex.Escape(profile.DbConnection.ActualQuoteSuffix)), RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            var m = Regex.Match(profile.Table.UserdefinedSelectCommand ?? string.Empty, string.Format(@"(?<=FROM\s+)(\w+|{0}.+{1})", Regex.Escape(profile.DbConnection.ActualQuotePrefix), Regex.Escape(profile.DbConnection.ActualQuoteSuffix)), RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
             if (m.Success)
             {
@@ -570,7 +570,7 @@ SELECT Max({0}) FROM {1};", profile.DbConnection.ActualQuotePrefix + profile.PkP
             // characters, so the cut removes the trailing separator. If the file is saved with LF
             // endings the trailing part is 6 characters and one more character is lost. With no
             // "Always" fields the cut reaches into the "UPDATE" header.
-            updateCmd = updateCmd.Substring(0, updateCmd.Length - 7);
+            updateCmd = updateCmd.TrimEnd(',', ' ', '\r', '\n');
             updateCmd += string.Format(@"
  WHERE {2}{0}{3} = {1};", profile.PkProperties.PrimaryKeyField, SqlCmdTextBuilder.GetPlaceHolderName("PK"), profile.DbConnection.ActualQuotePrefix, profile.DbConnection.ActualQuoteSuffix);
 

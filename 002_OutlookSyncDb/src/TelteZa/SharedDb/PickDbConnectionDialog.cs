@@ -95,6 +95,8 @@ namespace TelteZa.SharedDb
                 // provider list.
                 DevExpress.XtraEditors.XtraMessageBox.Show(e.Message, OutlookSyncDb.Properties.Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            if (quotePrefix != null) this.quotePrefixTextEdit.Text = this.QuotePrefix = quotePrefix;
+            if (quoteSuffix != null) this.quoteSuffixTextEdit.Text = this.QuoteSuffix = quoteSuffix;
         }
 
         public PickDbConnectionDialog(string dbProvider, string connString)

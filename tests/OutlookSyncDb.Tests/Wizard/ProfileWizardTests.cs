@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraWizard;
+using OutlookSyncDb.Outlook;
+using OutlookSyncDb.SynchronizeProfile;
+using OutlookSyncDb.SynchronizeProfile.Forms;
+using TelteZa.SharedDb;
+using Xunit;
+using static OutlookSyncDb.Tests.Wizard.WizardUi;
+
+namespace OutlookSyncDb.Tests.Wizard
+{
+    public class ProfileWizardTests
+    {
+        public ProfileWizardTests() => EnsureDisplay();
+
+        private static void next(WizardControl wizardControl)
+        {
+            wizardControl.GoNext();
+            Pump();
+        }
+
+        private static Button wizardButton(Control control, string text) =>
+            control.Controls.OfType<Button>().FirstOrDefault(b => b.Text == text)
+            ?? control.Controls.Cast<Control>().Select(c => wizardButton(c, text)).FirstOrDefault(b => b != null);
+
+        [Fact]
+        public void NewProfile_MadeThroughTheWizard_IsSavedWithItsValues()
+        {
+            string db = NewContactsDb();
+            Profile made;
+            using (var wizard = new ProfileWizard(null, new[] { "Kunden", "Lieferanten" }))
+            {
+                wizard.Show();
+                Pump();
+                var pages = Field<WizardControl>(wizard, "syncProfileWizardControl");
+                Profile profile = wizard.EditProfile;
+
+                next(pages); // dynamic profile
+                next(pages); // common settings: name and group through their bound editors
+                Assert.Same(Field<WizardPage>(wizard, "commonSettingsWizardPage"), pages.SelectedPage);
+                Field<TextEdit>(wizard, "profileNameTextEdit").EditValue = "Wizard contacts";
+                Field<ComboBoxEdit>(wizard, "groupNameTextEdit").EditValue = "Kunden";
+                wizard.ValidateChildren();
+
+                next(pages); // Outlook: the RDO contacts folder, as its property grid sets it
+                ((RdoFolderProperties)Field<PropertyGridControl>(wizard, "rdoFolderPropertyGridControl").SelectedObject).DefaultFolder = DefaultFolderType.Contacts;
+
+                next(pages); // database: the connection through PickDbConnectionDialog, then the table
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<PickDbConnectionDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    SelectProvider(dialog, "System.Data.SQLite");
+                    Field<ButtonEdit>(dialog, "sqliteDbButtonEdit").Text = db;
+                    Click(dialog, "okButton");
+                };
+                timer.Start();
+                Click(wizard, "pickDbConnectionButton");
+                ((TableProperties)Field<PropertyGridControl>(wizard, "tablePropertyGridControl").SelectedObject).TableOrView = new TableOrView { Name = "contacts" };
+
+                next(pages); // standard fields: mapped by name
+                Assert.Same(Field<WizardPage>(wizard, "stdFieldRelWizardPage"), pages.SelectedPage);
+                Click(wizard, "autoStdRelButton");
+
+                while (pages.SelectedPage != Field<WizardPage>(wizard, "primaryKeyWizardPage"))
+                    next(pages);
+                Click(wizard, "calcPrimaryKeySettings");
+
+                while (pages.SelectedPage != pages.Pages.Last())
+                    next(pages);
+                Assert.Equal("", Field<MemoEdit>(wizard, "warningsMemoEdit").Text);
+                wizardButton(pages, "Finish").PerformClick();
+
+                Assert.Equal(DialogResult.OK, wizard.DialogResult);
+                made = wizard.EditProfile;
+                Assert.Same(profile, made);
+                made.SaveToFile(true, false);
+                wizard.Hide();
+            }
+
+            Profile loaded = Profile.LoadProfile("Wizard contacts");
+            Assert.Equal("Kunden", loaded.ProfileGroup);
+            Assert.Equal("System.Data.SQLite", loaded.DbConnection.DbProvider);
+            Assert.Contains(db, loaded.DbConnection.ConnectionStringDecrypted);
+            Assert.Equal("contacts", loaded.Table.Name);
+            Assert.Equal(OutlookItemType.olContactItem, loaded.RdoFolder.DefaultItemType);
+            Assert.Equal("id", loaded.PkProperties.PrimaryKeyField.Name);
+            Assert.True(loaded.PkProperties.PkIsAutoValue);
+            Assert.Equal(new[] { "Email1Address", "FirstName", "LastName" },
+                loaded.StdFieldRelations.Where(r => r.HasDbField()).Select(r => r.DbField.Name).OrderBy(n => n));
+            File.Delete(db);
+        }
+
+        [Fact]
+        public void HiddenPages_AreSkippedBothWays()
+        {
+            var profile = new Profile { ProfileName = "Skipping" };
+            profile.WizardProperties.ShowPage1 = false; // dynamic profile
+            profile.WizardProperties.ShowPage3 = false; // Outlook connection
+            profile.WizardProperties.ShowPage4 = false; // database
+            using (var wizard = new ProfileWizard(profile, new string[0]))
+            {
+                wizard.Show();
+                Pump();
+                var pages = Field<WizardControl>(wizard, "syncProfileWizardControl");
+
+                next(pages);
+                Assert.Same(Field<WizardPage>(wizard, "commonSettingsWizardPage"), pages.SelectedPage);
+                next(pages);
+                Assert.Same(Field<WizardPage>(wizard, "stdFieldRelWizardPage"), pages.SelectedPage);
+                pages.GoBack();
+                Assert.Same(Field<WizardPage>(wizard, "commonSettingsWizardPage"), pages.SelectedPage);
+                pages.GoBack();
+                Assert.Same(Field<BaseWizardPage>(wizard, "welcomeWizardPage"), pages.SelectedPage);
+                wizard.DialogResult = DialogResult.OK;
+                wizard.Hide();
+            }
+        }
+    }
+}

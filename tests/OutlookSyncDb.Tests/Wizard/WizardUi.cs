@@ -1,0 +1,73 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace OutlookSyncDb.Tests.Wizard
+{
+    /// <summary>
+    /// Forms of the wizard tests need an X display under Mono: without DISPLAY one Xvfb is started
+    /// for the test run. Helpers reach the forms' controls as a user would: by their fields.
+    /// </summary>
+    internal static class WizardUi
+    {
+        private static readonly object gate = new object();
+        private static Process xvfb;
+
+        public static void EnsureDisplay()
+        {
+            lock (gate)
+            {
+                if (Type.GetType("Mono.Runtime") == null || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+                    return;
+                int number = 90 + Process.GetCurrentProcess().Id % 100;
+                xvfb = Process.Start(new ProcessStartInfo("Xvfb", $":{number} -screen 0 1400x1000x24 -nolisten tcp") { UseShellExecute = false });
+                for (int i = 0; i < 100 && !File.Exists($"/tmp/.X11-unix/X{number}"); i++)
+                    Thread.Sleep(100);
+                Environment.SetEnvironmentVariable("DISPLAY", $":{number}");
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { xvfb.Kill(); } catch (InvalidOperationException) { } };
+            }
+        }
+
+        public static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        public static void Click(object form, string buttonField) => Field<Button>(form, buttonField).PerformClick();
+
+        /// <summary>Picks a provider in PickDbConnectionDialog's combo box (its items are the dialog's own provider names).</summary>
+        public static void SelectProvider(Form dialog, string invariantName)
+        {
+            var providers = Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "providerComboBoxEdit");
+            providers.SelectedItem = providers.Properties.Items.Cast<object>()
+                .Single(p => (string)p.GetType().GetProperty("InvariantName").GetValue(p) == invariantName);
+        }
+
+        /// <summary>Lets the form handle queued messages (layout, binding, painting).</summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 3; i++)
+                Application.DoEvents();
+        }
+
+        /// <summary>A SQLite file with a contacts table; returns its path.</summary>
+        public static string NewContactsDb()
+        {
+            string path = Path.Combine(Path.GetTempPath(), $"osdb-wizard-{Guid.NewGuid():N}.sqlite");
+            using (var connection = new SQLiteConnection($"Data Source={path}"))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE contacts (id INTEGER PRIMARY KEY AUTOINCREMENT, FirstName TEXT, LastName TEXT, Email1Address TEXT);" +
+                        "INSERT INTO contacts (FirstName, LastName, Email1Address) VALUES ('Ada', 'Lovelace', 'ada@example.test');";
+                    command.ExecuteNonQuery();
+                }
+            }
+            return path;
+        }
+    }
+}
