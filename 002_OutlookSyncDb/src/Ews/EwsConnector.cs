@@ -530,7 +530,7 @@ namespace OutlookSyncDb.Ews
         public IOutlookItem GetOutlookItem(IAnalysisItem item)
         {
             // Binds with IdOnly, so OutlookItem receives no other properties from this call.
-            return new OutlookItem(Item.Bind(service, new ItemId(item.OutlookSourceKey), BasePropertySet.IdOnly),profile,this,item.RecurrenceMasterId);
+            return new OutlookItem(Item.Bind(service, new ItemId(item.OutlookSourceKey), BasePropertySet.IdOnly),profile,this,item.RecurrenceMasterId,null);
         }
 
         public FolderId FolderId

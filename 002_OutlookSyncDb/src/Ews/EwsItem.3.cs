@@ -61,7 +61,7 @@ namespace OutlookSyncDb.Ews
             
             // ItemType holds the integer value of the Outlook item type enum, so each case casts
             // the enum member to int before comparing.
-            switch (fieldProperties.ItemType)
+            switch ((int)fieldProperties.ItemType)
             {
                 case (int)OutlookItemType.olMailItem:
                     switch (fieldProperties.FieldName)

@@ -22,13 +22,6 @@ namespace OutlookSyncDb.Ews
 {
   public partial class EwsItem: IOutlookItem, IOutlookErrorItem
   {
-    private string senderEmailAddress;
-    private string senderEmailType;
-    private string senderName;
-    private string sentOnBehalfOfEmailAddress;
-    private string sentOnBehalfOfEmailType;
-    private string sentOnBehalfOfName;
-
     /// <summary>
     /// Removes the whole series pattern and saves without notifying attendees, so removing
     /// recurrences never sends cancellations.
@@ -64,26 +57,6 @@ namespace OutlookSyncDb.Ews
       item.Attachments.Clear();
       webStoreAttachmentList = new List<WebStoreAttachmentInfo>();
       long totalSize = 0;
-
-      switch (settings.SyncType)
-      {
-        case SyncType.BinaryBlob:
-        case SyncType.Base64Coded:
-          totalSize = dataTable.AsEnumerable().Sum(x => x.Field<byte[]>(settings.DataField).Length);
-          break;
-        case SyncType.FileSystem:
-          foreach (DataRow row in dataTable.Rows)
-          {
-            string fileName = settings.GetFileName(row);
-            if (File.Exists(fileName))
-            {
-              var file = new FileInfo(fileName);
-              totalSize += file.Length;
-            }
-          }
-          break;
-      }
-
 
       foreach (DataRow row in dataTable.Rows)
       {
@@ -167,10 +140,11 @@ namespace OutlookSyncDb.Ews
               }
               break;
             case SyncType.Base64Coded:
-              totalSize += ((byte[])row[settings.DataField]).Length;
+              byte[] decoded = Convert.FromBase64String(row[settings.DataField].ToString());
+              totalSize += decoded.Length;
               if (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb <= 0 || totalSize <= (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb * 1024))
               {
-                att = item.Attachments.AddFileAttachment(row[settings.NameField].ToString(), Convert.FromBase64String(row[settings.DataField].ToString()));
+                att = item.Attachments.AddFileAttachment(row[settings.NameField].ToString(), decoded);
               }
               break;
             case SyncType.FileSystem:
@@ -400,6 +374,9 @@ namespace OutlookSyncDb.Ews
         bool updatedValues = emailAddress1Updater.UpdateIfNeeded(item, cs)
             | emailAddress2Updater.UpdateIfNeeded(item, cs)
             | emailAddress3Updater.UpdateIfNeeded(item, cs);
+        businessAddressEntryUpdater.UpdateIfNeeded(item);
+        homeAddressEntryUpdater.UpdateIfNeeded(item);
+        otherAddressEntryUpdater.UpdateIfNeeded(item);
 
         if (updatedValues)
         {

@@ -1,7 +1,6 @@
 namespace OutlookSyncDb.Ews
 {
     using Microsoft.Exchange.WebServices.Data;
-    using OutlookSyncDb.Data.Rules;
     using OutlookSyncDb.Log;
     using OutlookSyncDb.Outlook;
     using System;

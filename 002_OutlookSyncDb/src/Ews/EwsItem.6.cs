@@ -59,7 +59,7 @@ namespace OutlookSyncDb.Ews
                                     pictureTempPath = Path.GetTempFileName();
                                     using (var image = new Bitmap(path))
                                     {
-                                        image.CreateThumbnailBitmap(pictureTempPath);
+                                        FileHelpers.CreateThumbnailBitmap(image, pictureTempPath);
                                     }
                                     // An existing picture is removed before the new one is set, so
                                     // the contact keeps only a single picture attachment. New
@@ -115,7 +115,7 @@ namespace OutlookSyncDb.Ews
                                         pictureTempPath = Path.GetTempFileName();
                                         using (var image = new Bitmap(m))
                                         {
-                                            image.CreateThumbnailBitmap(pictureTempPath);
+                                            FileHelpers.CreateThumbnailBitmap(image, pictureTempPath);
                                         }
 
                                         if (!item.IsNew && hasPicture(item))

@@ -22,7 +22,7 @@ namespace OutlookSyncDb.Ews
         public object GetPropertyValue(OutlookFieldProperties fieldProperties)
         {
             string fieldName = fieldProperties.FieldName;
-            int itemType = fieldProperties.ItemType;
+            OutlookItemType itemType = fieldProperties.ItemType;
             try
             {
                 switch (itemType)
@@ -133,78 +133,78 @@ namespace OutlookSyncDb.Ews
                                     // The e-mail slots are read through the updater, which picks
                                     // the slot key and the part wanted: address, routing type or
                                     // name.
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
                                         EmailAddressFragment.Address);
                                 case "Email1AddressType":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
                                         EmailAddressFragment.RoutingType);
                                 case "Email1DisplayName":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress1,
                                         EmailAddressFragment.Name);
                                 case "Email2Address":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
                                         EmailAddressFragment.Address);
                                 case "Email2AddressType":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
                                         EmailAddressFragment.RoutingType);
                                 case "Email2DisplayName":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress2,
                                         EmailAddressFragment.Name);
                                 case "Email3Address":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
                                         EmailAddressFragment.Address);
                                 case "Email3AddressType":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
                                         EmailAddressFragment.RoutingType);
                                 case "Email3DisplayName":
-                                    return this.EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
+                                    return EmailAddressUpdater.GetValue(this.item, EmailAddressKey.EmailAddress3,
                                         EmailAddressFragment.Name);
                                 case "BusinessAddressCity":
                                     // The address parts are read through the updater by address
                                     // key and part.
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
                                         AddressFragment.City);
                                 case "BusinessAddressCountry":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
                                         AddressFragment.CountryOrRegion);
                                 case "BusinessAddressPostalCode":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
                                         AddressFragment.PostalCode);
                                 case "BusinessAddressState":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
                                         AddressFragment.State);
                                 case "BusinessAddressStreet":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Business,
                                         AddressFragment.Street);
                                 case "HomeAddressCity":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
                                         AddressFragment.City);
                                 case "HomeAddressCountry":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
                                         AddressFragment.CountryOrRegion);
                                 case "HomeAddressPostalCode":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
                                         AddressFragment.PostalCode);
                                 case "HomeAddressState":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
                                         AddressFragment.State);
                                 case "HomeAddressStreet":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Home,
                                         AddressFragment.Street);
                                 case "OtherAddressCity":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
                                         AddressFragment.City);
                                 case "OtherAddressCountry":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
                                         AddressFragment.CountryOrRegion);
                                 case "OtherAddressPostalCode":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
                                         AddressFragment.PostalCode);
                                 case "OtherAddressState":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
                                         AddressFragment.State);
                                 case "OtherAddressStreet":
-                                    return this.AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
+                                    return AddressEntryUpdater.GetValue(this.item, PhysicalAddressKey.Other,
                                         AddressFragment.Street);
                                 case "MailingAddress":
                                 case "MailingAddressPostOfficeBox":
@@ -213,6 +213,7 @@ namespace OutlookSyncDb.Ews
                                 case "MailingAddressPostalCode":
                                 case "MailingAddressState":
                                 case "MailingAddressStreet":
+                                    return getValue(fieldProperties);
                                 case "AssistantTelephoneNumber":
                                     // Phone fields are read through one helper keyed by the phone
                                     // number kind.

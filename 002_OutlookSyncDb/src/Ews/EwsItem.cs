@@ -12,7 +12,6 @@ using Microsoft.Exchange.WebServices.Data;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.Properties;
-using OutlookSyncDb.Recurrence;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeProfile.Attachments;
 
@@ -316,7 +315,7 @@ namespace OutlookSyncDb.Ews {
             }
 
             // Attachments are loaded only when the profile syncs them at all.
-            if (profile.AttachmentSettings.SyncType != AttachmentSettings.AttachmentSyncType.None) {
+            if (profile.AttachmentSettings.SyncType != SyncType.Inactive) {
                 propertySet.Add(ItemSchema.Attachments);
             }
 
@@ -359,19 +358,19 @@ namespace OutlookSyncDb.Ews {
                         continue;
                     }
 
-                    if (fieldProperties.ItemType == OlItemType.olAppointmentItem) {
+                    if (fieldProperties.ItemType == OlItemType.olTaskItem) {
                         if (fieldProperties.IsBodyField) {
                             // Every appointment body variant reads the same underlying body value,
                             // so only that one definition is loaded and the per-variant switch
                             // below is skipped.
-                            propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "Body"}));
+                            propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olMailItem, FieldName = "Body"}));
                             continue;
                         }
 
                         switch (fieldProperties.FieldName) {
                             case "ReminderTime_Date":
                             case "ReminderTime_Time":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "ReminderTime"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olMailItem, FieldName = "ReminderTime"}));
                                 break;
                             case "Body0":
                             case "Body1":
@@ -380,7 +379,7 @@ namespace OutlookSyncDb.Ews {
                             case "BodyClone1":
                             case "BodyClone2":
                             case "BodyClone3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "Body"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olMailItem, FieldName = "Body"}));
                                 break;
                             default:
                                 // Any calculated appointment field not listed above stops the
@@ -388,16 +387,16 @@ namespace OutlookSyncDb.Ews {
                                 // needs its source property added here.
                                 throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                         }
-                    } else if (fieldProperties.ItemType == OlItemType.olTaskItem) {
+                    } else if (fieldProperties.ItemType == OlItemType.olAppointmentItem) {
                         switch (fieldProperties.FieldName) {
                             case "Start_Date":
                             case "Start_Time":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olTaskItem, FieldName = "Start"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "Start"}));
                                 break;
                             case "End_Date":
                             case "End_Time":
                             case "End23h":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olTaskItem, FieldName = "End"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "End"}));
                                 break;
                             default:
                                 throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));

@@ -159,7 +159,7 @@ namespace OutlookSyncDb.Outlook
         /// Reads a native property of the wrapped item, bypassing the extended-field mapping in
         /// GetPropertyValue.
         /// </summary>
-        private object getBasePropertyValue(string fieldName, int type, OutlookFieldType dataType)
+        private object getBasePropertyValue(string fieldName, OutlookItemType type, OutlookFieldType dataType)
         {
             return item.GetPropertyValue(
                 new OutlookFieldProperties()
@@ -355,11 +355,11 @@ namespace OutlookSyncDb.Outlook
             if (fieldProperties.IsExtendedProperty)
             {
                 string field = fieldProperties.FieldName;
-                int type = fieldProperties.ItemType;
+                OutlookItemType type = fieldProperties.ItemType;
 
                 switch (type)
                 {
-                    case (int)DefaultFolder.Contacts:
+                    case DefaultFolder.Contacts:
 
                         switch (field)
                         {
@@ -696,7 +696,7 @@ namespace OutlookSyncDb.Outlook
                                 return null;
                         }
 
-                    case (int)DefaultFolder.Calendar:
+                    case DefaultFolder.Calendar:
 
                         switch (field)
                         {
@@ -751,14 +751,14 @@ namespace OutlookSyncDb.Outlook
                         }
 
                     // These folder types have no extended fields and always read null.
-                    case (int)DefaultFolder.Mails:
-                    case (int)DefaultFolder.JournalEntries:
-                    case (int)DefaultFolder.Notes:
+                    case DefaultFolder.Mails:
+                    case DefaultFolder.JournalEntries:
+                    case DefaultFolder.Notes:
                         return null;
 
                     // Tasks and any unknown folder type share this branch. Reminder parts return
                     // null when no reminder is set.
-                    case (int)DefaultFolder.Task:
+                    case DefaultFolder.Task:
                     default:
                         switch (field)
                         {
@@ -831,7 +831,7 @@ namespace OutlookSyncDb.Outlook
             if (fieldProperties.IsExtendedProperty)
             {
                 string field = fieldProperties.FieldName;
-                int type = fieldProperties.ItemType;
+                OutlookItemType type = fieldProperties.ItemType;
 
                 switch (type)
                 {
@@ -839,15 +839,15 @@ namespace OutlookSyncDb.Outlook
 
                     // Mails, journal entries and notes have no extended fields, so writes to them
                     // are dropped.
-                    case (int)DefaultFolder.Mails:
+                    case DefaultFolder.Mails:
 
                         return;
 
-                    case (int)DefaultFolder.JournalEntries:
+                    case DefaultFolder.JournalEntries:
 
                         return;
 
-                    case (int)DefaultFolder.Notes:
+                    case DefaultFolder.Notes:
 
                         return;
 
@@ -855,7 +855,7 @@ namespace OutlookSyncDb.Outlook
 
                     #region Contact:
 
-                    case (int)DefaultFolder.Contacts:
+                    case DefaultFolder.Contacts:
 
                         switch (field)
                         {
@@ -1000,7 +1000,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "LastName",
-                                        ItemType = (int)DefaultFolder.Contacts
+                                        ItemType = DefaultFolder.Contacts
                                     },
                                     last);
 
@@ -1008,7 +1008,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "FirstName",
-                                        ItemType = (int)DefaultFolder.Contacts
+                                        ItemType = DefaultFolder.Contacts
                                     },
                                     firstName);
 
@@ -1425,11 +1425,11 @@ namespace OutlookSyncDb.Outlook
                             // country code and area code must therefore be written before the
                             // subscriber part, which triggers parsing and the write.
                             case ("BusinessTelephoneNumberCountryCode"):
-                                    businessTelephoneNumberText += value.ToString();
+                                    businessTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             case ("BusinessTelephoneNumberAreaCode"):
-                                    businessTelephoneNumberText += value.ToString();
+                                    businessTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             // Parses the accumulated text. On success the canonical form is
@@ -1437,7 +1437,7 @@ namespace OutlookSyncDb.Outlook
                             // kept either way. The accumulated text is never cleared, so a second
                             // sequence on the same instance appends to the first.
                             case ("BusinessTelephoneNumberSubscriberAndExtensionNumber"):
-                                    businessTelephoneNumberText += value.ToString();
+                                    businessTelephoneNumberText += Convert.ToString(value);
                                 businessTelephoneNumber = new PhoneNumber(businessTelephoneNumberText, telFixParseSettings);
                                 if (!businessTelephoneNumber.HasError)
                                 {
@@ -1462,15 +1462,15 @@ namespace OutlookSyncDb.Outlook
                                 break;
 
                             case ("BusinessFaxNumberCountryCode"):
-                                businessFaxNumberText += value.ToString();
+                                businessFaxNumberText += Convert.ToString(value);
                                 break;
 
                             case ("BusinessFaxNumberAreaCode"):
-                                businessFaxNumberText += value.ToString();
+                                businessFaxNumberText += Convert.ToString(value);
                                 break;
 
                             case ("BusinessFaxNumberSubscriberAndExtensionNumber"):
-                                businessFaxNumberText += value.ToString();
+                                businessFaxNumberText += Convert.ToString(value);
                                 businessFaxNumber = new PhoneNumber(businessFaxNumberText, telFixParseSettings);
                                 if (!businessFaxNumber.HasError)
                                 {
@@ -1495,15 +1495,15 @@ namespace OutlookSyncDb.Outlook
                                 break;
 
                             case ("HomeTelephoneNumberCountryCode"):
-                                    homeTelephoneNumberText += value.ToString();
+                                    homeTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             case ("HomeTelephoneNumberAreaCode"):
-                                    homeTelephoneNumberText += value.ToString();
+                                    homeTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             case ("HomeTelephoneNumberSubscriberAndExtensionNumber"):
-                                    homeTelephoneNumberText += value.ToString();
+                                    homeTelephoneNumberText += Convert.ToString(value);
                                 homeTelephoneNumber = new PhoneNumber(homeTelephoneNumberText, telFixParseSettings);
                                 if (!homeTelephoneNumber.HasError)
                                 {
@@ -1528,15 +1528,15 @@ namespace OutlookSyncDb.Outlook
                                 break;
 
                             case ("MobileTelephoneNumberCountryCode"):
-                                    mobileTelephoneNumberText += value.ToString();
+                                    mobileTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             case ("MobileTelephoneNumberAreaCode"):
-                                    mobileTelephoneNumberText += value.ToString();
+                                    mobileTelephoneNumberText += Convert.ToString(value);
                                 break;
 
                             case ("MobileTelephoneNumberSubscriberAndExtensionNumber"):
-                                    mobileTelephoneNumberText += value.ToString();
+                                    mobileTelephoneNumberText += Convert.ToString(value);
                                 mobileTelephoneNumber = new PhoneNumber(mobileTelephoneNumberText, telFixParseSettings);
                                 if (!mobileTelephoneNumber.HasError)
                                 {
@@ -1569,7 +1569,7 @@ namespace OutlookSyncDb.Outlook
 
                     #region Calendar:
 
-                    case (int)DefaultFolder.Calendar:
+                    case DefaultFolder.Calendar:
 
                         switch (field)
                         {

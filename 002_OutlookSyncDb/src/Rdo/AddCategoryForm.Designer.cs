@@ -40,7 +40,7 @@ namespace OutlookSyncDb.Rdo {
 
             CategoryProperties = new CategoryProperties {
                 CategoryName = categoryNameTextEdit.Text,
-                Color = (int) colorComboBox.EditValue,
+                Color = unchecked((uint) (int) colorComboBox.EditValue),
                 ShortcutKey = shortCut
             };
             AllSessions = allSessionsCheckEdit.Checked;

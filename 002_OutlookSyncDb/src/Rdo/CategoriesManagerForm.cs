@@ -37,7 +37,7 @@ namespace OutlookSyncDb.Rdo
 			if (sessionPropertiesList == null) 
 				sessionPropertiesList = new List<OutlookSessionProperties>() { new OutlookSessionProperties() { Logon = LogonMethod.OutlookDefaultLogon } };
 
-			// Only profile, default and Exchange mailbox logons are kept, and duplicates by
+			// Only profile, default, Exchange mailbox and EWS logons are kept, and duplicates by
 			// OutlookSessionPropertiesComparer are dropped. Sessions with any other logon method
 			// never reach the list, so categories are never added to or removed from them.
 			this.sessionPropertiesList =
@@ -45,7 +45,8 @@ namespace OutlookSyncDb.Rdo
 					x =>
 						x.Logon == OutlookSyncDb.Outlook.LogonMethod.OutlookProfileLogon ||
 						x.Logon == OutlookSyncDb.Outlook.LogonMethod.OutlookDefaultLogon ||
-						x.Logon == OutlookSyncDb.Outlook.LogonMethod.ExchangeMailboxLogon).Distinct(new OutlookSessionPropertiesComparer()).ToList();
+						x.Logon == OutlookSyncDb.Outlook.LogonMethod.ExchangeMailboxLogon ||
+						x.Logon == OutlookSyncDb.Outlook.LogonMethod.ExchangeWebServiceLogon).Distinct(new OutlookSessionPropertiesComparer()).ToList();
 
 			sessionsListBoxControl.Items.Clear();
 			sessionsListBoxControl.Items.AddRange(this.sessionPropertiesList.ToArray());
@@ -301,7 +302,7 @@ namespace OutlookSyncDb.Rdo
 						RDOCategories cats = session.Categories;
 						categoriesList.Clear();
 
-						categoriesList.AddRange((from RDOCategory x in cats select new CategoryProperties() { CategoryName = x.Name, Color = (int)x.Color, ShortcutKey = x.ShortcutKey}));
+						categoriesList.AddRange((from RDOCategory x in cats select new CategoryProperties() { CategoryName = x.Name, Color = unchecked((uint)x.Color), ShortcutKey = x.ShortcutKey}));
 					}
 				}
 

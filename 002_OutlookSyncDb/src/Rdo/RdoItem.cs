@@ -164,6 +164,7 @@ namespace OutlookSyncDb.Rdo {
                         attach = item.Attachments.Add(attachmentSettings.GetFileName(row), Type.Missing, Type.Missing, Type.Missing);
                         break;
                 }
+                if (attach == null) continue;
                 // The optional columns are applied only when the settings name them. Otherwise the
                 // values chosen by Redemption on Add stay.
                 if (attachmentSettings.IsInlineFieldIsSet) {
@@ -343,7 +344,7 @@ namespace OutlookSyncDb.Rdo {
 
         public object GetPropertyValue(OutlookFieldProperties fieldProperties) {
             string fieldName = fieldProperties.FieldName;
-            int itemType = fieldProperties.ItemType;
+            int itemType = (int)fieldProperties.ItemType;
             // The configured item type may be changed according to the item's message class. The
             // switch below follows the changed type, and any type not listed is treated as a mail
             // item.
@@ -995,7 +996,7 @@ namespace OutlookSyncDb.Rdo {
 
         public void SetPropertyValue(OutlookFieldProperties fieldProperties, object value) {
             string fieldName = fieldProperties.FieldName;
-            int itemType = fieldProperties.ItemType;
+            int itemType = (int)fieldProperties.ItemType;
             MapiHelpers.ModifiyTypeIfNeeded(item.MessageClass, ref itemType);
             switch (itemType) {
                 case (int)OlObjectClass.olContact: // Contact

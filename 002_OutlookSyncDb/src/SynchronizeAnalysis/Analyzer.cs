@@ -516,7 +516,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 RecurrenceMasterId = x.RecurrenceMasterId,
                                 ConvertedEMailMessageClass = x.ConvertedEMailMessageClass,
                                 EndDate = x.EndDate,
-                                IsOccurrences = (x.Type == SyncItemType.Occurrence)
+                                IsOccurrences = (x.Type == SyncItemType.HasOccurrences)
                             }).ToList();
 
 

@@ -105,7 +105,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             // 
             // dbFilePathButtonEdit
             // 
-            this.dbFilePathButtonEdit.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.appSettingsBindingSource, "MdfFilePath", true));
+            this.dbFilePathButtonEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.appSettingsBindingSource, "MdfFilePath", true));
             resources.ApplyResources(this.dbFilePathButtonEdit, "dbFilePathButtonEdit");
             this.dbFilePathButtonEdit.Name = "dbFilePathButtonEdit";
             this.dbFilePathButtonEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {

@@ -165,6 +165,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                         {
                             analyzer.AnalyseProfile.LogWriter.WriteWithRef( Resources.AnalyseStartLog, EventIdType.AnalyseStart );
 
+                            analyzer.ProgressChanged -= sync_ProcessChanged;
                             analyzer.ProgressChanged += sync_ProcessChanged;
                             try
                             {

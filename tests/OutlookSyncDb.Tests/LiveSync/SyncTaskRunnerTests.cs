@@ -50,6 +50,38 @@ namespace OutlookSyncDb.Tests.LiveSync
         }
 
         [Fact]
+        public void MaxProcessCount_KeepsSyncProcessesApart()
+        {
+            using (var support = new LiveSyncTestSupport())
+            {
+                LiveSyncTestSupport.WriteServiceSettings(s => s.MaxProcessCount = 1);
+                string log = System.IO.Path.Combine(support.Folder, "runs.txt");
+                System.IO.File.WriteAllText(support.ScriptPath, "#!/bin/sh\necho \"start $3\" >> '" + log + "'\nsleep 2\necho \"end $3\" >> '" + log + "'\n");
+                support.SaveEwsProfile("Live Eins", "gina@example.test", p => { });
+                support.SaveEwsProfile("Live Zwei", "gina@example.test", p => p.EwsFolder.WellKnowFolderName = DefaultFolderType.Calendar);
+                System.Func<string[]> runs = () => System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log) : new string[0];
+
+                using (var runner = new SyncTaskRunner { SyncExecutablePath = support.ScriptPath })
+                {
+                    runner.Start();
+                    Assert.True(LiveSyncTestSupport.WaitFor(() => runs().Contains("end Live Eins") && runs().Contains("end Live Zwei"), 40, () =>
+                    {
+                        if (!runs().Contains("start Live Eins"))
+                            support.WriteItem("gina@example.test", "Contacts", "A");
+                        if (!runs().Contains("start Live Zwei"))
+                            support.WriteItem("gina@example.test", "Calendar", "B");
+                    }));
+                    runner.Stop();
+                }
+                System.Threading.Thread.Sleep(2500);
+
+                var lines = runs();
+                for (int i = 0; i + 1 < lines.Length; i += 2)
+                    Assert.Equal(lines[i].Replace("start ", "end "), lines[i + 1]);
+            }
+        }
+
+        [Fact]
         public void PausedRunner_QueuesAProfileOnceAndStartsItOnContinue()
         {
             using (var support = new LiveSyncTestSupport())

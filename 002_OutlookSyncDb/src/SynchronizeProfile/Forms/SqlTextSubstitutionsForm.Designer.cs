@@ -1,6 +1,6 @@
 namespace OutlookSyncDb.SynchronizeProfile.Forms
 {
-    public class SqlTextSubstitutionsForm : System.Windows.Forms.Form
+    public partial class SqlTextSubstitutionsForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.

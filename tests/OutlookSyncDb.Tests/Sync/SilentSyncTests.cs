@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using OutlookSyncDb.SynchronizeProfile.DbWebService;
+using OutlookSyncDb.SynchronizeProfile;
+using OutlookSyncDb.SynchronizeProfile.Attachments;
+using TelteZa.SharedDb;
+using Xunit;
+
+namespace OutlookSyncDb.Tests.Sync
+{
+    /// <summary>
+    /// The sync of the command line (SilentWorker.DoSync) between a contacts table and a mailbox folder.
+    /// </summary>
+    public class SilentSyncTests
+    {
+        public const string Sqlite = "System.Data.SQLite";
+        public const string MySql = "MySql.Data.MySqlClient";
+
+        [Theory]
+        [InlineData(Sqlite, "Rdo")]
+        [InlineData(Sqlite, "Ews")]
+        [InlineData(MySql, "Rdo")]
+        [InlineData(MySql, "Ews")]
+        public void Contacts_are_created_then_changes_and_deletes_are_carried_over_both_ways(string provider, string connector)
+        {
+            using (var t = new SyncTestSupport(provider))
+            {
+                t.AddRow("Meier", "Anna");
+                t.AddRow("Huber", "Bernd");
+                var profile = t.SaveProfile(connector);
+
+                t.Sync(profile);
+                Assert.Equal(new[] { "Huber", "Meier" }, t.LastNamesInMailbox);
+                Assert.Equal(new[] { "Anna", "Bernd" }, t.ContactItems.Select(x => (string)x["FirstName"]).OrderBy(x => x));
+
+                // a change on each side
+                t.Execute("UPDATE " + t.Table + " SET LastName = 'Meier-Lang' WHERE LastName = 'Meier'");
+                var huber = t.ContactItems.Single(x => (string)x["LastName"] == "Huber");
+                huber["FirstName"] = "Bert";
+                huber.Save();
+                t.Sync(profile);
+                Assert.Equal(new[] { "Huber", "Meier-Lang" }, t.LastNamesInMailbox);
+                Assert.Equal("Bert", t.Rows().Rows.Cast<DataRow>().Single(x => (string)x["LastName"] == "Huber")["FirstName"]);
+
+                // a new contact in the mailbox goes to the table
+                t.AddContact("Schulz", "Clara");
+                t.Sync(profile);
+                Assert.Equal(new[] { "Huber", "Meier-Lang", "Schulz" }, t.LastNamesInDb);
+
+                // a delete on each side
+                t.Execute("DELETE FROM " + t.Table + " WHERE LastName = 'Meier-Lang'");
+                t.ContactItems.Single(x => (string)x["LastName"] == "Huber").Delete();
+                t.Sync(profile);
+                Assert.Equal(new[] { "Schulz" }, t.LastNamesInMailbox);
+                Assert.Equal(new[] { "Schulz" }, t.LastNamesInDb);
+
+                // nothing changed: the next run changes nothing
+                var result = t.Sync(profile).WorkResultList.Single().Result;
+                Assert.Equal(0, result.AddOutlook + result.ChangeOutlook + result.DeleteOutlook + result.AddDb + result.ChangeDb + result.DeleteDb);
+            }
+        }
+
+        [Theory]
+        [InlineData("Rdo")]
+        [InlineData("Ews")]
+        public void One_way_profiles_write_only_to_their_destination(string connector)
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                t.AddContact("Schulz", "Clara");
+                var toOutlook = t.SaveProfile(connector, p => p.SyncProperties.Direction = SyncDirection.FromDbToOutlook);
+                t.Sync(toOutlook);
+                Assert.Equal(new[] { "Meier", "Schulz" }, t.LastNamesInMailbox);
+                Assert.Equal(new[] { "Meier" }, t.LastNamesInDb);
+
+                // a change in the mailbox of a synchronised contact stays there
+                var meier = t.ContactItems.Single(x => (string)x["LastName"] == "Meier");
+                meier["FirstName"] = "Anja";
+                meier.Save();
+                t.Sync(toOutlook);
+                Assert.Equal("Anna", t.Rows().Rows[0]["FirstName"]);
+            }
+
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                t.AddContact("Schulz", "Clara");
+                var toDb = t.SaveProfile(connector, p => p.SyncProperties.Direction = SyncDirection.FromOutlookToDb);
+                t.Sync(toDb);
+                Assert.Equal(new[] { "Meier", "Schulz" }, t.LastNamesInDb);
+                Assert.Equal(new[] { "Schulz" }, t.LastNamesInMailbox);
+            }
+        }
+
+        [Fact]
+        public void Attachments_from_a_db_field_are_added_to_the_contact()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                var id = Convert.ToInt64(t.Rows().Rows[0]["Id"]);
+                t.Execute("INSERT INTO " + t.Table + "_att (ContactId, Name, Data) VALUES (@p0, @p1, @p2)", id, "notes.txt", new byte[] { 1, 2, 3, 4 });
+                var profile = t.SaveProfile("Ews", p =>
+                {
+                    p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
+                    p.AttachmentSettings.SyncType = SyncType.Db;
+                    p.AttachmentSettings.Table = new TableOrView { Name = t.Table + "_att" };
+                    p.AttachmentSettings.ItemKeyField = "ContactId";
+                    p.AttachmentSettings.NameField = "Name";
+                    p.AttachmentSettings.DataField = "Data";
+                    p.AttachmentSettings.NumberField = "AttId";
+                });
+
+                t.Sync(profile);
+
+                var attachment = t.ContactItems.Single().Attachments.Single();
+                Assert.Equal("notes.txt", attachment.Name);
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, attachment.Content);
+            }
+        }
+
+        [Fact]
+        public void The_options_NotNew_and_OnlyNew_limit_what_is_synchronised()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                var profile = t.SaveProfile("Ews");
+                var notNew = ProfileSelection.GetFromArgs(new[] { "/sync-notnew", "/profile", profile.ProfileName });
+                SynchronizeWorker.SilentWorker.DoSync(notNew);
+                Assert.Empty(t.ContactItems);
+
+                var onlyNew = ProfileSelection.GetFromArgs(new[] { "/sync-onlynew", "/profile", profile.ProfileName });
+                SynchronizeWorker.SilentWorker.DoSync(onlyNew);
+                Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
+                t.Execute("UPDATE " + t.Table + " SET LastName = 'Lang'");
+                SynchronizeWorker.SilentWorker.DoSync(onlyNew);
+                Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
+            }
+        }
+
+        [Fact]
+        public void A_web_service_data_source_is_read_into_the_mailbox()
+        {
+            var port = LiveSync.LiveSyncTestSupport.FreePort();
+            var contacts = "<contact><Id>1</Id><LastName>Meier</LastName><FirstName>Anna</FirstName></contact>";
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var serving = new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        var context = listener.GetContext();
+                        var body = Encoding.UTF8.GetBytes("<contacts>" + contacts + "</contacts>");
+                        context.Response.ContentType = "application/xml";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                    catch (HttpListenerException)
+                    {
+                        return;
+                    }
+                }
+            }) { IsBackground = true };
+            serving.Start();
+            try
+            {
+                using (var t = new SyncTestSupport(Sqlite))
+                {
+                    var profile = t.SaveProfile("Ews", p =>
+                    {
+                        p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
+                        p.DbConnectionMethod = DbConnectionMethod.WebService;
+                        p.PkProperties.PkIsAutoValue = false;
+                        p.PkProperties.TempKeyField = null;
+                        p.DbWebService.DataFormat = ReaderWriterDataFormat.XML;
+                        p.DbWebService.RootTagName = "contact";
+                        p.DbWebService.Fields.Add(new DbWebServiceFieldProperties { Name = "Id", XmlDataType = ValueDataFormat.integer });
+                        p.DbWebService.Fields.Add(new DbWebServiceFieldProperties { Name = "LastName", XmlDataType = ValueDataFormat.@string });
+                        p.DbWebService.Fields.Add(new DbWebServiceFieldProperties { Name = "FirstName", XmlDataType = ValueDataFormat.@string });
+                        p.DbWebService.GetItemsRequest.Url = "http://127.0.0.1:" + port + "/contacts";
+                        p.DbWebService.GetItemsRequest.GetItemsXPath = "//contact";
+                    });
+
+                    t.Sync(profile);
+                    Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
+
+                    contacts = "<contact><Id>1</Id><LastName>Meier-Lang</LastName><FirstName>Anna</FirstName></contact>"
+                        + "<contact><Id>2</Id><LastName>Huber</LastName><FirstName>Bernd</FirstName></contact>";
+                    t.Sync(profile);
+                    Assert.Equal(new[] { "Huber", "Meier-Lang" }, t.LastNamesInMailbox);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+    }
+}
