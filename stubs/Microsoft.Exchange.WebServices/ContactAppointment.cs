@@ -49,7 +49,7 @@ namespace Microsoft.Exchange.WebServices.Data
         public StringList Companies { get { return stringList("Companies"); } set { setStringList("Companies", value); } }
         public DateTime? Birthday { get { return (DateTime?)ContactSchema.Birthday.Get(this); } set { set(ContactSchema.Birthday, value); } }
         public DateTime? WeddingAnniversary { get { return (DateTime?)ContactSchema.WeddingAnniversary.Get(this); } set { set(ContactSchema.WeddingAnniversary, value); } }
-        public PhysicalAddressIndex PostalAddressIndex { get { return get<PhysicalAddressIndex>(ContactSchema.PostalAddressIndex); } set { set(ContactSchema.PostalAddressIndex, value); } }
+        public PhysicalAddressIndex? PostalAddressIndex { get { return get<PhysicalAddressIndex?>(ContactSchema.PostalAddressIndex); } set { set(ContactSchema.PostalAddressIndex, value); } }
 
         public CompleteName CompleteName => new CompleteName(this);
         public PhoneNumberDictionary PhoneNumbers => new PhoneNumberDictionary(this);

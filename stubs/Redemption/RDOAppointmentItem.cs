@@ -131,7 +131,7 @@ namespace Redemption
         public int Ownership_ => I("Ownership");
         public int PercentComplete { get => I(); set => Put((double)value); }
         public string Role { get => S(); set => Put(value); }
-        public int SchedulePlusPriority { get => I(); set => Put(value); }
+        public string SchedulePlusPriority { get => S(); set => Put(value); }
         public rdoTaskStatus Status { get => (rdoTaskStatus)I(); set => Put((int)value); }
         public string StatusOnCompletionRecipients { get => S(); set => Put(value); }
         public string StatusUpdateRecipients => S();

@@ -129,7 +129,7 @@ namespace OutlookSyncDb.Ews
 
           switch (settings.SyncType)
           {
-            case SyncType.BinaryBlob:
+            case SyncType.Db:
               totalSize += ((byte[])row[settings.DataField]).Length;
               // A limit of zero or less means no limit. Otherwise the limit applies to the running
               // total, not to each file: with 1024 KB, rows are added while the sum stays within
@@ -139,7 +139,7 @@ namespace OutlookSyncDb.Ews
                 att = item.Attachments.AddFileAttachment(row[settings.NameField].ToString(), (byte[])row[settings.DataField]);
               }
               break;
-            case SyncType.Base64Coded:
+            case SyncType.ToLocalDbStore:
               byte[] decoded = Convert.FromBase64String(row[settings.DataField].ToString());
               totalSize += decoded.Length;
               if (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb <= 0 || totalSize <= (profile.OutlookConnection.MaxEwsSaveAttachmentSizeInKb * 1024))

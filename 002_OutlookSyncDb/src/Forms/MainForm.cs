@@ -55,7 +55,7 @@ namespace OutlookSyncDb.Forms
             profileTree.ImageList = createImageList();
             profileTree.AfterSelect += (s, e) => analyseItem.Enabled = syncItem.Enabled = !isRunning && e.Node != null;
 
-            var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 320 };
+            var split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
             split.Panel1.Controls.Add(profileTree);
             split.Panel2.Controls.Add(resultText);
             statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, progressBar });
@@ -65,7 +65,11 @@ namespace OutlookSyncDb.Forms
             Controls.Add(mainMenu);
             MainMenuStrip = mainMenu;
 
-            Load += (s, e) => RefreshProfiles();
+            Load += (s, e) =>
+            {
+                split.SplitterDistance = 320;
+                RefreshProfiles();
+            };
             FormClosing += (s, e) => cancelRunning();
         }
 

@@ -68,9 +68,16 @@ namespace OutlookSyncDb.Outlook
         }
 
         public void Delete(DeleteFlag flag) { values.Clear(); }
-        public void Save() { }
-        public void DeleteRecurrences() { }
-        public IOutlookItem GetOccurrenceItem(int index) { return null; }
-        public IOutlookItem GetDeletedOccurrenceItem(int index, DateTime originalStart) { return null; }
+
+        // A preview item lives in memory only: it has no store to be saved in and no recurrence.
+        public void Save() { throw notStored(); }
+        public void DeleteRecurrences() { throw notStored(); }
+        public IOutlookItem GetOccurrenceItem(int index) { throw notStored(); }
+        public IOutlookItem GetDeletedOccurrenceItem(int index, DateTime originalStart) { throw notStored(); }
+
+        private static InvalidOperationException notStored()
+        {
+            return new InvalidOperationException("The preview item is not stored in a mailbox.");
+        }
     }
 }

@@ -81,6 +81,10 @@ namespace OutlookSyncDb.Outlook
         public bool IsBodyField { get; set; }
         [XmlAttribute]
         public OutlookFieldType DataType { get; set; }
+        [XmlAttribute]
+        public bool IsExtendedProperty { get; set; }
+        [XmlIgnore]
+        public object DefaultValue { get; set; }
     }
 
     public interface IAttachment

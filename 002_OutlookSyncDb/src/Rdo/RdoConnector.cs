@@ -100,7 +100,7 @@ namespace OutlookSyncDb.Rdo
             if (folder != null)
                 return folder;
             RdoFolderProperties properties = Profile.RdoFolder;
-            var defaultFolderType = (rdoDefaultFolders)(int)properties.DefaultFolder;
+            var defaultFolderType = new[] { rdoDefaultFolders.olFolderCalendar, rdoDefaultFolders.olFolderContacts, rdoDefaultFolders.olFolderJournal, rdoDefaultFolders.olFolderNotes, rdoDefaultFolders.olFolderTasks }[(int)properties.DefaultFolder];
             RDOFolder result;
             switch (properties.FolderMethod)
             {

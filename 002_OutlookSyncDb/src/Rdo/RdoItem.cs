@@ -152,12 +152,12 @@ namespace OutlookSyncDb.Rdo {
             foreach (DataRow row in dataTable.Rows) {
                 RDOAttachment attach = null;
                 switch (attachmentSettings.SyncType) {
-                    case SyncType.BinaryBlob:
+                    case SyncType.Db:
                         // The SyncType decides how the data column is read: raw bytes, Base64 text
                         // decoded to bytes, or a file path taken from the settings.
                         attach = item.Attachments.Add(row[attachmentSettings.DataField], Type.Missing, Type.Missing, Type.Missing);
                         break;
-                    case SyncType.Base64Coded:
+                    case SyncType.ToLocalDbStore:
                         attach = item.Attachments.Add(Convert.FromBase64String(row[attachmentSettings.DataField].ToString()), Type.Missing, Type.Missing, Type.Missing);
                         break;
                     case SyncType.FileSystem:

@@ -180,7 +180,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             // The cache is used only for Exchange connections. The current-scan dictionary wins
             // over the stored hash, and only when neither has the entry id is the hash computed
             // from the item.
-            if (useHashCodeDictionary && AnalyseProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Ews)
+            if (useHashCodeDictionary && AnalyseProfile.OutlookConnection.OutlookConnectorType == ConnectorType.Rdo)
             {
                 if (outlookItemsHashcodeDictionary != null && outlookItemsHashcodeDictionary.ContainsKey(item.EntryID))
                 {

@@ -1,3 +1,6 @@
+using System;
+using System.Data;
+using System.Data.Sql;
 using System.Windows.Forms;
 using OutlookSyncDb.Common;
 using OutlookSyncDb.SynchronizeProfile;
@@ -34,6 +37,22 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 settings.UseCommonSyncStateDb = dialog.UseCommonDb;
                 settings.Save();
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Die SQL-Server im Netz. Mono kennt die Suche nicht (NotImplementedException): dann ist
+        /// die Liste leer, wie in einem Netz ohne SQL Server.
+        /// </summary>
+        private static DataTable getSqlDataSources()
+        {
+            try
+            {
+                return SqlDataSourceEnumerator.Instance.GetDataSources();
+            }
+            catch (NotImplementedException)
+            {
+                return new DataTable();
             }
         }
 

@@ -68,7 +68,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 // The network scan can take several seconds and blocks the UI thread, hence the
                 // wait cursor. Any failure is shown to the user and leaves the list empty rather
                 // than propagating.
-                foreach (DataRow row in SqlDataSourceEnumerator.Instance.GetDataSources().Rows)
+                foreach (DataRow row in getSqlDataSources().Rows)
                 {
                     // Convert.ToString turns a DBNull instance name into an empty string. A server
                     // without a named instance is then listed by its server name alone, and a
@@ -100,7 +100,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 this.commonSqlServerComboBox.Properties.Items.Clear();
                 // Same scan as for the separate database, but it fills the shared-database list.
-                foreach (DataRow row in SqlDataSourceEnumerator.Instance.GetDataSources().Rows)
+                foreach (DataRow row in getSqlDataSources().Rows)
                 {
                     if (Convert.ToString(row["InstanceName"]) != string.Empty)
                     {

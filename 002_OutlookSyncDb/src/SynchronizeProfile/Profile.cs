@@ -99,6 +99,10 @@ namespace OutlookSyncDb.SynchronizeProfile
         public OemFields OemFields { get; set; }
         public StdFieldRelationList StdFieldRelations { get; set; }
         public UserFieldRelationList UserFieldRelations { get; set; }
+        [XmlIgnore]
+        public IEnumerable<OutlookFieldProperties> AssignedOutlookFieldProperties => StdFieldRelations.AssignedFullList.Select(x => x.OutlookField);
+        [XmlIgnore]
+        public IEnumerable<UserFieldProperties> AssignedUserFieldProperties => UserFieldRelations.AssignedList.Select(x => x.OutlookField);
         public PrimaryKeyProperties PkProperties { get; set; }
         public AnnotationImportSettings AnnotationImportSettings { get; set; }
         public TextSubstitutions TextSubstitutions { get; set; }

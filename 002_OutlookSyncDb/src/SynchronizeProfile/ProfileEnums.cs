@@ -22,7 +22,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 
     public enum EwsCategoryFilterType { IncludeSomeone, ExcludeSomeone }
 
-    public enum EwsRecurrencesMethod { KeepOneOccurrence, AsOneTimeAppointment }
+    public enum EwsRecurrencesMethod { AsRecurringSeries, KeepOneOccurrence, AsOneTimeAppointment }
 
     [Flags]
     public enum JournalTypeFlag

@@ -78,8 +78,8 @@ namespace OutlookSyncDb.Tests.Foundation
         {
             var calendar = Profile.GetProfileFromAssemblyResource("OutlookSyncDb.Templates.Oem.Jalvorio.Jalvorio-Calendar.SyncProfile");
             var contacts = Profile.GetProfileFromAssemblyResource("OutlookSyncDb.Templates.Oem.Jalvorio.Jalvorio-Contacts.SyncProfile");
-            Assert.Equal(Outlook.OutlookItemType.olAppointmentItem, calendar.EwsFolder.DefaultItemType);
-            Assert.Equal(Outlook.OutlookItemType.olContactItem, contacts.OemFields.GetSpezialized<Oem.Wice.WiceFields>().ItemType);
+            Assert.Equal(OutlookSyncDb.Outlook.OutlookItemType.olAppointmentItem, calendar.EwsFolder.DefaultItemType);
+            Assert.Equal(OutlookSyncDb.Outlook.OutlookItemType.olContactItem, contacts.OemFields.GetSpezialized<Oem.Wice.WiceFields>().ItemType);
             Assert.Same(calendar, calendar.EwsFolder.Profile);
             Assert.NotEqual(calendar.Uid, contacts.Uid);
         }

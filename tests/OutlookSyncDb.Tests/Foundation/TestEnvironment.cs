@@ -31,6 +31,9 @@ namespace OutlookSyncDb.Tests.Foundation
             Serializer.Save(new CommonAppSettings { ProfilesPath = ProfilesFolder, DbCommandTimeout = 77, SmtpServer = "mail.example.test" },
                 Path.Combine(Folder, "CommonAppSettings.xml"));
             AppSettings.UseCommonSettings = true;
+            // Mono's System.Web (HttpUtility.HtmlEncode/UrlEncode) swaps in a configuration system that, in xunit's test
+            // AppDomain, no longer reads OutlookSyncDb.Tests.dll.config; the provider table is read once, so read it now.
+            System.Data.Common.DbProviderFactories.GetFactoryClasses();
         }
     }
 }

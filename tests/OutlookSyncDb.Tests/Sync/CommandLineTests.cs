@@ -14,8 +14,14 @@ namespace OutlookSyncDb.Tests.Sync
     /// </summary>
     public class CommandLineTests
     {
+        /// <summary>
+        /// Program.Main as started from the command line. The settings count as upgraded already: under
+        /// Mono, Settings.Upgrade without an earlier version stores every setting empty.
+        /// </summary>
         private static int main(params string[] args)
         {
+            OutlookSyncDb.Properties.Settings.Default.PreviousSettingsUpgraded = true;
+            OutlookSyncDb.Properties.SettingsBehavior.Default.PreviousSettingsUpgraded = true;
             var program = typeof(SilentWorker).Assembly.GetType("OutlookSyncDb.Program", true);
             var method = program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
             return (int)method.Invoke(null, new object[] { args });

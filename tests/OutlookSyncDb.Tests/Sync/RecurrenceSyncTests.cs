@@ -11,15 +11,16 @@ namespace OutlookSyncDb.Tests.Sync
 {
     /// <summary>
     /// A recurring appointment with a changed occurrence, from the mailbox into a table with the
-    /// DevExpress appointment columns (RecurrenceType 1 = series, 3 = changed occurrence).
+    /// DevExpress appointment columns (RecurrenceType 1 = series; an occurrence row carries the series id and its 0-based Index).
     /// </summary>
     public class RecurrenceSyncTests
     {
-        private static StdFieldRelation relation(string field, OutlookFieldType type)
+        /// <summary>General fields (Subject) belong to olMailItem in the field catalogue.</summary>
+        private static StdFieldRelation relation(string field, OutlookFieldType type, OutlookItemType itemType = OutlookItemType.olAppointmentItem)
         {
             return new StdFieldRelation
             {
-                OutlookField = new StdFieldProperties { FieldName = field, ItemType = OutlookItemType.olAppointmentItem, DataType = type },
+                OutlookField = new StdFieldProperties { FieldName = field, ItemType = itemType, DataType = type },
                 DbField = new DbFieldProperties { Name = field },
                 ToDbBehaviour = TransmissionBehaviour.Always,
                 ToOutlookBehaviour = TransmissionBehaviour.Always
@@ -53,9 +54,11 @@ namespace OutlookSyncDb.Tests.Sync
                 {
                     p.SyncProperties.Direction = SyncDirection.FromOutlookToDb;
                     p.EwsFolder.WellKnowFolderName = DefaultFolderType.Calendar;
+                    p.EwsFolder.DefaultItemType = OutlookItemType.olAppointmentItem;
                     p.Table.TableOrView = new TableOrView { Name = table };
+                    p.Table.Name = table;
                     p.StdFieldRelations.Clear();
-                    p.StdFieldRelations.Add(relation("Subject", OutlookFieldType.String));
+                    p.StdFieldRelations.Add(relation("Subject", OutlookFieldType.String, OutlookItemType.olMailItem));
                     p.StdFieldRelations.Add(relation("Start", OutlookFieldType.Date));
                     p.StdFieldRelations.Add(relation("End", OutlookFieldType.Date));
                     p.StdFieldRelations.Add(relation("RecurrenceType", OutlookFieldType.Integer));
@@ -65,10 +68,20 @@ namespace OutlookSyncDb.Tests.Sync
                 t.Sync(profile);
 
                 var rows = t.Rows(table).Rows.Cast<DataRow>().ToArray();
+                Assert.Equal(2, rows.Length);
                 var master = rows.Single(x => Convert.ToInt32(x["RecurrenceType"]) == 1);
                 Assert.Equal("Daily", master["Subject"]);
-                Assert.Contains("Index", Convert.ToString(rows.Single(x => Convert.ToInt32(x["RecurrenceType"]) == 3)["DevExpressXmlRecurrenceInfo"]));
-                Assert.Equal("Moved", rows.Single(x => Convert.ToInt32(x["RecurrenceType"]) == 3)["Subject"]);
+                Assert.Contains("OccurrenceCount=\"5\"", (string)master["DevExpressXmlRecurrenceInfo"]);
+                // the changed third occurrence: DevExpress counts from 0, with the series' id
+                var changed = rows.Single(x => x != master);
+                Assert.Equal("Moved", changed["Subject"]);
+                var masterId = System.Text.RegularExpressions.Regex.Match((string)master["DevExpressXmlRecurrenceInfo"], "Id=\"([^\"]+)\"").Groups[1].Value;
+                Assert.Contains("Id=\"" + masterId + "\" Index=\"2\"", (string)changed["DevExpressXmlRecurrenceInfo"]);
+
+                // the next run finds nothing new
+                t.Sync(profile);
+                Assert.Equal(2, t.Rows(table).Rows.Count);
+                Assert.Single(calendar.Items);
                 t.Execute("DROP TABLE " + table);
             }
         }

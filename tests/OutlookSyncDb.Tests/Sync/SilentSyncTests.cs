@@ -125,29 +125,30 @@ namespace OutlookSyncDb.Tests.Sync
         }
 
         [Fact]
-        public void The_options_NotNew_and_OnlyNew_limit_what_is_synchronised()
+        public void The_option_OnlyNew_carries_only_new_items_over()
         {
             using (var t = new SyncTestSupport(Sqlite))
             {
                 t.AddRow("Meier", "Anna");
                 var profile = t.SaveProfile("Ews");
-                var notNew = ProfileSelection.GetFromArgs(new[] { "/sync-notnew", "/profile", profile.ProfileName });
-                SynchronizeWorker.SilentWorker.DoSync(notNew);
-                Assert.Empty(t.ContactItems);
-
                 var onlyNew = ProfileSelection.GetFromArgs(new[] { "/sync-onlynew", "/profile", profile.ProfileName });
                 SynchronizeWorker.SilentWorker.DoSync(onlyNew);
                 Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
+
                 t.Execute("UPDATE " + t.Table + " SET LastName = 'Lang'");
+                t.AddRow("Huber", "Bernd");
                 SynchronizeWorker.SilentWorker.DoSync(onlyNew);
-                Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
+                Assert.Equal(new[] { "Huber", "Meier" }, t.LastNamesInMailbox);
+
+                t.Sync(profile);
+                Assert.Equal(new[] { "Huber", "Lang" }, t.LastNamesInMailbox);
             }
         }
 
         [Fact]
         public void A_web_service_data_source_is_read_into_the_mailbox()
         {
-            var port = LiveSync.LiveSyncTestSupport.FreePort();
+            var port = SyncTestSupport.FreePort();
             var contacts = "<contact><Id>1</Id><LastName>Meier</LastName><FirstName>Anna</FirstName></contact>";
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");

@@ -53,6 +53,15 @@ namespace OutlookSyncDb.Tests.Sync
             }
         }
 
+        public static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public StoreFolder Contacts => Store.GetMailbox(Mailbox).GetDefaultFolder("Contacts");
 
         public StoreItem[] ContactItems => Contacts.Items.ToArray();
@@ -139,6 +148,7 @@ namespace OutlookSyncDb.Tests.Sync
                 profile.OutlookConnection.EwsImpersonationId = Mailbox;
                 profile.EwsFolder.FolderMethod = FolderResolveMethodEws.DefaultFolder;
                 profile.EwsFolder.WellKnowFolderName = DefaultFolderType.Contacts;
+                profile.EwsFolder.DefaultItemType = OutlookItemType.olContactItem;
             }
             else
             {
@@ -156,6 +166,7 @@ namespace OutlookSyncDb.Tests.Sync
                 profile.DbConnection.QuoteSuffix = "`";
             }
             profile.Table.TableOrView = new TableOrView { Name = Table };
+            profile.Table.Name = Table;
             profile.PkProperties = new PrimaryKeyProperties
             {
                 PrimaryKeyField = new DbFieldProperties { Name = "Id" },

@@ -17,6 +17,7 @@ namespace OutlookSyncDb.Tests.Wizard
         {
             using (var dialog = new PickDbConnectionDialog())
             {
+                dialog.Show();
                 SelectProvider(dialog, "System.Data.SQLite");
                 Field<ButtonEdit>(dialog, "sqliteDbButtonEdit").Text = "/data/contacts.sqlite";
                 Click(dialog, "okButton");
@@ -34,6 +35,7 @@ namespace OutlookSyncDb.Tests.Wizard
             string connString;
             using (var dialog = new PickDbConnectionDialog())
             {
+                dialog.Show();
                 SelectProvider(dialog, "MySql.Data.MySqlClient");
                 var builder = (MySqlConnectionStringBuilder)Field<PropertyGridControl>(dialog, "mySqlPropertyGridControl").SelectedObject;
                 builder.Server = "db.example.test";
@@ -53,6 +55,7 @@ namespace OutlookSyncDb.Tests.Wizard
             // Opened again on the stored connection with quotes of the user's own: all come back.
             using (var dialog = new PickDbConnectionDialog("MySql.Data.MySqlClient", connString, "\"", "\""))
             {
+                dialog.Show();
                 Click(dialog, "okButton");
                 Assert.Equal(connString, dialog.ConnString);
                 Assert.Equal("\"", dialog.QuotePrefix);

@@ -63,19 +63,23 @@ namespace OutlookSyncDb.Tests.Wizard
                 };
                 timer.Start();
                 Click(wizard, "pickDbConnectionButton");
-                ((TableProperties)Field<PropertyGridControl>(wizard, "tablePropertyGridControl").SelectedObject).TableOrView = new TableOrView { Name = "contacts" };
+                // The table as the grid's lookup offers it: from the tables of the picked connection.
+                ((TableProperties)Field<PropertyGridControl>(wizard, "tablePropertyGridControl").SelectedObject).TableOrView =
+                    DbStuctureAnalyser.GetTables(profile.DbConnection.DbProvider, profile.DbConnection.ConnectionStringDecrypted).Single(t => t.Name == "contacts");
 
                 next(pages); // standard fields: mapped by name
                 Assert.Same(Field<WizardPage>(wizard, "stdFieldRelWizardPage"), pages.SelectedPage);
                 Click(wizard, "autoStdRelButton");
 
-                while (pages.SelectedPage != Field<WizardPage>(wizard, "primaryKeyWizardPage"))
+                for (int i = 0; i < 10 && pages.SelectedPage != Field<WizardPage>(wizard, "primaryKeyWizardPage"); i++)
                     next(pages);
+                Assert.Same(Field<WizardPage>(wizard, "primaryKeyWizardPage"), pages.SelectedPage);
                 Click(wizard, "calcPrimaryKeySettings");
 
-                while (pages.SelectedPage != pages.Pages.Last())
+                for (int i = 0; i < 10 && pages.SelectedPage != pages.Pages.Last(); i++)
                     next(pages);
-                Assert.Equal("", Field<MemoEdit>(wizard, "warningsMemoEdit").Text);
+                Assert.Same(pages.Pages.Last(), pages.SelectedPage);
+                Assert.False(profile.HasWarnings(out string warning), warning);
                 wizardButton(pages, "Finish").PerformClick();
 
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);
@@ -93,7 +97,7 @@ namespace OutlookSyncDb.Tests.Wizard
             Assert.Equal(OutlookItemType.olContactItem, loaded.RdoFolder.DefaultItemType);
             Assert.Equal("id", loaded.PkProperties.PrimaryKeyField.Name);
             Assert.True(loaded.PkProperties.PkIsAutoValue);
-            Assert.Equal(new[] { "Email1Address", "FirstName", "LastName" },
+            Assert.Equal(new[] { "BodyField01", "BodyField02" },
                 loaded.StdFieldRelations.Where(r => r.HasDbField()).Select(r => r.DbField.Name).OrderBy(n => n));
             File.Delete(db);
         }

@@ -26,11 +26,12 @@ namespace OutlookSyncDb.Tests.Wizard
             profile.Table.UserdefinedSelectCommand = "SELECT * FROM contacts WHERE owner = '%Owner%'";
             profile.PkProperties.PrimaryKeyField = new DbFieldProperties { Name = "id", DataType = "Int32" };
             profile.TextSubstitutions.Add(new TextSubstitution { Name = "Owner", Value = "Ada" });
+            profile.RdoFolder.DefaultFolder = OutlookSyncDb.Outlook.DefaultFolderType.Contacts;
             profile.InitStdFieldRelations();
-            var first = profile.StdFieldRelations.First(r => r.OutlookField.FieldName == "FirstName");
+            var first = profile.StdFieldRelations.First(r => r.OutlookField.FieldName == "BodyField01");
             first.DbField = new DbFieldProperties { Name = "first_name", DataType = "String" };
             first.ToDbBehaviour = firstNameToDb;
-            var last = profile.StdFieldRelations.First(r => r.OutlookField.FieldName == "LastName");
+            var last = profile.StdFieldRelations.First(r => r.OutlookField.FieldName == "BodyField02");
             last.DbField = new DbFieldProperties { Name = "last_name", DataType = "String" };
             last.ToDbBehaviour = TransmissionBehaviour.OnlyNew;
             return profile;
@@ -49,10 +50,15 @@ namespace OutlookSyncDb.Tests.Wizard
                 var update = Field<SqlEditor>(form, "updateCmdEditor");
                 Assert.Equal("UPDATE contacts\n  SET `first_name` = @first_name@\n WHERE `id` = @PK@;", update.Text.Replace("\r\n", "\n"));
 
+                var tabs = Field<TabbedControlGroup>(form, "tabbedControlGroup1");
+                tabs.SelectedTabPage = Field<LayoutControlGroup>(form, "deleteLayoutControlGroup");
+                Pump();
                 Click(form, "addDeleteExampleButton");
                 Assert.Equal("DELETE FROM contacts WHERE `id` = @PK@;", Field<SqlEditor>(form, "deleteCmdEditor").Text);
 
                 // A field picked from the update parameters goes in as "column = placeholder".
+                tabs.SelectedTabPage = Field<LayoutControlGroup>(form, "updateLayoutControlGroup");
+                Pump();
                 update.Text = "UPDATE contacts SET ";
                 update.Caret.Offset = update.Text.Length;
                 var parameters = Field<ComboBoxEdit>(form, "updateParameterComboBoxEdit");

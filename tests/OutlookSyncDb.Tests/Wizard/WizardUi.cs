@@ -62,8 +62,8 @@ namespace OutlookSyncDb.Tests.Wizard
                 connection.Open();
                 using (var command = connection.CreateCommand())
                 {
-                    command.CommandText = "CREATE TABLE contacts (id INTEGER PRIMARY KEY AUTOINCREMENT, FirstName TEXT, LastName TEXT, Email1Address TEXT);" +
-                        "INSERT INTO contacts (FirstName, LastName, Email1Address) VALUES ('Ada', 'Lovelace', 'ada@example.test');";
+                    command.CommandText = "CREATE TABLE contacts (id INTEGER PRIMARY KEY AUTOINCREMENT, FullName TEXT, BodyField01 TEXT, BodyField02 TEXT);" +
+                        "INSERT INTO contacts (FullName, BodyField01, BodyField02) VALUES ('Ada Lovelace', 'Analyst', 'London');";
                     command.ExecuteNonQuery();
                 }
             }

@@ -1,4 +1,4 @@
-using System.IO;
+using System;
 
 namespace OutlookSyncDb.SyntaxEditor
 {
@@ -6,6 +6,6 @@ namespace OutlookSyncDb.SyntaxEditor
     public static class PathConstants
     {
         /// <summary>The program's own folder: the language files (SQL.xdef, JSON.xdef, *.xsd) are copied beside the exe.</summary>
-        public static string RootFolder => Path.GetDirectoryName(typeof(PathConstants).Assembly.Location);
+        public static string RootFolder => AppDomain.CurrentDomain.BaseDirectory;
     }
 }

@@ -747,7 +747,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("ewsTimeZoneLookUpEdit.Buttons"))))});
             this.ewsTimeZoneLookUpEdit.DisplayMember = "DisplayName";
             this.ewsTimeZoneLookUpEdit.Name = "ewsTimeZoneLookUpEdit";
-            this.ewsTimeZoneLookUpEdit.ValueMember = "TimeZoneId";
+            this.ewsTimeZoneLookUpEdit.ValueMember = "Id";
             // 
             // logonCategoryRow
             // 

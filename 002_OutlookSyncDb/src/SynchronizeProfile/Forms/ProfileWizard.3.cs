@@ -24,7 +24,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 ((x.VisibilityLevel == StdFieldVisibilityLevel.Major || x.VisibilityLevel == StdFieldVisibilityLevel.Normal) && showExtFields) ||
                 ((x.VisibilityLevel == StdFieldVisibilityLevel.Major || x.VisibilityLevel == StdFieldVisibilityLevel.Normal || x.MarkingIndex == 2) && showCombineFields) ||
                 (showAllFields && !(x.VisibilityLevel == StdFieldVisibilityLevel.Legacy && !AppSettings.Default.ShowLegacyOutlookFields))||
-                x.HasDbField() || (x.Transformer?.Selector.IsValidWithoutRelation ?? false));
+                x.HasDbField() || (x.Transformer?.Selector.IsValidWithoutRelation ?? false)).ToList();
             stdFieldRelGridControl.RefreshDataSource();
         }
 

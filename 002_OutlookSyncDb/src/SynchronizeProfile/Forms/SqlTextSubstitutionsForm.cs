@@ -39,7 +39,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             // Der Designer legt nur das Raster an; OK und Abbrechen stehen in einer Leiste darunter.
             var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = 36 };
             okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Size = new Size(75, 23), Location = new Point(ClientSize.Width - 166, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right };
-            cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Size = new Size(75, 23), Location = new Point(ClientSize.Width - 85, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Size = new Size(75, 23), Location = new Point(ClientSize.Width - 85, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             buttonPanel.Width = ClientSize.Width;
             buttonPanel.Controls.AddRange(new Control[] { okButton, cancelButton });
             Controls.Add(buttonPanel);

@@ -130,7 +130,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 dynParaComboBoxEdit.Properties.Items.AddRange(this.profile.DynamicProfileSettings.DisplayColumnNames);
             }
 
-            this.textSubstitutionBindingSource.DataSource = this.profile.AllTextSubstitutions;
+            this.textSubstitutionBindingSource.DataSource = this.profile.AllTextSubstitutions.ToList();
         }
 
         private FindReplaceOptions findReplaceOptions = new FindReplaceOptions();

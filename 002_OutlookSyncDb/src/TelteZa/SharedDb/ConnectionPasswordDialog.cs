@@ -12,7 +12,7 @@ namespace TelteZa.SharedDb
 
         public ConnectionPasswordDialog()
         {
-            Text = "Kennwort der Verbindung";
+            Text = "Connection password";
             ClientSize = new Size(300, 92);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
@@ -20,10 +20,10 @@ namespace TelteZa.SharedDb
             MinimizeBox = false;
             ShowInTaskbar = false;
 
-            var label = new Label { Text = "Kennwort:", Location = new Point(10, 16), AutoSize = true };
+            var label = new Label { Text = "Password:", Location = new Point(10, 16), AutoSize = true };
             passwordTextBox = new TextBox { Location = new Point(80, 12), Size = new Size(208, 20), UseSystemPasswordChar = true };
             var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(132, 56), Size = new Size(75, 23) };
-            var cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(213, 56), Size = new Size(75, 23) };
+            var cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(213, 56), Size = new Size(75, 23) };
             Controls.AddRange(new Control[] { label, passwordTextBox, okButton, cancelButton });
             AcceptButton = okButton;
             CancelButton = cancelButton;

@@ -20,7 +20,7 @@ namespace TelteZa.SharedDb
             this.builder = builder ?? throw new ArgumentNullException(nameof(builder));
             originalConnectionString = builder.ConnectionString;
 
-            Text = "Verbindungseigenschaften";
+            Text = "Connection properties";
             ClientSize = new Size(460, 420);
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
@@ -28,7 +28,7 @@ namespace TelteZa.SharedDb
 
             propertyGrid = new PropertyGrid { Location = new Point(8, 8), Size = new Size(444, 370), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, ToolbarVisible = false, SelectedObject = builder };
             var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(296, 388), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            var cancelButton = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(377, 388), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            var cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(377, 388), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             Controls.AddRange(new Control[] { propertyGrid, okButton, cancelButton });
             AcceptButton = okButton;
             CancelButton = cancelButton;

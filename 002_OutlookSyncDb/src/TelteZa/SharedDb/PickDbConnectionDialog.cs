@@ -47,7 +47,9 @@ namespace TelteZa.SharedDb
         }
 
         private OdbcConnectionStringBuilder odbcConnStringBuilder = new OdbcConnectionStringBuilder();
-        private OleDbConnectionStringBuilder oleDbConnStringBuilder = new OleDbConnectionStringBuilder();
+        // Made on first use: Mono has no OleDb, its builder throws when created.
+        private OleDbConnectionStringBuilder oleDbConnStringBuilder => oleDbBuilder ?? (oleDbBuilder = new OleDbConnectionStringBuilder());
+        private OleDbConnectionStringBuilder oleDbBuilder;
         private System.Data.OracleClient.OracleConnectionStringBuilder oracleConnStringBuilder = new System.Data.OracleClient.OracleConnectionStringBuilder();
         private SqlConnectionStringBuilder sqlConnStringBuilder = new SqlConnectionStringBuilder();
         private FbConnectionStringBuilder fbConnStringBuilder= new FbConnectionStringBuilder();

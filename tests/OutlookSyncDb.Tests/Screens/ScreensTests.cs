@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using OutlookSyncDb.Common;
+using OutlookSyncDb.Outlook;
+using OutlookSyncDb.Rdo;
+using OutlookSyncDb.SynchronizeAnalysis;
+using OutlookSyncDb.SynchronizeProfile;
+using OutlookSyncDb.SynchronizeProfile.Forms;
+using TelteZa.Shared;
+using Xunit;
+using static OutlookSyncDb.Tests.Screens.ScreensUi;
+
+namespace OutlookSyncDb.Tests.Screens
+{
+    /// <summary>
+    /// The screens the main window opens, driven through their controls as a user drives them.
+    /// </summary>
+    [Collection("MailStore")]
+    public class ScreensTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "osdb-screens-" + Guid.NewGuid().ToString("N"));
+        private readonly string previousStore = Environment.GetEnvironmentVariable(MailboxStore.Store.RootVariable);
+
+        public ScreensTests()
+        {
+            EnsureDisplay();
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable(MailboxStore.Store.RootVariable, Path.Combine(folder, "store"));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(MailboxStore.Store.RootVariable, previousStore);
+        }
+
+        private void mailbox(string address, string categoriesXml)
+        {
+            var dir = Path.Combine(folder, "store", address);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "mailbox.xml"), $"<Mailbox DisplayName=\"{address}\">{categoriesXml}</Mailbox>");
+        }
+
+        private List<string> categoriesOf(string address) =>
+            MailboxStore.Store.Open(null).GetMailbox(address).Categories.Select(c => c.Name + ":" + c.Color).ToList();
+
+        [Fact]
+        public void Categories_AddToAllSessionsAndRemoveFromTheSelectedOne()
+        {
+            mailbox("anna@example.test", "<Category Name=\"Kunde\" Color=\"6\" ShortcutKey=\"0\"/>");
+            mailbox("bert@example.test", "");
+            var sessions = new List<OutlookSessionProperties>
+            {
+                new OutlookSessionProperties { Logon = LogonMethod.OutlookDefaultLogon },
+                new OutlookSessionProperties { Logon = LogonMethod.OutlookProfileLogon, OutlookProfileName = "bert@example.test", Profile = new Profile() },
+                // The same session again (names without case) is listed once.
+                new OutlookSessionProperties { Logon = LogonMethod.OutlookProfileLogon, OutlookProfileName = "BERT@example.test", Profile = new Profile() },
+            };
+            using (var form = new CategoriesManagerForm(sessions))
+            {
+                form.Show();
+                var list = Field<ListBoxControl>(form, "sessionsListBoxControl");
+                var rows = Field<BindingSource>(form, "categoryPropertiesBindingSource");
+                Assert.Equal(2, list.Items.Count);
+
+                list.SelectedIndex = 0; // the default logon: the first mailbox
+                var kunde = Assert.Single(rows.List.Cast<CategoryProperties>());
+                Assert.Equal("Kunde", kunde.CategoryName);
+                Assert.Equal(7u, kunde.Color); // RDO counts the colours from 1 (olCategoryColorOlive)
+
+                Answer((Of<AddCategoryForm>(), f =>
+                {
+                    Field<TextEdit>(f, "categoryNameTextEdit").Text = "Projekt";
+                    Field<ImageComboBoxEdit>(f, "colorComboBox").SelectedIndex = 8; // Blue
+                    Field<CheckEdit>(f, "allSessionsCheckEdit").Checked = true;
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                }));
+                Field<SimpleButton>(form, "addCategoryButton").PerformClick();
+
+                Assert.Equal(new[] { "Kunde:6", "Projekt:7" }, categoriesOf("anna@example.test"));
+                Assert.Equal(new[] { "Projekt:7" }, categoriesOf("bert@example.test"));
+                Assert.Equal(new[] { "Kunde", "Projekt" }, rows.List.Cast<CategoryProperties>().Select(c => c.CategoryName));
+
+                // "Remove from all sessions?" No: only from the selected session.
+                rows.Position = 1;
+                Answer(MessageBoxAnswer(DialogResult.No));
+                Field<SimpleButton>(form, "removeCategoryButton").PerformClick();
+
+                Assert.Equal(new[] { "Kunde:6" }, categoriesOf("anna@example.test"));
+                Assert.Equal(new[] { "Projekt:7" }, categoriesOf("bert@example.test"));
+                Assert.Equal("Kunde", Assert.Single(rows.List.Cast<CategoryProperties>()).CategoryName);
+            }
+        }
+
+        [Fact]
+        public void Categories_NoColourAndNoSelectedSession()
+        {
+            mailbox("carl@example.test", "");
+            using (var form = new CategoriesManagerForm())
+            {
+                form.Show();
+                var rows = Field<BindingSource>(form, "categoryPropertiesBindingSource");
+                Field<ListBoxControl>(form, "sessionsListBoxControl").SelectedIndex = 0;
+
+                // "None" is the first colour: the category has no colour in the store.
+                Answer((Of<AddCategoryForm>(), f =>
+                {
+                    Field<TextEdit>(f, "categoryNameTextEdit").Text = "Privat";
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                }));
+                Field<SimpleButton>(form, "addCategoryButton").PerformClick();
+                Assert.Equal(new[] { "Privat:-1" }, categoriesOf("carl@example.test"));
+                Assert.Equal(uint.MaxValue, Assert.Single(rows.List.Cast<CategoryProperties>()).Color);
+
+                // With no session selected the grid keeps its rows and the removal asks nothing: all sessions.
+                Field<ListBoxControl>(form, "sessionsListBoxControl").SelectedIndex = -1;
+                rows.Position = 0;
+                Field<SimpleButton>(form, "removeCategoryButton").PerformClick();
+                Assert.Empty(categoriesOf("carl@example.test"));
+            }
+        }
+
+        [Fact]
+        public void SyncStateDialog_WritesTheStateDbFieldsToAppSettingsOnOk()
+        {
+            var settings = AppSettings.Default;
+            var before = (settings.UseMdfForSyncState, settings.UseCommonSyncStateDb, settings.MdfFilePath, settings.SyncStateConnectionStringEncrypted, settings.CommonSyncStateConnectionStringEncrypted);
+            try
+            {
+                // Cancel keeps the settings, also those the check boxes are bound to.
+                Answer((Of<ConfigureSyncStateConnectionDialog>(), f =>
+                {
+                    Field<CheckEdit>(f, "useMdfCheckEdit").Checked = true;
+                    Field<CheckEdit>(f, "useCommonDbCheckEdit").Checked = true;
+                    f.ValidateChildren();
+                    Field<SimpleButton>(f, "cancelButton").PerformClick();
+                }));
+                Assert.False(ConfigureSyncStateConnectionDialog.EditAppSettings(null));
+                Assert.Equal(before, (settings.UseMdfForSyncState, settings.UseCommonSyncStateDb, settings.MdfFilePath, settings.SyncStateConnectionStringEncrypted, settings.CommonSyncStateConnectionStringEncrypted));
+
+                Answer((Of<ConfigureSyncStateConnectionDialog>(), f =>
+                {
+                    Field<CheckEdit>(f, "useMdfCheckEdit").Checked = true;
+                    // No SQL Server answers here: the list stays empty.
+                    Field<SimpleButton>(f, "loadSqlServerListButton").PerformClick();
+                    Assert.Empty(Field<ComboBoxEdit>(f, "sqlServerComboBox").Properties.Items);
+                    Field<ComboBoxEdit>(f, "sqlServerComboBox").Text = @"dbhost\SQLEXPRESS";
+                    Field<TextEdit>(f, "sqlDatabaseTextBox").Text = "SyncState";
+                    Field<CheckEdit>(f, "sqlLoginCheckEdit").Checked = true;
+                    Field<TextEdit>(f, "sqlUsernameTextBox").Text = "sync";
+                    Field<TextEdit>(f, "sqlPasswordTextBox").Text = "geheim";
+                    Field<ButtonEdit>(f, "dbFilePathButtonEdit").EditValue = Path.Combine(folder, "state");
+                    Field<SimpleButton>(f, "okButton").PerformClick();
+                }), MessageBoxAnswer(DialogResult.Yes));
+                Assert.True(ConfigureSyncStateConnectionDialog.EditAppSettings(null));
+
+                Assert.True(settings.UseMdfForSyncState);
+                Assert.False(settings.UseCommonSyncStateDb);
+                Assert.Equal(Path.Combine(folder, "state"), settings.MdfFilePath);
+                // The profiles' state DB is now this SQL Server database.
+                var state = new Profile { ProfileName = "State" }.SyncStateConnectionProperties;
+                Assert.Equal(SyncStateDbType.SqlServer, state.DbType);
+                var connection = new SqlConnectionStringBuilder(state.ConnectionString);
+                Assert.Equal((@"dbhost\SQLEXPRESS", "SyncState", false, "sync", "geheim"),
+                    (connection.DataSource, connection.InitialCatalog, connection.IntegratedSecurity, connection.UserID, connection.Password));
+                var saved = Serializer.Load<CommonAppSettings>(settings.CommonAppSettingsFilePath);
+                Assert.True(saved.UseMdfForSyncState);
+                Assert.Equal(settings.SyncStateConnectionStringEncrypted, saved.SyncStateConnectionStringEncrypted);
+            }
+            finally
+            {
+                (settings.UseMdfForSyncState, settings.UseCommonSyncStateDb, settings.MdfFilePath, settings.SyncStateConnectionStringEncrypted, settings.CommonSyncStateConnectionStringEncrypted) = before;
+                settings.Save();
+            }
+        }
+
+        [Fact]
+        public void GlobalSubstitutions_SavedOnOkAndAppliedByGetResolvedValue()
+        {
+            var settings = AppSettings.Default;
+            var before = settings.GlobalTextSubstitutions;
+            try
+            {
+                settings.GlobalTextSubstitutions = new TextSubstitutions { new TextSubstitution { Name = "Mandant", Value = "alt" } };
+                Answer((Of<SqlTextSubstitutionsForm>(), f =>
+                {
+                    // The value edited, rows added as the grid's new-item row adds them; one is left without a name.
+                    var form = (SqlTextSubstitutionsForm)f;
+                    form.Substitutions[0].Value = "M'01";
+                    form.Substitutions.Add(new TextSubstitution { Name = "Owner", Value = "global" });
+                    form.Substitutions.Add(new TextSubstitution());
+                    Field<BindingSource>(f, "sqlTextSubstitutionBindingSource").ResetBindings(false);
+                    Field<Button>(f, "okButton").PerformClick();
+                }));
+                Assert.True(SqlTextSubstitutionsForm.EditGlobalSubstitutions(null));
+                Assert.Equal(new[] { "Mandant", "Owner" }, settings.GlobalTextSubstitutions.Select(x => x.Name));
+                Assert.Equal(2, Serializer.Load<CommonAppSettings>(settings.CommonAppSettingsFilePath).GlobalTextSubstitutions.Count);
+
+                // A profile's own substitution of the same name comes first.
+                var profile = new Profile();
+                profile.TextSubstitutions.Add(new TextSubstitution { Name = "Owner", Value = "own" });
+                Assert.Equal("WHERE m = 'M''01' AND o = 'own'", profile.GetResolvedValue("WHERE m = '%Mandant%' AND o = '%Owner%'", true));
+
+                // Cancel: the edits were made on a copy and are dropped.
+                Answer((Of<SqlTextSubstitutionsForm>(), f =>
+                {
+                    var form = (SqlTextSubstitutionsForm)f;
+                    form.Substitutions[0].Value = "changed";
+                    form.Substitutions.RemoveAt(1);
+                    Field<BindingSource>(f, "sqlTextSubstitutionBindingSource").ResetBindings(false);
+                    Field<Button>(f, "cancelButton").PerformClick();
+                }));
+                Assert.False(SqlTextSubstitutionsForm.EditGlobalSubstitutions(null));
+                Assert.Equal("M'01", settings.GlobalTextSubstitutions[0].Value);
+                Assert.Equal(2, settings.GlobalTextSubstitutions.Count);
+            }
+            finally
+            {
+                settings.GlobalTextSubstitutions = before;
+                settings.Save();
+            }
+        }
+    }
+}
