@@ -55,7 +55,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 
     public enum SelectionCommand { None, Sync, ResetIcs }
 
-    public enum SyncOption { NotNew, OnlyNew, IgnoreIcs }
+    public enum SyncOption { None, NotNew, OnlyNew, IgnoreIcs }
 
     [Flags]
     public enum SelectionIcon

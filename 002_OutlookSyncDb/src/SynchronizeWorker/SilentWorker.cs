@@ -96,14 +96,14 @@ namespace OutlookSyncDb.SynchronizeWorker
         }
 
         /// <summary>
-        /// Mit der Option OnlyNew oder einem DB-Element-Schlüssel wird vorab analysiert und die Liste
+        /// Mit der Option OnlyNew oder NotNew oder einem DB-Element-Schlüssel wird vorab analysiert und die Liste
         /// eingegrenzt; der Stapellauf übernimmt eine frische Analyse (AnalyseValidPastTimeThreshold).
-        /// NotNew ist der Wert jeder Auswahl ohne Option (erster Wert von SyncOption) und grenzt nichts ein.
         /// </summary>
         private static void prepareAnalysis(Analyzer analyzer, IProfileSelection selection)
         {
             bool onlyNew = selection.Option == SyncOption.OnlyNew;
-            if (!onlyNew && string.IsNullOrEmpty(selection.DbItemKey))
+            bool notNew = selection.Option == SyncOption.NotNew;
+            if (!onlyNew && !notNew && string.IsNullOrEmpty(selection.DbItemKey))
                 return;
 
             bool isSingleRun;
@@ -120,6 +120,11 @@ namespace OutlookSyncDb.SynchronizeWorker
                     analyzer.ChangesForOutlookList.Clear();
                     analyzer.DeletionsForDbList.Clear();
                     analyzer.DeletionsForOutlookList.Clear();
+                }
+                if (notNew)
+                {
+                    analyzer.NewItemsForDbList.Clear();
+                    analyzer.NewItemsForOutlookList.Clear();
                 }
                 if (!string.IsNullOrEmpty(selection.DbItemKey))
                 {

@@ -82,7 +82,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                 // passed to the dialog; any other profile is passed alone as a one-element array.
                 if (EditProfile.DynamicProfileSettings.Type == DynamicProfileType.Parent)
                 {
-                    Ews.DeleteEwsItemsDialog formDelete = new Ews.DeleteEwsItemsDialog(EditProfile.GetCurrentChildProfiles().ToArray());
+                    Ews.DeleteEwsItemsDialog formDelete = new Ews.DeleteEwsItemsDialog(System.Linq.Enumerable.ToArray(EditProfile.GetCurrentChildProfiles()));
                     formDelete.ShowDialog();
                 }
                 else
