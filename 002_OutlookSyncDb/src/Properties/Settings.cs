@@ -13,6 +13,19 @@ namespace OutlookSyncDb.Properties
 
         public static Settings Default { get { return defaultInstance; } }
 
+        /// <summary>
+        /// Mono's LocalFileSettingsProvider writes every setting on Save(), one still at its default as an
+        /// empty value that reads back as "" (ParameterPrefix "" instead of "p"); such a value gets its
+        /// default's text as its serialized value, so that text is written instead.
+        /// </summary>
+        protected override void OnSettingsLoaded(object sender, SettingsLoadedEventArgs e)
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+                if (value.PropertyValue != null && value.UsingDefaultValue)
+                    value.SerializedValue = value.Property.DefaultValue;
+            base.OnSettingsLoaded(sender, e);
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("10")]
         public int AnalyseValidPastTimeThreshold { get { return (int)this["AnalyseValidPastTimeThreshold"]; } set { this["AnalyseValidPastTimeThreshold"] = value; } }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid;
@@ -8,9 +9,21 @@ using static OutlookSyncDb.Tests.Wizard.WizardUi;
 
 namespace OutlookSyncDb.Tests.Wizard
 {
-    public class PickDbConnectionDialogTests
+    public class PickDbConnectionDialogTests : IDisposable
     {
-        public PickDbConnectionDialogTests() => EnsureDisplay();
+        private readonly MessageBoxWatch messageBoxes;
+
+        public PickDbConnectionDialogTests()
+        {
+            EnsureDisplay();
+            messageBoxes = new MessageBoxWatch();
+        }
+
+        public void Dispose()
+        {
+            messageBoxes.Dispose();
+            Assert.Empty(messageBoxes.Shown);
+        }
 
         [Fact]
         public void Sqlite_ReturnsProviderAndFileConnection()

@@ -14,9 +14,21 @@ using static OutlookSyncDb.Tests.Wizard.WizardUi;
 
 namespace OutlookSyncDb.Tests.Wizard
 {
-    public class ProfileWizardTests
+    public class ProfileWizardTests : IDisposable
     {
-        public ProfileWizardTests() => EnsureDisplay();
+        private readonly MessageBoxWatch messageBoxes;
+
+        public ProfileWizardTests()
+        {
+            EnsureDisplay();
+            messageBoxes = new MessageBoxWatch();
+        }
+
+        public void Dispose()
+        {
+            messageBoxes.Dispose();
+            Assert.Empty(messageBoxes.Shown);
+        }
 
         private static void next(WizardControl wizardControl)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -11,9 +12,21 @@ using SqlEditor = ActiproSoftware.SyntaxEditor.SyntaxEditor;
 
 namespace OutlookSyncDb.Tests.Wizard
 {
-    public class UserDefinedSqlFormTests
+    public class UserDefinedSqlFormTests : IDisposable
     {
-        public UserDefinedSqlFormTests() => EnsureDisplay();
+        private readonly MessageBoxWatch messageBoxes;
+
+        public UserDefinedSqlFormTests()
+        {
+            EnsureDisplay();
+            messageBoxes = new MessageBoxWatch();
+        }
+
+        public void Dispose()
+        {
+            messageBoxes.Dispose();
+            Assert.Empty(messageBoxes.Shown);
+        }
 
         private static Profile newProfile(TransmissionBehaviour firstNameToDb)
         {

@@ -13,6 +13,31 @@ namespace OutlookSyncDb.Tests.Wizard
     /// Forms of the wizard tests need an X display under Mono: without DISPLAY one Xvfb is started
     /// for the test run. Helpers reach the forms' controls as a user would: by their fields.
     /// </summary>
+    /// <summary>
+    /// Closes any message box a form opens while a test drives it (a modal box would stop the
+    /// test run) and keeps its caption, so the test can fail on it.
+    /// </summary>
+    internal sealed class MessageBoxWatch : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
+        public readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+
+        public MessageBoxWatch()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToList())
+                {
+                    Shown.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() => timer.Dispose();
+    }
+
     internal static class WizardUi
     {
         private static readonly object gate = new object();
@@ -25,7 +50,7 @@ namespace OutlookSyncDb.Tests.Wizard
                 if (Type.GetType("Mono.Runtime") == null || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                     return;
                 int number = 90 + Process.GetCurrentProcess().Id % 100;
-                xvfb = Process.Start(new ProcessStartInfo("Xvfb", $":{number} -screen 0 1400x1000x24 -nolisten tcp") { UseShellExecute = false });
+                xvfb = Process.Start(new ProcessStartInfo("Xvfb", $":{number} -screen 0 1400x1000x24 -nolisten tcp -terminate") { UseShellExecute = false });
                 for (int i = 0; i < 100 && !File.Exists($"/tmp/.X11-unix/X{number}"); i++)
                     Thread.Sleep(100);
                 Environment.SetEnvironmentVariable("DISPLAY", $":{number}");
