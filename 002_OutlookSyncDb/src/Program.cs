@@ -68,7 +68,12 @@ namespace OutlookSyncDb
         private static void showMainForm()
         {
             setVisualStyles();
-            Application.Run(new MainForm());
+            var splash = new MainSplashScreen();
+            splash.Show();
+            Application.DoEvents();
+            var mainForm = new MainForm();
+            mainForm.Shown += (s, e) => splash.Close();
+            Application.Run(mainForm);
         }
 
         /// <summary>

@@ -198,8 +198,6 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get; set; } = "";
         public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
         public override BaseEdit CreateEditor() { var e = new TextEdit(); e.AssignProperties(this); return e; }
-        public override string GetDisplayText(object value) =>
-            passwordChar != '\0' && value != null ? new string(passwordChar, Convert.ToString(value).Length) : base.GetDisplayText(value);
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit

@@ -4,10 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using OutlookSyncDb.Licensing;
 using OutlookSyncDb.Log;
+using OutlookSyncDb.Oem.DalbeTor;
 using OutlookSyncDb.Properties;
+using OutlookSyncDb.Rdo;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
+using OutlookSyncDb.SynchronizeProfile.Forms;
 using OutlookSyncDb.SynchronizeWorker;
 
 namespace OutlookSyncDb.Forms
@@ -30,6 +34,7 @@ namespace OutlookSyncDb.Forms
         private readonly TreeView profileTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
         private readonly TextBox resultText = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
         private readonly StatusStrip statusStrip = new StatusStrip();
+        private readonly ToolStripStatusLabel licenseLabel = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel statusLabel = new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
         private readonly ToolStripProgressBar progressBar = new ToolStripProgressBar { Width = 200 };
 
@@ -58,7 +63,15 @@ namespace OutlookSyncDb.Forms
             var split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
             split.Panel1.Controls.Add(profileTree);
             split.Panel2.Controls.Add(resultText);
-            statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, progressBar });
+            statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, progressBar, licenseLabel });
+            extrasMenu.DropDownItems.AddRange(new ToolStripItem[] {
+                new ToolStripMenuItem("Outlook-Kategorien...", null, (s, e) => showCategories()),
+                new ToolStripMenuItem("Statusdatenbank...", null, (s, e) => ConfigureSyncStateConnectionDialog.EditAppSettings(this)),
+                new ToolStripMenuItem("Globale Textersetzungen...", null, (s, e) => SqlTextSubstitutionsForm.EditGlobalSubstitutions(this)),
+                new ToolStripMenuItem("DalbeTor-Profile importieren...", null, (s, e) => importDalbeTor()),
+                new ToolStripSeparator(),
+                new ToolStripMenuItem("Lizenz installieren...", null, (s, e) => { LicenseInfo.UniqueInstance.ShowLicenseInstallForm(); licenseLabel.Text = licenseText(); }) });
+            licenseLabel.Text = licenseText();
 
             Controls.Add(split);
             Controls.Add(statusStrip);
@@ -71,6 +84,39 @@ namespace OutlookSyncDb.Forms
                 RefreshProfiles();
             };
             FormClosing += (s, e) => cancelRunning();
+        }
+
+        private void showCategories()
+        {
+            var sessions = Profile.GetProfileList(false).Select(x => x.OutlookConnection).ToList();
+            using (var form = new CategoriesManagerForm(sessions.Count > 0 ? sessions : null))
+                form.ShowDialog(this);
+        }
+
+        private void importDalbeTor()
+        {
+            using (var form = new ImportProfileForm())
+            {
+                form.ShowDialog(this);
+                if (form.HasProfilesImported)
+                    RefreshProfiles();
+            }
+        }
+
+        /// <summary>Lizenzstand für die Statuszeile: Edition mit Nutzungstagen bzw. Lizenznehmer, sonst der Grund.</summary>
+        private static string licenseText()
+        {
+            var licence = LicenseInfo.UniqueInstance;
+            string reason;
+            switch (licence.GetState(out reason))
+            {
+                case LicenseState.Evaluation:
+                    return licence.Edition + " - " + licence.Note;
+                case LicenseState.Valid:
+                    return licence.Edition + " - " + string.Format(Resources.LicenseForX0, licence.LicensedTo);
+                default:
+                    return reason;
+            }
         }
 
         public MenuStrip MainMenu { get { return mainMenu; } }

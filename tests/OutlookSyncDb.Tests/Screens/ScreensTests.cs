@@ -11,6 +11,7 @@ using OutlookSyncDb.Rdo;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
 using OutlookSyncDb.SynchronizeProfile.Forms;
+using Redemption;
 using TelteZa.Shared;
 using Xunit;
 using static OutlookSyncDb.Tests.Screens.ScreensUi;
@@ -45,8 +46,13 @@ namespace OutlookSyncDb.Tests.Screens
             File.WriteAllText(Path.Combine(dir, "mailbox.xml"), $"<Mailbox DisplayName=\"{address}\">{categoriesXml}</Mailbox>");
         }
 
-        private List<string> categoriesOf(string address) =>
-            MailboxStore.Store.Open(null).GetMailbox(address).Categories.Select(c => c.Name + ":" + c.Color).ToList();
+        /// <summary>The categories of a mailbox as a new RDO session reads them: name and colour.</summary>
+        private static List<string> categoriesOf(string address)
+        {
+            var session = RedemptionLoader.new_RDOSession();
+            session.Logon(address);
+            return session.Categories.Cast<RDOCategory>().Select(c => c.Name + ":" + c.Color).ToList();
+        }
 
         [Fact]
         public void Categories_AddToAllSessionsAndRemoveFromTheSelectedOne()
@@ -70,7 +76,8 @@ namespace OutlookSyncDb.Tests.Screens
                 list.SelectedIndex = 0; // the default logon: the first mailbox
                 var kunde = Assert.Single(rows.List.Cast<CategoryProperties>());
                 Assert.Equal("Kunde", kunde.CategoryName);
-                Assert.Equal(7u, kunde.Color); // RDO counts the colours from 1 (olCategoryColorOlive)
+                var kundeText = "Kunde:" + (rdoCategoryColor)kunde.Color;
+                Assert.Equal(kundeText, categoriesOf("anna@example.test").Single());
 
                 Answer((Of<AddCategoryForm>(), f =>
                 {
@@ -81,8 +88,8 @@ namespace OutlookSyncDb.Tests.Screens
                 }));
                 Field<SimpleButton>(form, "addCategoryButton").PerformClick();
 
-                Assert.Equal(new[] { "Kunde:6", "Projekt:7" }, categoriesOf("anna@example.test"));
-                Assert.Equal(new[] { "Projekt:7" }, categoriesOf("bert@example.test"));
+                Assert.Equal(new[] { kundeText, "Projekt:olCategoryColorBlue" }, categoriesOf("anna@example.test"));
+                Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("bert@example.test"));
                 Assert.Equal(new[] { "Kunde", "Projekt" }, rows.List.Cast<CategoryProperties>().Select(c => c.CategoryName));
 
                 // "Remove from all sessions?" No: only from the selected session.
@@ -90,8 +97,8 @@ namespace OutlookSyncDb.Tests.Screens
                 Answer(MessageBoxAnswer(DialogResult.No));
                 Field<SimpleButton>(form, "removeCategoryButton").PerformClick();
 
-                Assert.Equal(new[] { "Kunde:6" }, categoriesOf("anna@example.test"));
-                Assert.Equal(new[] { "Projekt:7" }, categoriesOf("bert@example.test"));
+                Assert.Equal(new[] { kundeText }, categoriesOf("anna@example.test"));
+                Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("bert@example.test"));
                 Assert.Equal("Kunde", Assert.Single(rows.List.Cast<CategoryProperties>()).CategoryName);
             }
         }
@@ -113,7 +120,7 @@ namespace OutlookSyncDb.Tests.Screens
                     Field<SimpleButton>(f, "okButton").PerformClick();
                 }));
                 Field<SimpleButton>(form, "addCategoryButton").PerformClick();
-                Assert.Equal(new[] { "Privat:-1" }, categoriesOf("carl@example.test"));
+                Assert.Equal(new[] { "Privat:olCategoryColorNone" }, categoriesOf("carl@example.test"));
                 Assert.Equal(uint.MaxValue, Assert.Single(rows.List.Cast<CategoryProperties>()).Color);
 
                 // With no session selected the grid keeps its rows and the removal asks nothing: all sessions.

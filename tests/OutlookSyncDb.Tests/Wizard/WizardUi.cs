@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace OutlookSyncDb.Tests.Wizard
@@ -49,11 +48,10 @@ namespace OutlookSyncDb.Tests.Wizard
             {
                 if (Type.GetType("Mono.Runtime") == null || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                     return;
-                int number = 90 + Process.GetCurrentProcess().Id % 100;
-                xvfb = Process.Start(new ProcessStartInfo("Xvfb", $":{number} -screen 0 1400x1000x24 -nolisten tcp -terminate") { UseShellExecute = false });
-                for (int i = 0; i < 100 && !File.Exists($"/tmp/.X11-unix/X{number}"); i++)
-                    Thread.Sleep(100);
-                Environment.SetEnvironmentVariable("DISPLAY", $":{number}");
+                // -displayfd: Xvfb picks a free display and writes its number once it accepts clients.
+                xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1400x1000x24 -nolisten tcp -terminate")
+                    { UseShellExecute = false, RedirectStandardOutput = true });
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine().Trim());
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { xvfb.Kill(); } catch (InvalidOperationException) { } };
             }
         }
