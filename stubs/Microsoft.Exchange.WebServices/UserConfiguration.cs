@@ -38,7 +38,7 @@ namespace Microsoft.Exchange.WebServices.Data
                 throw ExchangeService.ItemNotFound();
             var config = new UserConfiguration(service) { Name = name, mailbox = service.ResolveFolder(parentFolderId).Mailbox };
             var doc = new XDocument(new XElement(ns + "categories", config.mailbox.Categories.Select(c => new XElement(ns + "category",
-                new XAttribute("name", c.Name ?? ""), new XAttribute("color", c.Color - 1), new XAttribute("keyboardShortcut", c.ShortcutKey)))));
+                new XAttribute("name", c.Name ?? ""), new XAttribute("color", c.Color <= 0 ? -1 : c.Color - 1), new XAttribute("keyboardShortcut", c.ShortcutKey)))));
             config.XmlData = Encoding.UTF8.GetBytes(doc.ToString());
             return config;
         }
@@ -53,7 +53,7 @@ namespace Microsoft.Exchange.WebServices.Data
                 list.Add(new MailboxStore.Category
                 {
                     Name = (string)e.Attribute("name"),
-                    Color = ((int?)e.Attribute("color") ?? -1) + 1,
+                    Color = ((int?)e.Attribute("color") ?? -1) < 0 ? -1 : (int)e.Attribute("color") + 1,
                     ShortcutKey = (int?)e.Attribute("keyboardShortcut") ?? 0
                 });
             }

@@ -1,6 +1,5 @@
 // Stand-in for Redemption (RDO): the master category list of a mailbox of the store (mailbox.xml).
-// The store keeps the colour as the 0-based colour index of the EWS side (-1 none); RDO shows it
-// shifted by one (olCategoryColorRed = 1), none stays -1.
+// The store keeps the colour as Outlook's category colour (olCategoryColorRed = 1, none -1), as RDO shows it.
 using System;
 using System.Collections;
 using System.Linq;
@@ -17,8 +16,8 @@ namespace Redemption
         public string Name { get => category.Name; set { category.Name = value; mailbox.SaveCategories(); } }
         public rdoCategoryColor Color
         {
-            get => (rdoCategoryColor)(category.Color < 0 ? -1 : category.Color + 1);
-            set { category.Color = (int)value <= 0 ? -1 : (int)value - 1; mailbox.SaveCategories(); }
+            get => (rdoCategoryColor)category.Color;
+            set { category.Color = (int)value; mailbox.SaveCategories(); }
         }
         public rdoCategoryShortcutKey ShortcutKey { get => (rdoCategoryShortcutKey)category.ShortcutKey; set { category.ShortcutKey = (int)value; mailbox.SaveCategories(); } }
 
