@@ -89,13 +89,16 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
 
-        public virtual void Reset() => EditValue = null;
+        /// <summary>Resets the editor's state (its selection), not its value.</summary>
+        public virtual void Reset() { }
     }
 
     /// <summary>A text box with an EditValue.</summary>
     public class TextEdit : BaseEdit
     {
         protected readonly TextBox Box;
+
+        public override void Reset() => Box.Select(0, 0);
 
         public TextEdit()
         {

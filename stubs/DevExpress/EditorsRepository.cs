@@ -99,6 +99,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler Changed;
         public void AddRange(object[] items) { foreach (var i in items) Items.Add(i); OnChanged(); }
+        public void AddRange(System.Collections.ICollection items) { foreach (var i in items) Items.Add(i); OnChanged(); }
         protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
         protected override void InsertItem(int index, object item) { base.InsertItem(index, item); OnChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
@@ -114,6 +115,8 @@ namespace DevExpress.XtraEditors.Controls
             foreach (var v in Enum.GetValues(enumType)) Items.Add(new ImageComboBoxItem(conv.ConvertToString(v), v, -1));
             OnChanged();
         }
+        public void AddEnum<T>() => AddEnum(typeof(T));
+        public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
         public new ImageComboBoxItem this[int index] => (ImageComboBoxItem)base[index];
 
         public ImageComboBoxItem GetItem(object value)

@@ -50,7 +50,11 @@ namespace OutlookSyncDb.Forms
             StartPosition = FormStartPosition.CenterScreen;
 
             fileMenu.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => Close()));
-            profileMenu.DropDownItems.AddRange(new ToolStripItem[] { refreshItem, new ToolStripSeparator(), analyseItem, syncItem, cancelItem });
+            profileMenu.DropDownItems.AddRange(new ToolStripItem[] {
+                new ToolStripMenuItem("Neues Profil...", null, (s, e) => NewProfile(), Keys.Control | Keys.N),
+                new ToolStripMenuItem("Profil bearbeiten...", null, (s, e) => EditSelectedProfile(), Keys.Control | Keys.E),
+                new ToolStripSeparator(), refreshItem, new ToolStripSeparator(), analyseItem, syncItem, cancelItem });
+            profileTree.NodeMouseDoubleClick += (s, e) => EditSelectedProfile();
             mainMenu.Items.AddRange(new ToolStripItem[] { fileMenu, profileMenu, extrasMenu });
             refreshItem.Click += (s, e) => RefreshProfiles();
             analyseItem.Click += (s, e) => StartAnalyse();
@@ -84,6 +88,42 @@ namespace OutlookSyncDb.Forms
                 RefreshProfiles();
             };
             FormClosing += (s, e) => cancelRunning();
+        }
+
+        private static string[] profileGroupNames()
+        {
+            return Profile.GetProfileList(false).Select(x => x.ProfileGroup).Where(x => !string.IsNullOrEmpty(x)).Distinct().OrderBy(x => x).ToArray();
+        }
+
+        /// <summary>Neues Profil im Assistenten; nach Fertigstellen im Profilordner gespeichert.</summary>
+        public void NewProfile()
+        {
+            using (var wizard = new ProfileWizard(profileGroupNames()))
+            {
+                if (wizard.ShowDialog(this) == DialogResult.OK)
+                {
+                    wizard.EditProfile.SaveToFile(true, true);
+                    RefreshProfiles();
+                }
+            }
+        }
+
+        /// <summary>Das im Baum gewählte Profil im Assistenten bearbeiten.</summary>
+        public void EditSelectedProfile()
+        {
+            var selection = SelectedSelection;
+            if (selection == null || selection.Kind != SelectionKind.Profile)
+                return;
+            var profile = Profile.GetProfileList(false).FirstOrDefault(x => x.Uid == selection.Uid);
+            if (profile == null)
+                return;
+            using (var wizard = new ProfileWizard(profile, profileGroupNames()))
+            {
+                if (wizard.ShowDialog(this) == DialogResult.OK)
+                    wizard.EditProfile.SaveToFile(true, true);
+                if (wizard.DialogResult == DialogResult.OK || wizard.StateHasReset)
+                    RefreshProfiles();
+            }
         }
 
         private void showCategories()

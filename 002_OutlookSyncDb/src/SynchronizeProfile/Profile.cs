@@ -543,7 +543,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                 return Table.UserdefinedSelectCommandResolved;
             string pre = DbConnection.ActualQuotePrefix, post = DbConnection.ActualQuoteSuffix;
             var columns = string.Join(", ", GetAllUsedFields().Select(x => pre + x.Name + post));
-            var table = string.IsNullOrEmpty(Table.Schema) ? pre + Table.Name + post : pre + Table.Schema + post + "." + pre + Table.Name + post;
+            var table = Data.SqlCmdTextBuilder.GetTableName(this);
             var sb = new StringBuilder();
             sb.AppendFormat("SELECT {0} FROM {1}", columns, table);
             var filter = Table.FilterTextResolved;
@@ -564,7 +564,7 @@ namespace OutlookSyncDb.SynchronizeProfile
             {
                 if (!DbConnection.IsSet && !DbConnection.UseConnectionFromDynDb)
                     warnings.Add("No database connection is set.");
-                if (!Table.UseUserdefinedSqlCommand && string.IsNullOrEmpty(Table.Name))
+                if (!Table.UseUserdefinedSqlCommand && Table.TableOrView == null)
                     warnings.Add("No table is selected.");
             }
             else if (string.IsNullOrEmpty(DbWebService.GetItemsRequest.Url))

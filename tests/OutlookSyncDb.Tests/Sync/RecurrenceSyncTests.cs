@@ -56,7 +56,6 @@ namespace OutlookSyncDb.Tests.Sync
                     p.EwsFolder.WellKnowFolderName = DefaultFolderType.Calendar;
                     p.EwsFolder.DefaultItemType = OutlookItemType.olAppointmentItem;
                     p.Table.TableOrView = new TableOrView { Name = table };
-                    p.Table.Name = table;
                     p.StdFieldRelations.Clear();
                     p.StdFieldRelations.Add(relation("Subject", OutlookFieldType.String, OutlookItemType.olMailItem));
                     p.StdFieldRelations.Add(relation("Start", OutlookFieldType.Date));

@@ -166,7 +166,6 @@ namespace OutlookSyncDb.Tests.Sync
                 profile.DbConnection.QuoteSuffix = "`";
             }
             profile.Table.TableOrView = new TableOrView { Name = Table };
-            profile.Table.Name = Table;
             profile.PkProperties = new PrimaryKeyProperties
             {
                 PrimaryKeyField = new DbFieldProperties { Name = "Id" },

@@ -105,7 +105,7 @@ namespace OutlookSyncDb.Tests.Wizard
             Assert.Equal("Kunden", loaded.ProfileGroup);
             Assert.Equal("System.Data.SQLite", loaded.DbConnection.DbProvider);
             Assert.Contains(db, loaded.DbConnection.ConnectionStringDecrypted);
-            Assert.Equal("contacts", loaded.Table.Name);
+            Assert.Equal("contacts", loaded.Table.TableOrView.Name);
             Assert.Equal(OutlookItemType.olContactItem, loaded.RdoFolder.DefaultItemType);
             Assert.Equal("id", loaded.PkProperties.PrimaryKeyField.Name);
             Assert.True(loaded.PkProperties.PkIsAutoValue);
