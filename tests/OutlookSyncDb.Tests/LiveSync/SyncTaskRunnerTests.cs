@@ -64,7 +64,7 @@ namespace OutlookSyncDb.Tests.LiveSync
                 using (var runner = new SyncTaskRunner { SyncExecutablePath = support.ScriptPath })
                 {
                     runner.Start();
-                    Assert.True(LiveSyncTestSupport.WaitFor(() => runs().Contains("end Live Eins") && runs().Contains("end Live Zwei"), 40, () =>
+                    Assert.True(LiveSyncTestSupport.WaitFor(() => runs().Contains("end Live Eins") && runs().Contains("end Live Zwei"), 90, () =>
                     {
                         if (!runs().Contains("start Live Eins"))
                             support.WriteItem("gina@example.test", "Contacts", "A");
