@@ -92,7 +92,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Grid = new DataGridView
+            Grid = new HostGrid
             {
                 Dock = DockStyle.Fill, AutoGenerateColumns = false, EditMode = DataGridViewEditMode.EditProgrammatically,
                 SelectionMode = DataGridViewSelectionMode.CellSelect, RowHeadersWidth = 24, AllowUserToAddRows = false,
@@ -141,6 +141,16 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { }
         public void EndInit() => mainView?.OnDataSourceChanged();
+    }
+
+    /// <summary>Mono's DataGridView adds a list item itself as soon as the new row is entered (re-entrantly, so its
+    /// indexes go stale); the GridView adds the item when a value is written to the new row instead. Enter in the new
+    /// row's editor goes to the editor (which commits), as the grid has no row below to move to.</summary>
+    sealed class HostGrid : DataGridView
+    {
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
+        protected override bool ProcessDialogKey(Keys keyData) =>
+            !(keyData == Keys.Enter && CurrentRow?.IsNewRow == true && Controls.OfType<BaseEdit>().Any()) && base.ProcessDialogKey(keyData);
     }
 
     public class ViewCollection : Collection<BaseView>
