@@ -76,9 +76,11 @@ namespace DevExpress.XtraEditors.Internal
             try
             {
                 ActiveEditor = null;
+                bool hadFocus = editor.ContainsFocus;
                 if (commit && row >= 0 && row < grid.RowCount && col >= 0 && col < grid.ColumnCount) SetValue(row, col, editor.EditValue);
                 grid.Controls.Remove(editor);
                 editor.Dispose();
+                if (hadFocus) grid.Focus();
                 if (row >= 0 && row < grid.RowCount) grid.InvalidateRow(row);
             }
             finally { closing = false; }
