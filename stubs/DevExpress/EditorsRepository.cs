@@ -72,7 +72,9 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : Collection<EditorButton>
     {
         public event EventHandler Changed;
-        public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
+        internal EditorButton Default;
+        /// <summary>The designer lists every button, the default one included: it replaces the default button.</summary>
+        public void AddRange(EditorButton[] buttons) { if (Count == 1 && this[0] == Default) Clear(); foreach (var b in buttons) Add(b); }
         protected override void InsertItem(int index, EditorButton item) { item.Collection = this; base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
         protected override void RemoveItem(int index) { this[index].Collection = null; base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
         protected override void ClearItems() { foreach (var b in this) b.Collection = null; base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
@@ -217,6 +219,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             Buttons.Changed += (s, e) => OnPropertiesChanged();
             AddDefaultButton();
+            Buttons.Default = Buttons.Count == 1 ? Buttons[0] : null;
         }
         protected virtual void AddDefaultButton() => Buttons.Add(new EditorButton(ButtonPredefines.Ellipsis));
         public event ButtonPressedEventHandler ButtonClick;
