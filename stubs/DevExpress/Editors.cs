@@ -349,11 +349,21 @@ namespace DevExpress.XtraEditors
 
         protected override object ItemValue(object item) => item is LookUpRow r ? r.Value : item;
 
+        IBindingList boundList;
+
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (Combo != null) Combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            // The rows follow the data source, e.g. a BindingSource whose list is set later.
+            var list = Properties.DataSource as IBindingList;
+            if (list == boundList) return;
+            if (boundList != null) boundList.ListChanged -= OnListChanged;
+            boundList = list;
+            if (boundList != null) boundList.ListChanged += OnListChanged;
         }
+
+        void OnListChanged(object sender, ListChangedEventArgs e) => Properties.OnPropertiesChanged();
 
         sealed class LookUpRow
         {
