@@ -12,12 +12,14 @@ namespace OutlookSyncDb.Outlook
 
         /// <summary>
         /// Turns a field's item type (an OutlookItemType number) into the Outlook object class
-        /// (Redemption's OlObjectClass number) of the item at hand. The message class wins where it
-        /// names a known kind, so a contact in a mail folder is still read as a contact.
+        /// (Redemption's OlObjectClass number) of the item at hand. For a field of a specific item
+        /// type the message class wins where it names a known kind, so a contact in a mail folder is
+        /// still read as a contact. A field of olMailItem (the fields every item has, such as Subject)
+        /// stays olMail whatever the message class.
         /// </summary>
         public static void ModifiyTypeIfNeeded(string messageClass, ref int itemType)
         {
-            Redemption.OlObjectClass? byClass = objectClassOf(messageClass);
+            Redemption.OlObjectClass? byClass = itemType == (int)OutlookItemType.olMailItem ? null : objectClassOf(messageClass);
             if (byClass.HasValue)
             {
                 itemType = (int)byClass.Value;

@@ -757,7 +757,8 @@ namespace OutlookSyncDb.Outlook
                         return null;
 
                     // Tasks and any unknown folder type share this branch. Reminder parts return
-                    // null when no reminder is set.
+                    // null when no reminder is set. ReminderTime and Body are read as fields
+                    // every item has (olMailItem).
                     case DefaultFolder.Task:
                     default:
                         switch (field)
@@ -766,7 +767,7 @@ namespace OutlookSyncDb.Outlook
                             
                             case ("ReminderTime_Date"):
 
-                                DateTime? remDate = getBasePropertyValue("ReminderTime", type, OutlookFieldType.Date) as DateTime?;
+                                DateTime? remDate = getBasePropertyValue("ReminderTime", DefaultFolder.Mails, OutlookFieldType.Date) as DateTime?;
                                 if (remDate.HasValue)
                                 {
                                     return remDate.Value.Date;
@@ -775,7 +776,7 @@ namespace OutlookSyncDb.Outlook
 
                             case ("ReminderTime_Time"):
 
-                                DateTime? remTime = getBasePropertyValue("ReminderTime", type, OutlookFieldType.Date) as DateTime?;
+                                DateTime? remTime = getBasePropertyValue("ReminderTime", DefaultFolder.Mails, OutlookFieldType.Date) as DateTime?;
                                 if (remTime.HasValue)
                                 {
                                     return getTimeBaseDate().Add(remTime.Value.TimeOfDay);
@@ -789,7 +790,7 @@ namespace OutlookSyncDb.Outlook
                             case ("BodyClone1"):
                             case ("BodyClone2"):
                             case ("BodyClone3"):
-                                return getBasePropertyValue("Body", type, OutlookFieldType.String);
+                                return getBasePropertyValue("Body", DefaultFolder.Mails, OutlookFieldType.String);
                             #endregion
                             #region  Body parts
 
@@ -797,7 +798,7 @@ namespace OutlookSyncDb.Outlook
                             case ("Body1"):
                             case ("Body2"):
                             case ("Body3"):
-                                return getBasePropertyValue("Body", type, OutlookFieldType.String);
+                                return getBasePropertyValue("Body", DefaultFolder.Mails, OutlookFieldType.String);
 
                             #endregion
 
@@ -1677,7 +1678,7 @@ namespace OutlookSyncDb.Outlook
                                         new OutlookFieldProperties()
                                         {
                                             FieldName = "ReminderTime",
-                                            ItemType = type,
+                                            ItemType = DefaultFolder.Mails,
                                             DataType = OutlookFieldType.Date
                                         },
                                         reminderTime.Value);
@@ -1691,7 +1692,7 @@ namespace OutlookSyncDb.Outlook
                                             new OutlookFieldProperties()
                                             {
                                                 FieldName = "ReminderTime",
-                                                ItemType = type,
+                                                ItemType = DefaultFolder.Mails,
                                                 DataType = OutlookFieldType.Date
                                             },
                                             reminderTime.Value);
@@ -1729,7 +1730,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "HTMLBody",
-                                        ItemType = type,
+                                        ItemType = DefaultFolder.Mails,
                                         DataType = OutlookFieldType.String
                                     },
                                     Html);

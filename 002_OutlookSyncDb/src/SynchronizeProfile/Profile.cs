@@ -475,11 +475,33 @@ namespace OutlookSyncDb.SynchronizeProfile
         #region Felder
 
         /// <summary>
-        /// Legt für jeden Body-Platzhalter (BodyField01..) eine Zuordnung an, die noch fehlt.
+        /// Legt für jedes Standardfeld des Item-Typs (eingebetteter Katalog StdFields&lt;Typ&gt;.xml,
+        /// Typ 6 nutzt den von 0) und jeden Body-Platzhalter (BodyField01..) eine Zuordnung an, die
+        /// noch fehlt. Nicht zugeordnete Felder außerhalb des Katalogs (etwa eines früheren
+        /// Ordnertyps) fallen weg.
         /// </summary>
         public void InitStdFieldRelations()
         {
             var itemType = OutlookConnection.Logon == LogonMethod.ExchangeWebServiceLogon ? EwsFolder.DefaultItemType : RdoFolder.DefaultItemType;
+            List<StdFieldProperties> catalogue;
+            var resourceName = string.Format("OutlookSyncDb.SynchronizeProfile.StdFields.StdFields{0}.xml", itemType == OutlookItemType.olPostItem ? 0 : (int)itemType);
+            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
+                catalogue = Serializer.Load<List<StdFieldProperties>>(stream);
+            Func<StdFieldProperties, StdFieldProperties, bool> same = (a, b) => a.FieldName == b.FieldName && a.ItemType == b.ItemType;
+
+            var assigned = StdFieldRelations.AssignedFullList;
+            StdFieldRelations.RemoveAll(x => x.OutlookField != null && !assigned.Contains(x) &&
+                !(x.OutlookField.IsBodyField && x.OutlookField.ItemType == itemType) && !catalogue.Any(f => same(f, x.OutlookField)));
+            foreach (var field in catalogue)
+            {
+                if (!StdFieldRelations.Any(x => x.OutlookField != null && same(x.OutlookField, field)))
+                    StdFieldRelations.Add(new StdFieldRelation
+                    {
+                        OutlookField = field,
+                        ToDbBehaviour = TransmissionBehaviour.Always,
+                        ToOutlookBehaviour = TransmissionBehaviour.Always
+                    });
+            }
             for (int i = 1; i <= BodyFieldSettings.BodyFieldMaxCount; i++)
             {
                 var name = StdFieldRelationList.BodyFieldPrefix + i.ToString(CultureInfo.InvariantCulture).PadLeft(2, '0');

@@ -75,7 +75,10 @@ namespace OutlookSyncDb.SynchronizeProfile
 
     public enum StdFieldCategory { General, Name, Address, Phone, EMail, Internet, Dates, Business, Personal, Recurrence, Other }
 
-    public enum StdFieldMarking { None, Key, Important, Calculated }
+    /// <summary>
+    /// The wizard shows the combined fields (IsExtendedProperty, made from other fields) by index 2.
+    /// </summary>
+    public enum StdFieldMarking { None, Key, Combined, Calculated }
 
     public enum StdFieldVisibilityLevel { Major, Normal, Legacy }
 

@@ -128,6 +128,50 @@ namespace OutlookSyncDb.Tests.Outlook
         [Theory]
         [InlineData("Rdo")]
         [InlineData("Ews")]
+        public void FieldsEveryItemHasAreReadAsMailFieldsOnAContact(string connector)
+        {
+            const OutlookItemType common = OutlookItemType.olMailItem;
+            var profile = store.Profile(connector, Contact);
+            var item = store.NewItem(profile, "IPM.Contact");
+            item.SetPropertyValue(Field("LastName", Contact), "Muster");
+            item.SetPropertyValue(Field("Subject", common), "Erika Muster");
+            item.SetPropertyValue(Field("Categories", common), "Kunde");
+            item = store.SaveAndReopen(profile, item);
+
+            Assert.Equal("Muster", read(item, "LastName", false));
+            Assert.Equal("Erika Muster", item.GetPropertyValue(Field("Subject", common)));
+            Assert.Equal("Kunde", item.GetPropertyValue(Field("Categories", common)));
+        }
+
+        [Theory]
+        [InlineData("Rdo")]
+        [InlineData("Ews")]
+        public void ReminderPartsAndBodyOfATaskAreTheItemsReminderTimeAndBody(string connector)
+        {
+            const OutlookItemType task = OutlookItemType.olTaskItem;
+            var profile = store.Profile(connector, task);
+            foreach (var part in new[] { "ReminderTime_Date", "ReminderTime_Time", "Body0" })
+                profile.StdFieldRelations.Add(new StdFieldRelation
+                {
+                    OutlookField = new StdFieldProperties { FieldName = part, ItemType = task, IsExtendedProperty = true, DataType = OutlookFieldType.Date },
+                    DbField = new DbFieldProperties { Name = part }
+                });
+            var item = store.NewItem(profile, "IPM.Task");
+            item.SetPropertyValue(Field("Subject", task), "Aufgabe");
+            item.SetPropertyValue(Field("Body", OutlookItemType.olMailItem), "Notiz");
+            item.SetPropertyValue(Field("ReminderSet", OutlookItemType.olMailItem, false, OutlookFieldType.Boolean), true);
+            item.SetPropertyValue(Field("ReminderTime_Date", task, true, OutlookFieldType.Date), new DateTime(2026, 5, 4));
+            item.SetPropertyValue(Field("ReminderTime_Time", task, true, OutlookFieldType.Date), new DateTime(1900, 1, 1, 8, 15, 0));
+            item = store.SaveAndReopen(profile, item);
+
+            Assert.Equal(new DateTime(2026, 5, 4, 8, 15, 0), item.GetPropertyValue(Field("ReminderTime", OutlookItemType.olMailItem, false, OutlookFieldType.Date)));
+            Assert.Equal(new DateTime(2026, 5, 4), item.GetPropertyValue(Field("ReminderTime_Date", task, true, OutlookFieldType.Date)));
+            Assert.Equal("Notiz", ((string)item.GetPropertyValue(Field("Body0", task, true))).Trim());
+        }
+
+        [Theory]
+        [InlineData("Rdo")]
+        [InlineData("Ews")]
         public void DateAndTimePartsMakeStartAndEnd(string connector)
         {
             const OutlookItemType appointment = OutlookItemType.olAppointmentItem;

@@ -109,7 +109,8 @@ namespace OutlookSyncDb.Tests.Wizard
             Assert.Equal(OutlookItemType.olContactItem, loaded.RdoFolder.DefaultItemType);
             Assert.Equal("id", loaded.PkProperties.PrimaryKeyField.Name);
             Assert.True(loaded.PkProperties.PkIsAutoValue);
-            Assert.Equal(new[] { "BodyField01", "BodyField02" },
+            // mapped by name: the body fields and the contact field FullName of the field catalogue
+            Assert.Equal(new[] { "BodyField01", "BodyField02", "FullName" },
                 loaded.StdFieldRelations.Where(r => r.HasDbField()).Select(r => r.DbField.Name).OrderBy(n => n));
             File.Delete(db);
         }
