@@ -34,7 +34,7 @@ namespace OutlookSyncDb.Ews
 
             switch (itemType)
             {
-                case OutlookItemTypeEnum.Contacts:
+                case OutlookItemType.olContactItem:
                     switch (fieldName)
                     {
                         case "RefId":
@@ -392,7 +392,7 @@ namespace OutlookSyncDb.Ews
                     }
 
                     break;
-                case OutlookItemTypeEnum.Appointments:
+                case OutlookItemType.olAppointmentItem:
                     switch (fieldName)
                     {
                         case "RequiredAttendeesEmail":
@@ -569,7 +569,7 @@ namespace OutlookSyncDb.Ews
                     }
 
                     break;
-                case OutlookItemTypeEnum.Tasks:
+                case OutlookItemType.olTaskItem:
                     switch (fieldName)
                     {
                         case "ActualWork":
@@ -600,7 +600,7 @@ namespace OutlookSyncDb.Ews
                     }
 
                     break;
-                case OutlookItemTypeEnum.Notes:
+                case OutlookItemType.olNoteItem:
                     switch (fieldProperties.FieldName)
                     {
                         case "Color":
@@ -613,7 +613,7 @@ namespace OutlookSyncDb.Ews
                     }
 
                     break;
-                case OutlookItemTypeEnum.Journals:
+                case OutlookItemType.olJournalItem:
                     switch (fieldName)
                     {
                         case "DocPosted":

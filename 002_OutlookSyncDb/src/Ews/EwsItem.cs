@@ -140,7 +140,7 @@ namespace OutlookSyncDb.Ews {
                     var messageClass = item.ItemClass;
                     // Only in an e-mail folder is a class that is not a plain note class passed
                     // on. Any other case, or any failure while reading, gives null.
-                    if (profile.EwsFolder.DefaultItemType == ExtendedItemType.Email && !messageClass.StartsWith("IPM.Note")) {
+                    if (profile.EwsFolder.DefaultItemType == OutlookItemType.olMailItem && !messageClass.StartsWith("IPM.Note")) {
                         return item.ItemClass;
                     } else {
                         return null;
@@ -319,7 +319,7 @@ namespace OutlookSyncDb.Ews {
                 propertySet.Add(ItemSchema.Attachments);
             }
 
-            if (profile.EwsFolder.DefaultItemType == ExtendedItemType.Email) {
+            if (profile.EwsFolder.DefaultItemType == OutlookItemType.olMailItem) {
                 propertySet.Add(ItemSchema.ItemClass);
             }
 
@@ -358,19 +358,19 @@ namespace OutlookSyncDb.Ews {
                         continue;
                     }
 
-                    if (fieldProperties.ItemType == OlItemType.olTaskItem) {
+                    if (fieldProperties.ItemType == OutlookItemType.olTaskItem) {
                         if (fieldProperties.IsBodyField) {
                             // Every appointment body variant reads the same underlying body value,
                             // so only that one definition is loaded and the per-variant switch
                             // below is skipped.
-                            propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olMailItem, FieldName = "Body"}));
+                            propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olMailItem, FieldName = "Body"}));
                             continue;
                         }
 
                         switch (fieldProperties.FieldName) {
                             case "ReminderTime_Date":
                             case "ReminderTime_Time":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olMailItem, FieldName = "ReminderTime"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OutlookItemType.olMailItem, FieldName = "ReminderTime"}));
                                 break;
                             case "Body0":
                             case "Body1":
@@ -379,7 +379,7 @@ namespace OutlookSyncDb.Ews {
                             case "BodyClone1":
                             case "BodyClone2":
                             case "BodyClone3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olMailItem, FieldName = "Body"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olMailItem, FieldName = "Body"}));
                                 break;
                             default:
                                 // Any calculated appointment field not listed above stops the
@@ -387,43 +387,43 @@ namespace OutlookSyncDb.Ews {
                                 // needs its source property added here.
                                 throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                         }
-                    } else if (fieldProperties.ItemType == OlItemType.olAppointmentItem) {
+                    } else if (fieldProperties.ItemType == OutlookItemType.olAppointmentItem) {
                         switch (fieldProperties.FieldName) {
                             case "Start_Date":
                             case "Start_Time":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "Start"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OutlookItemType.olAppointmentItem, FieldName = "Start"}));
                                 break;
                             case "End_Date":
                             case "End_Time":
                             case "End23h":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OlItemType.olAppointmentItem, FieldName = "End"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.Date, ItemType = OutlookItemType.olAppointmentItem, FieldName = "End"}));
                                 break;
                             default:
                                 throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                         }
-                    } else if (fieldProperties.ItemType == OlItemType.olContactItem) {
+                    } else if (fieldProperties.ItemType == OutlookItemType.olContactItem) {
                         switch (fieldProperties.FieldName) {
                             case "LastNameFirstName":
                             case "NameCombine":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "FirstName"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "LastName"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "FirstName"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "LastName"}));
                                 break;
                             case "EmailCombine":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "Email2Address"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "Email3Address"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "Email2Address"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "Email3Address"}));
                                 break;
                             case "TelephoneNumberCombine":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "BusinessTelephoneNumber"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "AssistantTelephoneNumber"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "MobileTelephoneNumber"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "HomeTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "BusinessTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "AssistantTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "MobileTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "HomeTelephoneNumber"}));
                                 break;
                             case "Name1":
                             case "Name2":
                             case "NameAssignmentKind":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "CompanyName"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "LastName"}));
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "FirstName"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "CompanyName"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "LastName"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "FirstName"}));
                                 break;
                             case "BusinessAddressStreetWithoutHouseNumber":
                             case "BusinessAddressHouseNumber":
@@ -432,7 +432,7 @@ namespace OutlookSyncDb.Ews {
                             case "BusinessAddressLine1":
                             case "BusinessAddressLine2":
                             case "BusinessAddressLine3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "BusinessAddressStreet"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "BusinessAddressStreet"}));
                                 break;
                             case "HomeAddressStreetWithoutHouseNumber":
                             case "HomeAddressHouseNumber":
@@ -441,7 +441,7 @@ namespace OutlookSyncDb.Ews {
                             case "HomeAddressLine1":
                             case "HomeAddressLine2":
                             case "HomeAddressLine3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "HomeAddressStreet"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "HomeAddressStreet"}));
                                 break;
                             case "OtherAddressStreetWithoutHouseNumber":
                             case "OtherAddressHouseNumber":
@@ -450,44 +450,44 @@ namespace OutlookSyncDb.Ews {
                             case "OtherAddressLine1":
                             case "OtherAddressLine2":
                             case "OtherAddressLine3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "OtherAddressStreet"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "OtherAddressStreet"}));
                                 break;
                             case "MailingAddressLine1":
                             case "MailingAddressLine2":
                             case "MailingAddressLine3":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "MailingAddressStreet"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "MailingAddressStreet"}));
                                 break;
                             case "BusinessTelephoneNumberCountryCode":
                             case "BusinessTelephoneNumberAreaCode":
                             case "BusinessTelephoneNumberSubscriberAndExtensionNumber":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "BusinessTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "BusinessTelephoneNumber"}));
                                 break;
                             case "BusinessFaxNumberCountryCode":
                             case "BusinessFaxNumberAreaCode":
                             case "BusinessFaxNumberSubscriberAndExtensionNumber":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "BusinessFaxNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "BusinessFaxNumber"}));
                                 break;
                             case "HomeTelephoneNumberCountryCode":
                             case "HomeTelephoneNumberAreaCode":
                             case "HomeTelephoneNumberSubscriberAndExtensionNumber":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "HomeTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "HomeTelephoneNumber"}));
                                 break;
                             case "MobileTelephoneNumberCountryCode":
                             case "MobileTelephoneNumberAreaCode":
                             case "MobileTelephoneNumberSubscriberAndExtensionNumber":
-                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OlItemType.olContactItem, FieldName = "MobileTelephoneNumber"}));
+                                propertySet.Add(GetPropertyDefinition(new OutlookFieldProperties {DataType = OutlookFieldType.String, ItemType = OutlookItemType.olContactItem, FieldName = "MobileTelephoneNumber"}));
                                 break;
                             default:
                                 throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                         }
-                    } else if (fieldProperties.ItemType == OlItemType.olJournalItem) {
+                    } else if (fieldProperties.ItemType == OutlookItemType.olJournalItem) {
                         // Journal, note and distribution list items have no calculated fields
                         // here, so any calculated field mapped for them fails when the property
                         // set is built.
                         throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
-                    } else if (fieldProperties.ItemType == OlItemType.olNoteItem) {
+                    } else if (fieldProperties.ItemType == OutlookItemType.olNoteItem) {
                         throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
-                    } else if (fieldProperties.ItemType == OlItemType.olDistributionListItem) {
+                    } else if (fieldProperties.ItemType == OutlookItemType.olDistributionListItem) {
                         throw new Exception(string.Format("Calculated property {0} not found", fieldProperties.FieldName));
                     }
                 } else {

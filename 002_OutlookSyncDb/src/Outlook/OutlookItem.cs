@@ -359,7 +359,7 @@ namespace OutlookSyncDb.Outlook
 
                 switch (type)
                 {
-                    case DefaultFolder.Contacts:
+                    case OutlookItemType.olContactItem:
 
                         switch (field)
                         {
@@ -696,7 +696,7 @@ namespace OutlookSyncDb.Outlook
                                 return null;
                         }
 
-                    case DefaultFolder.Calendar:
+                    case OutlookItemType.olAppointmentItem:
 
                         switch (field)
                         {
@@ -751,15 +751,15 @@ namespace OutlookSyncDb.Outlook
                         }
 
                     // These folder types have no extended fields and always read null.
-                    case DefaultFolder.Mails:
-                    case DefaultFolder.JournalEntries:
-                    case DefaultFolder.Notes:
+                    case OutlookItemType.olMailItem:
+                    case OutlookItemType.olJournalItem:
+                    case OutlookItemType.olNoteItem:
                         return null;
 
                     // Tasks and any unknown folder type share this branch. Reminder parts return
                     // null when no reminder is set. ReminderTime and Body are read as fields
                     // every item has (olMailItem).
-                    case DefaultFolder.Task:
+                    case OutlookItemType.olTaskItem:
                     default:
                         switch (field)
                         {
@@ -767,7 +767,7 @@ namespace OutlookSyncDb.Outlook
                             
                             case ("ReminderTime_Date"):
 
-                                DateTime? remDate = getBasePropertyValue("ReminderTime", DefaultFolder.Mails, OutlookFieldType.Date) as DateTime?;
+                                DateTime? remDate = getBasePropertyValue("ReminderTime", OutlookItemType.olMailItem, OutlookFieldType.Date) as DateTime?;
                                 if (remDate.HasValue)
                                 {
                                     return remDate.Value.Date;
@@ -776,7 +776,7 @@ namespace OutlookSyncDb.Outlook
 
                             case ("ReminderTime_Time"):
 
-                                DateTime? remTime = getBasePropertyValue("ReminderTime", DefaultFolder.Mails, OutlookFieldType.Date) as DateTime?;
+                                DateTime? remTime = getBasePropertyValue("ReminderTime", OutlookItemType.olMailItem, OutlookFieldType.Date) as DateTime?;
                                 if (remTime.HasValue)
                                 {
                                     return getTimeBaseDate().Add(remTime.Value.TimeOfDay);
@@ -790,7 +790,7 @@ namespace OutlookSyncDb.Outlook
                             case ("BodyClone1"):
                             case ("BodyClone2"):
                             case ("BodyClone3"):
-                                return getBasePropertyValue("Body", DefaultFolder.Mails, OutlookFieldType.String);
+                                return getBasePropertyValue("Body", OutlookItemType.olMailItem, OutlookFieldType.String);
                             #endregion
                             #region  Body parts
 
@@ -798,7 +798,7 @@ namespace OutlookSyncDb.Outlook
                             case ("Body1"):
                             case ("Body2"):
                             case ("Body3"):
-                                return getBasePropertyValue("Body", DefaultFolder.Mails, OutlookFieldType.String);
+                                return getBasePropertyValue("Body", OutlookItemType.olMailItem, OutlookFieldType.String);
 
                             #endregion
 
@@ -840,15 +840,15 @@ namespace OutlookSyncDb.Outlook
 
                     // Mails, journal entries and notes have no extended fields, so writes to them
                     // are dropped.
-                    case DefaultFolder.Mails:
+                    case OutlookItemType.olMailItem:
 
                         return;
 
-                    case DefaultFolder.JournalEntries:
+                    case OutlookItemType.olJournalItem:
 
                         return;
 
-                    case DefaultFolder.Notes:
+                    case OutlookItemType.olNoteItem:
 
                         return;
 
@@ -856,7 +856,7 @@ namespace OutlookSyncDb.Outlook
 
                     #region Contact:
 
-                    case DefaultFolder.Contacts:
+                    case OutlookItemType.olContactItem:
 
                         switch (field)
                         {
@@ -1001,7 +1001,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "LastName",
-                                        ItemType = DefaultFolder.Contacts
+                                        ItemType = OutlookItemType.olContactItem
                                     },
                                     last);
 
@@ -1009,7 +1009,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "FirstName",
-                                        ItemType = DefaultFolder.Contacts
+                                        ItemType = OutlookItemType.olContactItem
                                     },
                                     firstName);
 
@@ -1570,7 +1570,7 @@ namespace OutlookSyncDb.Outlook
 
                     #region Calendar:
 
-                    case DefaultFolder.Calendar:
+                    case OutlookItemType.olAppointmentItem:
 
                         switch (field)
                         {
@@ -1678,7 +1678,7 @@ namespace OutlookSyncDb.Outlook
                                         new OutlookFieldProperties()
                                         {
                                             FieldName = "ReminderTime",
-                                            ItemType = DefaultFolder.Mails,
+                                            ItemType = OutlookItemType.olMailItem,
                                             DataType = OutlookFieldType.Date
                                         },
                                         reminderTime.Value);
@@ -1692,7 +1692,7 @@ namespace OutlookSyncDb.Outlook
                                             new OutlookFieldProperties()
                                             {
                                                 FieldName = "ReminderTime",
-                                                ItemType = DefaultFolder.Mails,
+                                                ItemType = OutlookItemType.olMailItem,
                                                 DataType = OutlookFieldType.Date
                                             },
                                             reminderTime.Value);
@@ -1730,7 +1730,7 @@ namespace OutlookSyncDb.Outlook
                                     new OutlookFieldProperties()
                                     {
                                         FieldName = "HTMLBody",
-                                        ItemType = DefaultFolder.Mails,
+                                        ItemType = OutlookItemType.olMailItem,
                                         DataType = OutlookFieldType.String
                                     },
                                     Html);

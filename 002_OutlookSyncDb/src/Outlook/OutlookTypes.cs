@@ -30,7 +30,8 @@ namespace OutlookSyncDb.Outlook
         olTaskItem = 3,
         olJournalItem = 4,
         olNoteItem = 5,
-        olPostItem = 6
+        olPostItem = 6,
+        olDistributionListItem = 7
     }
 
     public enum UserPropertyType
