@@ -6,7 +6,7 @@ using System.IO;
 
 namespace ActiproSoftware.SyntaxEditor
 {
-    public enum OutliningMode { None, Automatic, Manual }
+    public enum OutliningMode { None, Automatic }
 
     public enum DocumentModificationType { Typing, Paste, Cut, Delete, Replace, ReplaceAll, AutoFormat, Undo, Redo }
 

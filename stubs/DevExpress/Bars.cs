@@ -200,7 +200,7 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013, MacOffice, OfficeUniversal, TabletOffice, Office2019 }
+    public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013 }
 
     public class ApplicationMenu : PopupMenu
     {

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Ellipsis, Delete, DropDown, Clear, Search, Separator }
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Ellipsis, Delete, DropDown, Clear, Search }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum ProgressViewStyle { Solid, Broken }
 
@@ -119,7 +119,6 @@ namespace DevExpress.XtraEditors.Controls
         }
         public void AddEnum<T>() => AddEnum(typeof(T));
         public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
-        public new ImageComboBoxItem this[int index] => (ImageComboBoxItem)base[index];
 
         public ImageComboBoxItem GetItem(object value)
         {

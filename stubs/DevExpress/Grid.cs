@@ -161,7 +161,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
@@ -195,7 +195,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
     public enum NewItemRowPosition { None, Top, Bottom }
 
     public class GridOptionsView
@@ -463,7 +463,6 @@ namespace DevExpress.XtraGrid.Columns
         readonly GridView view;
         internal GridColumnCollection(GridView view) { this.view = view; }
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Items.Add(Own(c)); view.BuildColumns(); }
-        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
         GridColumn Own(GridColumn c) { c.View = view; return c; }
         protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, Own(item)); view.BuildColumns(); }
         protected override void RemoveItem(int index) { this[index].View = null; base.RemoveItem(index); view.BuildColumns(); }

@@ -42,7 +42,7 @@ namespace DevExpress.XtraLayout.Utils
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeMaxWidth }
+    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize }
     public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 
     public class OptionsView { public bool UseDefaultDragAndDropRendering { get; set; } }

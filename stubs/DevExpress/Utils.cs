@@ -11,10 +11,10 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum WordWrap { Default, NoWrap, Wrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Default, None, Character, Word }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum Locations { Default, Left, Top, Right, Bottom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
 
     public class AppearanceOptions
     {
@@ -154,5 +154,5 @@ namespace DevExpress.UserSkins
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum ColumnSortOrder { None, Ascending }
 }

@@ -15,7 +15,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid
 {
-    public enum PropertySort { NoSort, Alphabetical, Categorized, CategorizedAlphabetical }
+    public enum PropertySort { NoSort, Alphabetical, Categorized }
 
     public class VGridOptionsView { public bool ShowRootCategories { get; set; } = true; }
     public class PGridOptionsBehavior { public PropertySort PropertySort { get; set; } = PropertySort.Categorized; }
@@ -314,7 +314,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
         internal VGridRows(PropertyGridControl grid, BaseRow owner) { this.grid = grid; this.owner = owner; }
         public void AddRange(BaseRow[] rows) { foreach (var r in rows) Items.Add(r); Changed(); }
         void Changed() { if (owner != null) owner.Changed(); else grid?.RefreshRows(); }
-        public BaseRow this[string name] => PropertyGridControl.Flatten(this).FirstOrDefault(r => r.Name == name);
         protected override void InsertItem(int index, BaseRow item) { base.InsertItem(index, item); Changed(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed(); }
         protected override void ClearItems() { base.ClearItems(); Changed(); }

@@ -28,7 +28,6 @@ namespace LogicNP.CryptoLicensing
         public string ValidationKey { get; set; }
         public string StorageName { get; set; }
         public long ID { get; private set; }
-        public bool HasDateExpires => DateExpires != DateTime.MaxValue;
         public DateTime DateExpires { get; private set; } = DateTime.MaxValue;
         public string UserData { get; private set; } = string.Empty;
         public LicenseStatus Status { get; private set; } = LicenseStatus.NotFound;

@@ -24,7 +24,7 @@
 //                                "DeletedItems"|"Outbox"|"Root") .Categories (list) .SaveCategories()
 //   StoreFolder                  .Id .DisplayName .FolderClass .WellKnownName .ChangeNumber .Parent
 //                                .Mailbox .Folders .CreateFolder(name, class) .Save() (rename/class)
-//                                .Items .GetItem(id) .NewItem(class) .Tombstones .FindByPath("A/B")
+//                                .Items .GetItem(id) .NewItem(class) .Tombstones
 //   StoreItem                    .Id .ItemClass .ChangeKey .ChangeNumber .CreatedChangeNumber
 //                                .ReadChangeNumber .Created .LastModified .IsNew .Folder
 //                                [name] get/set (null removes) .Properties .Attachments .Exceptions

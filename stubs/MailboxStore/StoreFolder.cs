@@ -135,19 +135,6 @@ namespace MailboxStore
                     yield return s;
         }
 
-        /// <summary>A sub-folder by a path of display names ("A/B"), case-insensitive; null when missing.</summary>
-        public StoreFolder FindByPath(string path)
-        {
-            var folder = this;
-            foreach (var part in path.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                folder = folder.Folders.FirstOrDefault(f => string.Equals(f.DisplayName, part, StringComparison.OrdinalIgnoreCase));
-                if (folder == null)
-                    return null;
-            }
-            return folder;
-        }
-
         public StoreFolder CreateFolder(string displayName, string folderClass)
         {
             var dir = Path.Combine(Directory, safeName(displayName));

@@ -41,7 +41,6 @@ namespace MailboxStore
 
         public bool Deep { get; }
         public int Interval { get; set; }
-        public bool IsRunning => timer != null;
 
         public event EventHandler<StoreChange> Changed;
         public event EventHandler<Exception> Error;

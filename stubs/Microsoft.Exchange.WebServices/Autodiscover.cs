@@ -14,7 +14,7 @@ namespace Microsoft.Exchange.WebServices.Autodiscover
         }
     }
 
-    public enum AutodiscoverErrorCode { NoError, InvalidUser, InternalServerError }
+    public enum AutodiscoverErrorCode { NoError, InvalidUser }
 
     public enum UserSettingName { UserDisplayName, ExternalEwsUrl, InternalEwsUrl, EwsSupportedSchemas, CasVersion }
 

@@ -48,11 +48,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public string RoutingType { get; set; }
         public ItemId Id { get; set; }
 
-        public static implicit operator EmailAddress(string smtpAddress)
-        {
-            return new EmailAddress(smtpAddress);
-        }
-
         /// <summary>"Name &lt;address&gt;" or a bare address, as the store keeps recipients.</summary>
         internal static T Parse<T>(string text) where T : EmailAddress, new()
         {
@@ -91,9 +86,6 @@ namespace Microsoft.Exchange.WebServices.Data
             : base(name, smtpAddress)
         {
         }
-
-        public MeetingResponseType? ResponseType { get; set; }
-        public DateTime? LastResponseTime { get; set; }
     }
 
     public abstract class ComplexPropertyCollection<T> : IEnumerable<T>
@@ -221,12 +213,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public int Count => items.Count;
 
-        public string this[int index]
-        {
-            get { return items[index]; }
-            set { items[index] = value; }
-        }
-
         public void Add(string s)
         {
             items.Add(s);
@@ -293,11 +279,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public BodyType BodyType { get; set; }
         public string Text { get; set; }
-
-        public static implicit operator MessageBody(string textBody)
-        {
-            return new MessageBody(BodyType.HTML, textBody);
-        }
 
         public static implicit operator string(MessageBody messageBody)
         {
@@ -678,7 +659,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public int Count => items.Count;
-        public Attachment this[int index] => items[index];
 
         public FileAttachment AddFileAttachment(string fileName)
         {
@@ -736,9 +716,9 @@ namespace Microsoft.Exchange.WebServices.Data
 namespace Microsoft.Exchange.WebServices.Data
 {
     // The three types below are named by using-aliases of the program only.
-    public enum AttendeeType { Organizer, Required, Optional, Room, Resource }
+    public enum AttendeeType { Organizer, Required, Optional }
 
-    public enum ItemType { Item, Message, CalendarItem, Contact, DistributionList, Task, PostItem, MeetingRequest }
+    public enum ItemType { Item, Message, CalendarItem, Contact, DistributionList, Task, PostItem }
 
     /// <summary>The category names of an item.</summary>
     public sealed class CategoryList : System.Collections.ObjectModel.Collection<string>

@@ -14,8 +14,8 @@ namespace Microsoft.Exchange.WebServices.Data
         PublicFoldersRoot, Root, JunkEmail, SearchFolders, VoiceMail
     }
 
-    public enum FolderTraversal { Shallow, Deep, SoftDeleted }
-    public enum ItemTraversal { Shallow, SoftDeleted, Associated }
+    public enum FolderTraversal { Shallow, Deep }
+    public enum ItemTraversal { Shallow }
     public enum OffsetBasePoint { Beginning, End }
 
     public class Mailbox
@@ -42,7 +42,6 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public string UniqueId { get; internal set; }
         public string ChangeKey { get; set; }
-        public bool IsValid => !string.IsNullOrEmpty(UniqueId);
 
         public override bool Equals(object obj)
         {
@@ -122,16 +121,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public WellKnownFolderName? FolderName { get; private set; }
         public Mailbox Mailbox { get; private set; }
-
-        public static implicit operator FolderId(WellKnownFolderName folderName)
-        {
-            return new FolderId(folderName);
-        }
-
-        public static implicit operator FolderId(string uniqueId)
-        {
-            return new FolderId(uniqueId);
-        }
 
         public override bool Equals(object obj)
         {
@@ -328,7 +317,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public FolderId ParentFolderId => storeFolder?.Parent == null ? null : new FolderId(storeFolder.Parent.Id);
         public int ChildFolderCount => storeFolder?.Folders.Count() ?? 0;
         public int TotalCount => storeFolder?.Items.Count() ?? 0;
-        public int UnreadCount => storeFolder?.Items.Count(i => i["UnRead"] is bool b && b) ?? 0;
 
         public string DisplayName
         {

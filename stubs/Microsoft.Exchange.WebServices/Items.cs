@@ -21,11 +21,10 @@ namespace Microsoft.Exchange.WebServices.Data
     public enum TaskDelegationState { NoMatch, OwnNew, Owned, Accepted, Declined, Max }
     public enum DeleteMode { HardDelete, SoftDelete, MoveToDeletedItems }
     public enum SendCancellationsMode { SendToNone, SendOnlyToAll, SendToAllAndSaveCopy }
-    public enum AffectedTaskOccurrence { AllOccurrences, SpecifiedOccurrenceOnly }
+    public enum AffectedTaskOccurrence { AllOccurrences }
     public enum ConflictResolutionMode { NeverOverwrite, AutoResolve, AlwaysOverwrite }
     public enum SendInvitationsMode { SendToNone, SendOnlyToAll, SendToAllAndSaveCopy }
-    public enum SendInvitationsOrCancellationsMode { SendToNone, SendOnlyToAll, SendOnlyToChanged, SendToAllAndSaveCopy, SendToChangedAndSaveCopy }
-    public enum MessageDisposition { SaveOnly, SendOnly, SendAndSaveCopy }
+    public enum SendInvitationsOrCancellationsMode { SendToNone, SendOnlyToAll, SendOnlyToChanged, SendToAllAndSaveCopy }
 
     public enum FileAsMapping
     {
@@ -69,17 +68,6 @@ namespace Microsoft.Exchange.WebServices.Data
             if (value.Kind == DateTimeKind.Local)
                 return value.ToUniversalTime();
             return TimeZoneInfo.ConvertTimeToUtc(value, Service.TimeZone);
-        }
-
-        public object this[PropertyDefinitionBase propertyDefinition]
-        {
-            get
-            {
-                var value = propertyDefinition.Get(this);
-                if (value == null)
-                    throw new ServiceObjectPropertyException("This property was requested, but it wasn't returned by the server.", propertyDefinition);
-                return value;
-            }
         }
 
         public bool TryGetProperty(PropertyDefinitionBase propertyDefinition, out object propertyValue)
@@ -223,12 +211,10 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public DateTime DateTimeCreated => get<DateTime>(ItemSchema.DateTimeCreated);
-        public DateTime DateTimeReceived => get<DateTime>(ItemSchema.DateTimeReceived);
         public DateTime DateTimeSent => get<DateTime>(ItemSchema.DateTimeSent);
         public DateTime LastModifiedTime => get<DateTime>(ItemSchema.LastModifiedTime);
         public AttachmentCollection Attachments => attachments;
         public bool HasAttachments => attachments.Any(a => !a.IsInline);
-        public bool IsDraft => !(Raw("Submitted") is bool b && b) && this is EmailMessage;
 
         public Importance Importance
         {

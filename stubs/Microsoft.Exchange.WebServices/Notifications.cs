@@ -10,7 +10,7 @@ using MailboxStore;
 
 namespace Microsoft.Exchange.WebServices.Data
 {
-    public enum EventType { Status, NewMail, Deleted, Modified, Moved, Copied, Created, FreeBusyChanged }
+    public enum EventType { Status, NewMail, Deleted, Modified, Moved, Copied, Created }
 
     public abstract class NotificationEvent
     {
@@ -34,18 +34,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public ItemId ItemId { get; internal set; }
-        public ItemId OldItemId { get; internal set; }
-    }
-
-    public sealed class FolderEvent : NotificationEvent
-    {
-        internal FolderEvent(EventType eventType, DateTime timeStamp)
-            : base(eventType, timeStamp)
-        {
-        }
-
-        public FolderId FolderId { get; internal set; }
-        public FolderId OldFolderId { get; internal set; }
     }
 
     public sealed class NotificationEventArgs : EventArgs
@@ -146,17 +134,6 @@ namespace Microsoft.Exchange.WebServices.Data
             }
             if (IsOpen)
                 watch(subscription);
-        }
-
-        public void RemoveSubscription(StreamingSubscription subscription)
-        {
-            lock (subscriptions)
-                subscriptions.Remove(subscription);
-            if (watchers.TryGetValue(subscription, out var w))
-            {
-                w.Dispose();
-                watchers.Remove(subscription);
-            }
         }
 
         public void Open()

@@ -16,7 +16,6 @@ namespace Microsoft.Exchange.WebServices.Data
         private readonly List<DayOfTheWeek> days = new List<DayOfTheWeek>();
 
         public int Count => days.Count;
-        public DayOfTheWeek this[int index] => days[index];
 
         public void Add(DayOfTheWeek day)
         {
@@ -94,12 +93,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public bool HasEnd => endDate.HasValue || numberOfOccurrences.HasValue;
-
-        public void NeverEnds()
-        {
-            endDate = null;
-            numberOfOccurrences = null;
-        }
 
         internal abstract int Type { get; }
         internal virtual void WritePattern(Item item) { }
@@ -233,7 +226,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
             internal override int Type => MailboxStore.Recurrence.Weekly;
             public DayOfTheWeekCollection DaysOfTheWeek { get; } = new DayOfTheWeekCollection();
-            public DayOfWeek FirstDayOfWeek { get; set; }
 
             internal override void WritePattern(Item item)
             {

@@ -15,7 +15,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition Categories = new PropertyDefinition("Categories", typeof(StringList), o => ((Item)o).Categories, (o, v) => ((Item)o).Categories = (StringList)v);
         public static readonly PropertyDefinition DateTimeCreated = new PropertyDefinition("DateTimeCreated", typeof(DateTime), o => ((Item)o).createdOrNull, null);
         public static readonly PropertyDefinition LastModifiedTime = new PropertyDefinition("LastModifiedTime", typeof(DateTime), o => ((Item)o).modifiedOrNull, null);
-        public static readonly PropertyDefinition DateTimeReceived = new PropertyDefinition("DateTimeReceived", typeof(DateTime), o => o.ClientDate(o.Raw("ReceivedTime")) ?? ((Item)o).createdOrNull, null);
         public static readonly PropertyDefinition DateTimeSent = PropertyDefinition.Date("DateTimeSent", "SentOn");
         public static readonly PropertyDefinition Attachments = new PropertyDefinition("Attachments", typeof(AttachmentCollection), o => ((Item)o).Attachments, null);
         public static readonly PropertyDefinition HasAttachments = new PropertyDefinition("HasAttachments", typeof(bool), o => ((Item)o).HasAttachments, null);
@@ -29,7 +28,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition ReminderMinutesBeforeStart = PropertyDefinition.Value<int>("ReminderMinutesBeforeStart");
         public static readonly PropertyDefinition Size = new PropertyDefinition("Size", typeof(int), o => ((Item)o).Size, null);
         public static readonly PropertyDefinition IsSubmitted = PropertyDefinition.Value<bool>("IsSubmitted", "Submitted");
-        public static readonly PropertyDefinition IsDraft = new PropertyDefinition("IsDraft", typeof(bool), o => ((Item)o).IsDraft, null);
     }
 
     public class EmailMessageSchema : ItemSchema
@@ -40,10 +38,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition BccRecipients = new PropertyDefinition("BccRecipients", typeof(EmailAddressCollection), o => ((Item)o).recipients("BccRecipients"), null);
         public static readonly PropertyDefinition Sender = new PropertyDefinition("Sender", typeof(EmailAddress), o => ((Item)o).address("Sender"), (o, v) => ((Item)o).setAddress("Sender", (EmailAddress)v));
         public static readonly PropertyDefinition From = new PropertyDefinition("From", typeof(EmailAddress), o => ((Item)o).address("SentOnBehalfOf"), (o, v) => ((Item)o).setAddress("SentOnBehalfOf", (EmailAddress)v));
-    }
-
-    public class PostItemSchema : EmailMessageSchema
-    {
     }
 
     public class AppointmentSchema : ItemSchema
@@ -185,6 +179,5 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition ChildFolderCount = new PropertyDefinition("ChildFolderCount", typeof(int), o => ((Folder)o).ChildFolderCount, null);
         public static readonly PropertyDefinition ParentFolderId = new PropertyDefinition("ParentFolderId", typeof(FolderId), o => ((Folder)o).ParentFolderId, null);
         public static readonly PropertyDefinition TotalCount = new PropertyDefinition("TotalCount", typeof(int), o => ((Folder)o).TotalCount, null);
-        public static readonly PropertyDefinition UnreadCount = new PropertyDefinition("UnreadCount", typeof(int), o => ((Folder)o).UnreadCount, null);
     }
 }

@@ -12,8 +12,8 @@ using System.Text.RegularExpressions;
 namespace Microsoft.Exchange.WebServices.Data
 {
     public enum LogicalOperator { And, Or }
-    public enum ContainmentMode { FullString, Prefixed, Substring, PrefixOnWords, ExactPhrase }
-    public enum ComparisonMode { Exact, IgnoreCase, IgnoreNonSpacingCharacters, Loose, IgnoreCaseAndNonSpacingCharacters }
+    public enum ContainmentMode { FullString, Prefixed, Substring, PrefixOnWords }
+    public enum ComparisonMode { Exact, IgnoreCase }
 
     public abstract class SearchFilter
     {
@@ -184,7 +184,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
             public LogicalOperator LogicalOperator { get; set; }
             public int Count => filters.Count;
-            public SearchFilter this[int index] => filters[index];
 
             public void Add(SearchFilter searchFilter)
             {

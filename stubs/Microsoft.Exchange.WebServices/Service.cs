@@ -34,14 +34,7 @@ namespace Microsoft.Exchange.WebServices.Data
         None = 0,
         EwsRequest = 1,
         EwsResponse = 2,
-        EwsResponseHttpHeaders = 4,
-        AutodiscoverRequest = 8,
-        AutodiscoverResponse = 16,
-        AutodiscoverResponseHttpHeaders = 32,
-        AutodiscoverConfiguration = 64,
         DebugMessage = 128,
-        EwsRequestHttpHeaders = 256,
-        AutodiscoverRequestHttpHeaders = 512,
         All = long.MaxValue
     }
 
@@ -214,7 +207,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public int Count => responses.Count;
-        public TResponse this[int index] => responses[index];
 
         public ServiceResult OverallResult
         {
@@ -273,8 +265,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public IWebProxy WebProxy { get; set; }
         public bool KeepAlive { get; set; }
         public int Timeout { get; set; }
-        public bool PreAuthenticate { get; set; }
-        public string UserAgent { get; set; }
         public TraceFlags TraceFlags { get; set; }
         public ITraceListener TraceListener { get; set; }
         public bool TraceEnabled { get; set; }

@@ -11,7 +11,7 @@ using MailboxStore;
 namespace Microsoft.Exchange.WebServices.Data
 {
     public enum ChangeType { Create, Update, Delete, ReadFlagChange }
-    public enum SyncFolderItemsScope { NormalItems, NormalAndAssociatedItems }
+    public enum SyncFolderItemsScope { NormalItems }
 
     public abstract class Change
     {
@@ -37,7 +37,6 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public int Count => changes.Count;
-        public TChange this[int index] => changes[index];
         public string SyncState { get; private set; }
         public bool MoreChangesAvailable { get; private set; }
 

@@ -76,7 +76,6 @@ namespace Redemption
         public string ContentLocation { get => Attachment.ContentLocation; set => Attachment.ContentLocation = value; }
         public string MimeTag { get => Attachment.ContentType; set => Attachment.ContentType = value; }
         public byte[] AsArray { get => Attachment.Content; set { Attachment.Content = value ?? new byte[0]; Attachment.LastModified = DateTime.UtcNow; } }
-        public void SaveAsFile(string path) => File.WriteAllBytes(path, Attachment.Content ?? new byte[0]);
         public void Delete() => item.Attachments.Remove(Attachment);
     }
 

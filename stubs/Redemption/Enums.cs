@@ -7,7 +7,7 @@ namespace Redemption
     {
         olFolderDeletedItems = 3, olFolderOutbox = 4, olFolderSentMail = 5, olFolderInbox = 6,
         olFolderCalendar = 9, olFolderContacts = 10, olFolderJournal = 11, olFolderNotes = 12,
-        olFolderTasks = 13, olFolderDrafts = 16, olPublicFoldersAllPublicFolders = 18
+        olFolderTasks = 13, olFolderDrafts = 16
     }
 
     public enum rdoItemType
@@ -24,12 +24,12 @@ namespace Redemption
 
     public enum redDeleteFlags { dfSoftDelete = 0, dfMoveToDeletedItems = 1, dfHardDelete = 2 }
 
-    public enum rdoAttachmentType { olByValue = 1, olByReference = 4, olEmbeddeditem = 5, olOLE = 6 }
+    public enum rdoAttachmentType { olByValue = 1 }
 
     public enum rdoUserPropertyType
     {
         olOutlookInternal = 0, olText = 1, olNumber = 3, olDateTime = 5, olYesNo = 6, olDuration = 7,
-        olKeywords = 11, olPercent = 12, olCurrency = 14, olFormula = 18, olCombination = 19, olInteger = 20
+        olKeywords = 11, olPercent = 12, olCurrency = 14, olInteger = 20
     }
 
     public enum rdoFileUnderId

@@ -105,8 +105,6 @@ namespace Redemption
             get => item.B("RecurrenceNoEndDate") || item.Stored["RecurrencePatternEnd"] == null && item.Stored["RecurrenceOccurrences"] == null;
             set { item.Put(value, "RecurrenceNoEndDate"); if (value) { item.Put(null, "RecurrencePatternEnd"); item.Put(null, "RecurrenceOccurrences"); } }
         }
-        public DateTime StartTime => item.Start;
-        public DateTime EndTime => item.End;
         public int Duration => item.Duration;
     }
 

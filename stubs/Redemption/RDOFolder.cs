@@ -26,7 +26,6 @@ namespace Redemption
         public RDOFolder Parent => Folder.Parent == null ? null : new RDOFolder2(Session, Folder.Parent);
         /// <summary>"\\Mailbox name\Folder\Sub-folder", as Outlook shows it.</summary>
         public string FolderPath => "\\\\" + Store.Name + (Folder.Parent == null ? "" : "\\" + Folder.FolderPath.Replace('/', '\\'));
-        public string DefaultMessageClass => RDOItems.ItemClassOf(Folder.FolderClass);
 
         public int DefaultItemType
         {

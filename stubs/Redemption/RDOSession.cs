@@ -33,7 +33,6 @@ namespace Redemption
             }
         }
 
-        public bool LoggedOn => mailbox != null;
         public string ProfileName { get; private set; }
 
         /// <summary>The MAPI profiles: the addresses of the store's mailboxes.</summary>
@@ -111,7 +110,6 @@ namespace Redemption
         internal RDOAddressEntry(string name, string address) { Name = name; Address = address; }
         public string Name { get; }
         public string Address { get; }
-        public string SMTPAddress => Address;
     }
 
     /// <summary>A mailbox (primary or delegate) or the public folders.</summary>
@@ -125,7 +123,6 @@ namespace Redemption
         public string EntryID => Mailbox.Root.Id;
         public TxStoreKind StoreKind => Mailbox.IsPublicFolders ? TxStoreKind.skPublicFolders
             : string.Equals(Mailbox.Address, session.ProfileName, StringComparison.OrdinalIgnoreCase) ? TxStoreKind.skPrimaryExchangeMailbox : TxStoreKind.skDelegateExchangeMailbox;
-        public RDOFolder IPMRootFolder => new RDOFolder2(session, Mailbox.Root);
 
         public RDOFolder GetDefaultFolder(rdoDefaultFolders folderType)
         {

@@ -6,7 +6,7 @@ using System.DirectoryServices;
 
 namespace System.DirectoryServices.AccountManagement
 {
-    public enum ContextType { Machine, Domain, ApplicationDirectory }
+    public enum ContextType { Machine, Domain }
 
     public enum IdentityType { SamAccountName, Name, UserPrincipalName, DistinguishedName, Sid, Guid }
 
