@@ -2,6 +2,7 @@
 // GridLookUpEdit, CheckEdit, MemoEdit, ...): working editors on System.Windows.Forms controls with an EditValue.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -26,6 +27,36 @@ namespace DevExpress.XtraEditors
         {
             SetProperties(CreateProperties());
             Size = new Size(100, 20);
+            DataBindings.CollectionChanged += (s, e) => watchNestedBindings();
+        }
+
+        // Mono's BindingSource keeps the list of a nested member ("A.B" binds through a related list of "A")
+        // from the time the binding connected; when the data source is replaced later, that list is made anew.
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<BindingSource, HashSet<string>> nestedPaths =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<BindingSource, HashSet<string>>();
+
+        static readonly System.Reflection.MethodInfo resetList =
+            typeof(BindingSource).GetMethod("ResetList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+
+        void watchNestedBindings()
+        {
+            foreach (Binding binding in DataBindings)
+            {
+                var source = binding.DataSource as BindingSource;
+                string path = binding.BindingMemberInfo.BindingPath;
+                if (source == null || path.Length == 0) continue;
+                nestedPaths.GetValue(source, s =>
+                {
+                    var paths = new HashSet<string>();
+                    s.DataSourceChanged += (o, e) =>
+                    {
+                        foreach (var p in paths)
+                            if (((ICurrencyManagerProvider)s).GetRelatedCurrencyManager(p)?.List is BindingSource related)
+                                resetList?.Invoke(related, null);
+                    };
+                    return paths;
+                }).Add(path);
+            }
         }
 
         protected abstract RepositoryItem CreateProperties();

@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors.Internal
     {
         readonly DataGridView grid;
         int row = -1, col = -1;
-        bool closing;
+        bool closing, modified;
 
         public InplaceEditorHost(DataGridView grid)
         {
@@ -42,6 +42,8 @@ namespace DevExpress.XtraEditors.Internal
             row = cell.RowIndex; col = cell.ColumnIndex;
             var editor = item.CreateEditor();
             editor.EditValue = GetValue(row, col);
+            modified = false;
+            editor.EditValueChanged += (s, e) => modified = true;
             var r = grid.GetCellDisplayRectangle(col, row, false);
             editor.Bounds = new Rectangle(r.X, r.Y, r.Width, Math.Max(r.Height, editor.Height));
             editor.KeyDown += OnEditorKeyDown;
@@ -67,7 +69,7 @@ namespace DevExpress.XtraEditors.Internal
             else if (e.KeyCode == Keys.Escape) { Close(false); grid.Focus(); e.Handled = true; }
         }
 
-        /// <summary>Writes the editor's value to the cell (when commit) and removes the editor.</summary>
+        /// <summary>Writes the editor's value to the cell (when commit and changed in the editor) and removes the editor.</summary>
         public void Close(bool commit)
         {
             var editor = ActiveEditor;
@@ -77,7 +79,7 @@ namespace DevExpress.XtraEditors.Internal
             {
                 ActiveEditor = null;
                 bool hadFocus = editor.ContainsFocus;
-                if (commit && row >= 0 && row < grid.RowCount && col >= 0 && col < grid.ColumnCount) SetValue(row, col, editor.EditValue);
+                if (commit && modified && row >= 0 && row < grid.RowCount && col >= 0 && col < grid.ColumnCount) SetValue(row, col, editor.EditValue);
                 grid.Controls.Remove(editor);
                 editor.Dispose();
                 if (hadFocus) grid.Focus();

@@ -134,11 +134,6 @@ namespace Redemption
                 case rdoDefaultFolders.olFolderTasks: name = "Tasks"; break;
                 case rdoDefaultFolders.olFolderNotes: name = "Notes"; break;
                 case rdoDefaultFolders.olFolderJournal: name = "Journal"; break;
-                case rdoDefaultFolders.olFolderInbox: name = "Inbox"; break;
-                case rdoDefaultFolders.olFolderDrafts: name = "Drafts"; break;
-                case rdoDefaultFolders.olFolderSentMail: name = "SentItems"; break;
-                case rdoDefaultFolders.olFolderDeletedItems: name = "DeletedItems"; break;
-                case rdoDefaultFolders.olFolderOutbox: name = "Outbox"; break;
                 default: name = "Root"; break;
             }
             return new RDOFolder2(session, Mailbox.GetDefaultFolder(name));

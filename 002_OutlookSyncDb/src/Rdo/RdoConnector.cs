@@ -107,9 +107,6 @@ namespace OutlookSyncDb.Rdo
                 case FolderResolveMethod.FolderId:
                     result = Session.GetFolderFromID(properties.EntryId, string.IsNullOrEmpty(properties.StoreId) ? Type.Missing : (object)properties.StoreId);
                     break;
-                case FolderResolveMethod.Inbox:
-                    result = Session.GetDefaultFolder(rdoDefaultFolders.olFolderInbox);
-                    break;
                 case FolderResolveMethod.UseSharedFolder:
                     result = Session.GetSharedDefaultFolder(properties.ExchangeMailboxSharedResolved, defaultFolderType);
                     break;

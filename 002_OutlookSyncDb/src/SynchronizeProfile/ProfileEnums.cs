@@ -84,7 +84,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 
     public enum FolderResolveMethodEws { None, DefaultFolder, FolderName, FolderId, SubFolder, PublicSubFolder }
 
-    public enum FolderResolveMethod { Default, Inbox, SubFolder, UseSharedFolder, FolderId }
+    public enum FolderResolveMethod { Default, SubFolder, UseSharedFolder, FolderId }
 
     public enum SearchKind { FromPkToLinkId, FromLinkIdToPk }
 }

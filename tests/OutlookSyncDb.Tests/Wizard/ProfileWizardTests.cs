@@ -60,6 +60,7 @@ namespace OutlookSyncDb.Tests.Wizard
                 wizard.ValidateChildren();
 
                 next(pages); // Outlook: the RDO contacts folder, as its property grid sets it
+                Assert.True(Field<DevExpress.XtraVerticalGrid.Rows.EditorRow>(wizard, "defaultFolderEditorRow").Visible);
                 ((RdoFolderProperties)Field<PropertyGridControl>(wizard, "rdoFolderPropertyGridControl").SelectedObject).DefaultFolder = DefaultFolderType.Contacts;
 
                 next(pages); // database: the connection through PickDbConnectionDialog, then the table
@@ -112,6 +113,22 @@ namespace OutlookSyncDb.Tests.Wizard
             // mapped by name: the body fields and the contact field FullName of the field catalogue
             Assert.Equal(new[] { "BodyField01", "BodyField02", "FullName" },
                 loaded.StdFieldRelations.Where(r => r.HasDbField()).Select(r => r.DbField.Name).OrderBy(n => n));
+
+            // opened again, the pages show the saved values (nested ones included)
+            loaded.BodyFieldSettings.TemplateText = "Notiz: #1#";
+            using (var wizard = new ProfileWizard(loaded, new[] { "Kunden" }))
+            {
+                wizard.Show();
+                Pump();
+                var pages = Field<WizardControl>(wizard, "syncProfileWizardControl");
+                Assert.Equal(true, Field<CheckEdit>(wizard, "showPage9CheckEdit").EditValue);
+                Assert.Equal("Notiz: #1#", Field<MemoEdit>(wizard, "memoEdit2").Text);
+                for (int i = 0; i < 10 && pages.SelectedPage != Field<WizardPage>(wizard, "primaryKeyWizardPage"); i++)
+                    next(pages);
+                Assert.Equal("id", Field<GridLookUpEdit>(wizard, "primaryKeyGridLookUpEdit").Text);
+                wizard.DialogResult = DialogResult.Cancel;
+                wizard.Hide();
+            }
             File.Delete(db);
         }
 

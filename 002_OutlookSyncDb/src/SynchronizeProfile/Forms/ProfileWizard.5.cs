@@ -139,9 +139,9 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
         void setOutlookFolderGridVisibility()
         {
-            // Inbox, SubFolder and UseSharedFolder all start from a default folder. FolderId uses
+            // Default, SubFolder and UseSharedFolder all start from a default folder. FolderId uses
             // only the path row.
-            defaultFolderEditorRow.Visible = EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.Inbox || EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.SubFolder || EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.UseSharedFolder;
+            defaultFolderEditorRow.Visible = EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.Default || EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.SubFolder || EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.UseSharedFolder;
             subFolderNameEditorRow.Visible = EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.SubFolder;
             folderPathEditorRow.Visible = EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.FolderId;
             exchangeMailboxSharedRow.Visible = EditProfile.RdoFolder.FolderMethod == FolderResolveMethod.UseSharedFolder;
