@@ -133,6 +133,52 @@ namespace OutlookSyncDb.Tests.Wizard
         }
 
         [Fact]
+        public void TransformerPickedInTheFieldGrid_StaysWithTheField()
+        {
+            var profile = new Profile { ProfileName = "Transformer" };
+            profile.RdoFolder.DefaultFolder = DefaultFolderType.Contacts;
+            profile.WizardProperties.ShowPage1 = false; // dynamic profile
+            profile.WizardProperties.ShowPage4 = false; // database
+            using (var wizard = new ProfileWizard(profile, new string[0]))
+            {
+                wizard.Show();
+                Pump();
+                var pages = Field<WizardControl>(wizard, "syncProfileWizardControl");
+                for (int i = 0; i < 5 && pages.SelectedPage != Field<WizardPage>(wizard, "stdFieldRelWizardPage"); i++)
+                    next(pages);
+                Field<ComboBoxEdit>(wizard, "stdFieldsVisibilityComboBox").SelectedIndex = 4; // all fields
+                Pump();
+
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(wizard, "stdFieldRelGridView");
+                var rows = Field<DevExpress.XtraGrid.GridControl>(wizard, "stdFieldRelGridControl").Controls.OfType<DataGridView>().Single();
+                var firstName = profile.StdFieldRelations.Single(r => r.OutlookField.FieldName == "FirstName");
+                int row = Enumerable.Range(0, rows.RowCount).Single(r => rows.Rows[r].DataBoundItem == firstName);
+                int column = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Field<object>(wizard, "colTransformer")).Index;
+                rows.CurrentCell = rows[column, row];
+                view.ShowEditorByKey(new KeyEventArgs(Keys.F2));
+
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<PickTransformerDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    var names = Field<ComboBoxEdit>(dialog, "transformerNameComboBoxEdit");
+                    names.SelectedItem = names.Properties.Items[0];
+                    Click(dialog, "closeButton");
+                };
+                timer.Start();
+                var cell = (ButtonEdit)view.ActiveEditor;
+                cell.PerformClick(cell.Properties.Buttons[0]);
+                view.CloseEditor();
+
+                Assert.NotNull(firstName.Transformer);
+                wizard.DialogResult = DialogResult.Cancel;
+                wizard.Hide();
+            }
+        }
+
+        [Fact]
         public void HiddenPages_AreSkippedBothWays()
         {
             var profile = new Profile { ProfileName = "Skipping" };
