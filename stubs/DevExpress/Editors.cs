@@ -75,6 +75,13 @@ namespace DevExpress.XtraEditors
             OnPropertiesChanged(item, EventArgs.Empty);
         }
 
+        // An in-place editor shares its cell's RepositoryItem; once closed it stops following it.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && properties != null) properties.PropertiesChanged -= OnPropertiesChanged;
+            base.Dispose(disposing);
+        }
+
         void OnPropertiesChanged(object sender, EventArgs e)
         {
             updating = true;
@@ -395,6 +402,12 @@ namespace DevExpress.XtraEditors
         }
 
         void OnListChanged(object sender, ListChangedEventArgs e) => Properties.OnPropertiesChanged();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && boundList != null) boundList.ListChanged -= OnListChanged;
+            base.Dispose(disposing);
+        }
 
         sealed class LookUpRow
         {
