@@ -47,9 +47,10 @@ namespace DevExpress.XtraEditors.Internal
             var r = grid.GetCellDisplayRectangle(col, row, false);
             editor.Bounds = new Rectangle(r.X, r.Y, r.Width, Math.Max(r.Height, editor.Height));
             editor.KeyDown += OnEditorKeyDown;
+            // Focus gone elsewhere in the same form closes and commits; a dialog that the editor opened keeps it open.
             editor.Leave += (s, e) => grid.BeginInvoke((Action)(() =>
             {
-                if (ActiveEditor == editor && !editor.ContainsFocus && Form.ActiveForm == grid.FindForm()) Close(true);
+                if (ActiveEditor == editor && !editor.ContainsFocus && grid.FindForm()?.ContainsFocus == true) Close(true);
             }));
             ActiveEditor = editor;
             grid.Controls.Add(editor);
