@@ -9,11 +9,7 @@ namespace OutlookSyncDb
     {
         public const string RemoteFormular =
             "<!DOCTYPE html>\r\n<html>\r\n<head><meta charset=\"utf-8\" /><title>OutlookSyncDb</title></head>\r\n<body>\r\n" +
-            "<h1>OutlookSyncDb</h1>\r\n<form method=\"post\">\r\n\t<table>\r\n#table#\t</table>\r\n\t<p>\r\n" +
-            "\tSourceKey: <input name=\"SourceKey\" type=\"text\" /><br />\r\n" +
-            "\tKey: <input name=\"Key\" type=\"text\" /><br />\r\n" +
-            "\tDbItemKey: <input name=\"DbItemKey\" type=\"text\" /><br />\r\n" +
-            "\tFolderName: <input name=\"FolderName\" type=\"text\" />\r\n\t</p>\r\n" +
+            "<h1>OutlookSyncDb</h1>\r\n<form method=\"post\">\r\n\t<table>\r\n#table#\t</table>\r\n" +
             "\t<input type=\"submit\" value=\"Synchronisieren\" />\r\n</form>\r\n</body>\r\n</html>\r\n";
 
         public const string Feedback =

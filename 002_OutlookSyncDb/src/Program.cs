@@ -200,10 +200,12 @@ namespace OutlookSyncDb
                 {
                     var selection = ProfileSelection.GetFromArgs(args);
 
-                    // Befehlszeilenschalter für gemeinsame Einstellungen prüfen
+                    // Befehlszeilenschalter für gemeinsame Einstellungen prüfen; die Einstellungen
+                    // sind schon geladen (Profilordner oben), also mit dem Schalter neu laden
                     if (selection != null && selection.UseCommonAppSettings)
                     {
                         AppSettings.UseCommonSettings = true;
+                        AppSettings.Default.Load();
                     }
 
                     // Wenn mehr Programme laufen als erlaubt, mit Fehlercode beenden

@@ -1,6 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace OutlookSyncDb.Tests.LiveSync
@@ -65,7 +68,12 @@ namespace OutlookSyncDb.Tests.LiveSync
                     Assert.True(LiveSyncTestSupport.WaitFor(() => support.StartedCommands.Length > 1, 10));
                     Assert.Equal("/sync|/profile|Fernstart|/key|42|/commonsettings|", support.StartedCommands[1]);
 
-                    Assert.Equal(HttpStatusCode.OK, request(url, "Sync=All", out page));
+                    // what a browser posts for the form as it comes: the checked choice ("All") and every text box
+                    request(url, null, out page);
+                    string form = string.Join("&", Regex.Matches(page, "<input ([^>]*)/>").Cast<Match>().Select(x => x.Groups[1].Value)
+                        .Where(x => x.Contains("type=\"text\"") || x.Contains("checked="))
+                        .Select(x => Regex.Match(x, "name=\"(.*?)\"").Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(Regex.Match(x, "value=\"(.*?)\"").Groups[1].Value))));
+                    Assert.Equal(HttpStatusCode.OK, request(url, form, out page));
                     Assert.True(LiveSyncTestSupport.WaitFor(() => support.StartedCommands.Length > 2, 10));
                     Assert.Equal("/sync|/commonsettings|", support.StartedCommands[2]);
 

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using OutlookSyncDb.Common;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Shared;
 using OutlookSyncDb.SynchronizeWorker;
@@ -75,6 +76,30 @@ namespace OutlookSyncDb.Tests.Sync
                 Assert.Equal(0, result.AddOutlook + result.AddDb + result.DeleteOutlook + result.DeleteDb);
                 Assert.Equal(new[] { "Meier" }, t.LastNamesInMailbox);
                 Assert.False(string.IsNullOrEmpty(profile.GetIcsParameter()));
+            }
+        }
+
+        [Fact]
+        public void Resetics_with_commonsettings_resets_the_profile_of_the_shared_profile_folder()
+        {
+            using (var t = new SyncTestSupport(SilentSyncTests.Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                var profile = t.SaveProfile("Ews");
+                t.Sync(profile);
+                // a program started without the switch: per-user settings and profile folder
+                AppSettings.UseCommonSettings = false;
+                AppSettings.Default.Load();
+                try
+                {
+                    Assert.Equal(0, main("/resetics", "/profile", profile.ProfileName, "/commonsettings"));
+                }
+                finally
+                {
+                    AppSettings.UseCommonSettings = true;
+                    AppSettings.Default.Load();
+                }
+                Assert.Null(profile.GetIcsParameter());
             }
         }
     }
