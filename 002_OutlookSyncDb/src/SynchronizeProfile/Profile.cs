@@ -375,8 +375,8 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// <summary>
         /// Speichert das Profil als "&lt;ProfileName&gt;.SyncProfile" in seinem Ordner (neue Profile im
         /// Profilordner); ein umbenanntes Profil ersetzt seine alte Datei. setCurrentVersion stempelt
-        /// die aktuelle Version; saveChildren speichert die Kindprofile mit (deren Einstellungen bis
-        /// auf die eigenen dynamischen Werte vom Elternprofil kommen).
+        /// die aktuelle Version; saveChildren legt die Kindprofile aus den Steuerungsdaten an (deren
+        /// Einstellungen bis auf die eigenen dynamischen Werte vom Elternprofil kommen).
         /// </summary>
         public void SaveToFile(bool setCurrentVersion, bool saveChildren)
         {
@@ -392,10 +392,40 @@ namespace OutlookSyncDb.SynchronizeProfile
 
             if (saveChildren && DynamicProfileSettings.Type == DynamicProfileType.Parent)
             {
-                foreach (var child in GetCurrentChildProfiles())
+                // Ein Kind je Schlüsselwert der Steuerungsdaten (bei mehreren Datenquellen je Quelle und
+                // Schlüsselwert); ein bestehendes Kind behält Uid (damit seinen Status), Datei und
+                // Deaktivierung, ein Kind ohne Zeile wird gelöscht.
+                var settings = DynamicProfileSettings;
+                var children = GetCurrentChildProfiles().ToList();
+                var sources = settings.ControlTableType == DynamicControlTableType.MultiDataSource
+                    ? settings.MultiDataSourceItems.Select(x => Tuple.Create(x.KeyValue, settings.GetDynamicValuesDataTable(x.DatabaseProvider, x.ConnectionString))).ToList()
+                    : new[] { Tuple.Create((string)null, settings.GetDynamicValuesDataTable()) }.ToList();
+                foreach (var source in sources)
                 {
-                    child.Enabled = Enabled;
-                    child.SaveToFile(setCurrentVersion, false);
+                    foreach (var row in source.Item2.Rows.Cast<DataRow>().GroupBy(x => x[settings.KeyField].ToString()).Select(x => x.First()))
+                    {
+                        var keyValue = row[settings.KeyField].ToString();
+                        var existing = children.FirstOrDefault(x => x.DynamicProfileSettings.KeyValue == keyValue && x.DynamicProfileSettings.MultiDataSourceItemKey == source.Item1);
+                        children.Remove(existing);
+                        var child = Serializer.GetFromXml<Profile>(Serializer.GetXml(this));
+                        child.afterLoad();
+                        child.Uid = existing?.Uid ?? Guid.NewGuid();
+                        child.ProfileFilePath = existing?.ProfileFilePath;
+                        child.ProfileName = source.Item1 == null ? string.Format("{0} - {1}", ProfileName, keyValue) : string.Format("{0} - {1} - {2}", ProfileName, source.Item1, keyValue);
+                        child.DynamicProfileSettings.Type = DynamicProfileType.Child;
+                        child.DynamicProfileSettings.ParentUid = Uid;
+                        child.DynamicProfileSettings.KeyValue = keyValue;
+                        child.DynamicProfileSettings.MultiDataSourceItemKey = source.Item1;
+                        child.DynamicProfileSettings.ContactLinkValue = string.IsNullOrEmpty(settings.ContactLinkKeyField) ? null : row[settings.ContactLinkKeyField].ToString();
+                        child.DynamicProfileSettings.IsDeactivated = existing != null && existing.DynamicProfileSettings.IsDeactivated;
+                        child.SaveToFile(setCurrentVersion, false);
+                    }
+                }
+                foreach (var child in children)
+                {
+                    if (child.StateDbExists())
+                        child.DeleteSyncState();
+                    File.Delete(child.ProfileFilePath);
                 }
             }
         }

@@ -205,5 +205,35 @@ namespace OutlookSyncDb.Tests.Sync
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void A_parent_profile_synchronises_through_one_child_per_control_row()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                t.Execute("CREATE TABLE " + t.Table + "_ctl (KeyValue TEXT, Mailbox TEXT)");
+                t.Execute("INSERT INTO " + t.Table + "_ctl VALUES ('a', 'a@example.test'), ('b', 'b@example.test')");
+                var parent = t.SaveProfile("Ews", p =>
+                {
+                    p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
+                    p.OutlookConnection.EwsImpersonationId = "#Mailbox#";
+                    p.DynamicProfileSettings.Type = DynamicProfileType.Parent;
+                    p.DynamicProfileSettings.ControlTableType = DynamicControlTableType.DataSource;
+                    p.DynamicProfileSettings.DatabaseProvider = Sqlite;
+                    p.DynamicProfileSettings.ConnectionString = t.ConnectionString;
+                    p.DynamicProfileSettings.KeyField = "KeyValue";
+                    p.DynamicProfileSettings.SelectCommand = "SELECT * FROM " + t.Table + "_ctl";
+                });
+                t.Store.GetMailbox("a@example.test", true);
+                t.Store.GetMailbox("b@example.test", true);
+                parent.SaveToFile(true, true);
+                Assert.Equal(new[] { "a", "b" }, parent.GetCurrentChildProfiles().Select(x => x.DynamicProfileSettings.KeyValue).OrderBy(x => x));
+
+                t.Sync(parent);
+                Assert.All(new[] { "a@example.test", "b@example.test" }, x => Assert.Equal("Meier", t.Store.GetMailbox(x).GetDefaultFolder("Contacts").Items.Single()["LastName"]));
+                parent.DeleteChildProfiles();
+            }
+        }
     }
 }
