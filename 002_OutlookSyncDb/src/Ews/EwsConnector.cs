@@ -28,8 +28,8 @@ namespace OutlookSyncDb.Ews
             // FindSystemTimeZoneById throw, so construction fails.
             timeZone = getTimeZoneFromId(profile.OutlookConnection.EwsTimeZoneIdResolved);
             service = GetService(profile.OutlookConnection);
-            // The folder is resolved once, when the connector is built. GetItemsToDelete resolves
-            // it again for every call.
+            // The folder is resolved when the connector is built, and again when
+            // CreateSubFolderIfNeeded creates it. GetItemsToDelete resolves it again for every call.
             folderId = GetFolderId(profile, service);
         }
 
@@ -120,6 +120,7 @@ namespace OutlookSyncDb.Ews
 
                         file.DisplayName = profile.EwsFolder.SubFolderNameResolved;
                         file.Save(rootFolder.Id);
+                        folderId = GetFolderId(profile, service);
                     }
                 }
             }

@@ -26,9 +26,9 @@ namespace OutlookSyncDb.SynchronizeProfile {
         {
             get
             {
-                // None needs nothing more. FolderId and PublicSubFolder are set only when UniqueId
+                // DefaultFolder needs nothing more. FolderId and PublicSubFolder are set only when UniqueId
                 // is non-empty.
-                if (FolderMethod != FolderResolveMethodEws.None)
+                if (FolderMethod != FolderResolveMethodEws.DefaultFolder)
                 {
                     if ((FolderMethod == FolderResolveMethodEws.FolderId ||
                          FolderMethod == FolderResolveMethodEws.PublicSubFolder) &&
@@ -37,7 +37,7 @@ namespace OutlookSyncDb.SynchronizeProfile {
                         return true;
                     }
 
-                    // Any method other than None, FolderId or PublicSubFolder falls through to
+                    // Any method other than DefaultFolder, FolderId or PublicSubFolder falls through to
                     // here, so SubFolder counts as set even without a UniqueId.
                     return FolderMethod == FolderResolveMethodEws.SubFolder;
                 }
@@ -83,7 +83,7 @@ namespace OutlookSyncDb.SynchronizeProfile {
             {
                 // For these methods the type follows WellKnowFolderName and the stored value is
                 // ignored, though the setter still records it.
-                if (FolderMethod == FolderResolveMethodEws.None || FolderMethod == FolderResolveMethodEws.SubFolder ||
+                if (FolderMethod == FolderResolveMethodEws.DefaultFolder || FolderMethod == FolderResolveMethodEws.SubFolder ||
                     FolderMethod == FolderResolveMethodEws.PublicSubFolder)
                     return WellKnowFolderName.GetDefaultItemType();
 

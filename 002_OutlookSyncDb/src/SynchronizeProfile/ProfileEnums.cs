@@ -82,7 +82,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 
     public enum StdFieldVisibilityLevel { Major, Normal, Legacy }
 
-    public enum FolderResolveMethodEws { None, DefaultFolder, FolderName, FolderId, SubFolder, PublicSubFolder }
+    public enum FolderResolveMethodEws { DefaultFolder, FolderId, SubFolder, PublicSubFolder }
 
     public enum FolderResolveMethod { Default, SubFolder, UseSharedFolder, FolderId }
 

@@ -32,6 +32,7 @@ namespace OutlookSyncDb.Tests.Sync
                 t.AddRow("Meier", "Anna");
                 t.AddRow("Huber", "Bernd");
                 var profile = t.SaveProfile(connector);
+                Assert.False(profile.HasWarnings(out string warning), warning); // the wizard's Finish check
 
                 t.Sync(profile);
                 Assert.Equal(new[] { "Huber", "Meier" }, t.LastNamesInMailbox);
@@ -94,6 +95,19 @@ namespace OutlookSyncDb.Tests.Sync
                 t.Sync(toDb);
                 Assert.Equal(new[] { "Meier", "Schulz" }, t.LastNamesInDb);
                 Assert.Equal(new[] { "Schulz" }, t.LastNamesInMailbox);
+            }
+        }
+
+        [Fact]
+        public void A_sub_folder_that_does_not_exist_yet_is_made_and_filled_on_the_first_run()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                var profile = t.SaveProfile("Ews", p => { p.EwsFolder.FolderMethod = FolderResolveMethodEws.SubFolder; p.EwsFolder.SubFolderName = "Kunden"; });
+                t.Sync(profile);
+                Assert.Equal("Meier", t.Contacts.Folders.Single(x => x.DisplayName == "Kunden").Items.Single()["LastName"]);
+                Assert.Empty(t.ContactItems);
             }
         }
 

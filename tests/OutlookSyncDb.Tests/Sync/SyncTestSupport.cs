@@ -148,7 +148,6 @@ namespace OutlookSyncDb.Tests.Sync
                 profile.OutlookConnection.EwsImpersonationId = Mailbox;
                 profile.EwsFolder.FolderMethod = FolderResolveMethodEws.DefaultFolder;
                 profile.EwsFolder.WellKnowFolderName = DefaultFolderType.Contacts;
-                profile.EwsFolder.DefaultItemType = OutlookItemType.olContactItem;
             }
             else
             {

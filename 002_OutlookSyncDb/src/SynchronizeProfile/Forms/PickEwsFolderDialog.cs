@@ -17,6 +17,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         private readonly TreeView folderTreeView;
         private readonly SimpleButton okButton;
         private TreeNode publicRootNode;
+        private TreeNode chosenNode;
 
         public PickEwsFolderDialog(OutlookSessionProperties connectionProperties)
         {
@@ -27,6 +28,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             folderTreeView.BeforeExpand += (s, e) => loadChildren(e.Node);
             folderTreeView.AfterSelect += (s, e) => okButton.Enabled = e.Node?.Tag is Folder;
             folderTreeView.NodeMouseDoubleClick += (s, e) => { if (e.Node.Tag is Folder && e.Node.Nodes.Count == 0) { DialogResult = DialogResult.OK; } };
+            // Unter Mono hat der Baum nach dem Schließen keinen gewählten Knoten mehr: er wird hier behalten.
+            FormClosing += (s, e) => chosenNode = DialogResult == DialogResult.OK ? folderTreeView.SelectedNode : null;
 
             // Die Verbindung wird hier aufgebaut: ein Fehler erreicht so den Aufrufer, der ihn meldet.
             ExchangeService service = EwsConnector.GetService(connectionProperties);
@@ -46,7 +49,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         /// <summary>Der gewählte Ordner (mit DisplayName, Id und FolderClass).</summary>
         public Folder SelectedFolder
         {
-            get { return folderTreeView.SelectedNode?.Tag as Folder; }
+            get { return chosenNode?.Tag as Folder; }
         }
 
         /// <summary>True, wenn der gewählte Ordner unter den öffentlichen Ordnern liegt.</summary>
@@ -54,7 +57,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             get
             {
-                var node = folderTreeView.SelectedNode;
+                var node = chosenNode;
                 while (node?.Parent != null)
                 {
                     node = node.Parent;

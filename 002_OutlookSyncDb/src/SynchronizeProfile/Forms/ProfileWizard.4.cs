@@ -549,7 +549,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             // PublicSubFolder shows the display name, the well-known folder and the sub-folder
             // rows together.
             displayNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.FolderId || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.PublicSubFolder;
-            wellKnowFolderNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.FolderName ||
+            wellKnowFolderNameEditorRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.DefaultFolder ||
                 EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.SubFolder || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.PublicSubFolder;
             subFolderNameEwsRow.Visible = EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.SubFolder || EditProfile.EwsFolder.FolderMethod == FolderResolveMethodEws.PublicSubFolder;
 
