@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Redemption;
+using OutlookSyncDb.Ews;
 using OutlookSyncDb.Outlook;
 using OutlookSyncDb.SynchronizeAnalysis;
 using OutlookSyncDb.SynchronizeProfile;
@@ -55,6 +56,13 @@ namespace OutlookSyncDb.Rdo
                 case LogonMethod.ZeroConfigExchangeMapiLogon:
                 case LogonMethod.ExchangeMailboxLogon:
                     session.LogonExchangeMailbox(properties.ExchangeMailboxResolved, properties.ExchangeServerNameResolved);
+                    break;
+                case LogonMethod.ExchangeWebServiceLogon:
+                    // The mailbox the EWS connection works on (impersonated, autodiscovered or logged-on user), on the server of its service URL.
+                    session.LogonExchangeMailbox(properties.EwsUseImpersonation ? properties.EwsImpersonationIdResolved
+                        : !properties.EwsUseServiceUrl ? properties.EwsAutodiscoverEmailAddressResolved
+                        : properties.EwsUseOtherCredentials ? properties.EwsUsernameResolved : Environment.UserName,
+                        EwsConnector.GetService(properties).Url.Host);
                     break;
                 default:
                     throw new InvalidOperationException(string.Format("The logon method {0} does not open a MAPI session.", properties.Logon));

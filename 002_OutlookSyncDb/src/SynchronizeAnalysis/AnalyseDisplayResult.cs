@@ -121,11 +121,12 @@ namespace OutlookSyncDb.SynchronizeAnalysis
           // Both totals come first, followed by the per-side detail lines, Outlook before Db.
           result = outlookSumChanges + dbSumChanges  + System.Environment.NewLine + outlookString + System.Environment.NewLine + dbString;
           break;
+        // A one-way direction shows the total of the side it reads and the counts of the side it writes.
         case SyncDirection.FromOutlookToDb:
-          result = outlookSumChanges +  System.Environment.NewLine + outlookString;
+          result = outlookSumChanges +  System.Environment.NewLine + dbString;
           break;
         case SyncDirection.FromDbToOutlook:
-          result = dbSumChanges + System.Environment.NewLine + dbString;
+          result = dbSumChanges + System.Environment.NewLine + outlookString;
           break;
         // Any other direction value yields an empty string rather than an exception.
         default:

@@ -59,19 +59,21 @@ namespace OutlookSyncDb.Tests.Screens
         {
             mailbox("anna@example.test", "<Category Name=\"Kunde\" Color=\"6\" ShortcutKey=\"0\"/>");
             mailbox("bert@example.test", "");
+            mailbox("cora@example.test", "");
             var sessions = new List<OutlookSessionProperties>
             {
                 new OutlookSessionProperties { Logon = LogonMethod.OutlookDefaultLogon },
                 new OutlookSessionProperties { Logon = LogonMethod.OutlookProfileLogon, OutlookProfileName = "bert@example.test", Profile = new Profile() },
                 // The same session again (names without case) is listed once.
                 new OutlookSessionProperties { Logon = LogonMethod.OutlookProfileLogon, OutlookProfileName = "BERT@example.test", Profile = new Profile() },
+                new OutlookSessionProperties { Logon = LogonMethod.ExchangeWebServiceLogon, EwsAutodiscoverEmailAddress = "cora@example.test", Profile = new Profile() },
             };
             using (var form = new CategoriesManagerForm(sessions))
             {
                 form.Show();
                 var list = Field<ListBoxControl>(form, "sessionsListBoxControl");
                 var rows = Field<BindingSource>(form, "categoryPropertiesBindingSource");
-                Assert.Equal(2, list.Items.Count);
+                Assert.Equal(3, list.Items.Count);
 
                 list.SelectedIndex = 0; // the default logon: the first mailbox
                 var kunde = Assert.Single(rows.List.Cast<CategoryProperties>());
@@ -79,17 +81,19 @@ namespace OutlookSyncDb.Tests.Screens
                 var kundeText = "Kunde:" + (rdoCategoryColor)kunde.Color;
                 Assert.Equal(kundeText, categoriesOf("anna@example.test").Single());
 
-                Answer((Of<AddCategoryForm>(), f =>
+                var errorBox = Answer((Of<AddCategoryForm>(), f =>
                 {
                     Field<TextEdit>(f, "categoryNameTextEdit").Text = "Projekt";
                     Field<ImageComboBoxEdit>(f, "colorComboBox").SelectedIndex = 8; // Blue
                     Field<CheckEdit>(f, "allSessionsCheckEdit").Checked = true;
                     Field<SimpleButton>(f, "okButton").PerformClick();
-                }));
+                }), MessageBoxAnswer(DialogResult.OK)); // an error closed here fails below
                 Field<SimpleButton>(form, "addCategoryButton").PerformClick();
+                errorBox.Stop();
 
                 Assert.Equal(new[] { kundeText, "Projekt:olCategoryColorBlue" }, categoriesOf("anna@example.test"));
                 Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("bert@example.test"));
+                Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("cora@example.test"));
                 Assert.Equal(new[] { "Kunde", "Projekt" }, rows.List.Cast<CategoryProperties>().Select(c => c.CategoryName));
 
                 // "Remove from all sessions?" No: only from the selected session.
@@ -100,6 +104,13 @@ namespace OutlookSyncDb.Tests.Screens
                 Assert.Equal(new[] { kundeText }, categoriesOf("anna@example.test"));
                 Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("bert@example.test"));
                 Assert.Equal("Kunde", Assert.Single(rows.List.Cast<CategoryProperties>()).CategoryName);
+
+                // The EWS session: removed from its mailbox only.
+                list.SelectedIndex = 2;
+                Answer(MessageBoxAnswer(DialogResult.No));
+                Field<SimpleButton>(form, "removeCategoryButton").PerformClick();
+                Assert.Empty(categoriesOf("cora@example.test"));
+                Assert.Equal(new[] { "Projekt:olCategoryColorBlue" }, categoriesOf("bert@example.test"));
             }
         }
 

@@ -74,7 +74,7 @@ namespace OutlookSyncDb.Tests.Sync
                 t.AddRow("Meier", "Anna");
                 t.AddContact("Schulz", "Clara");
                 var toOutlook = t.SaveProfile(connector, p => p.SyncProperties.Direction = SyncDirection.FromDbToOutlook);
-                t.Sync(toOutlook);
+                Assert.EndsWith("Outlook: 1 new, 0 changed, 0 deleted.", t.Sync(toOutlook).WorkResultList.Single().Result.ToString());
                 Assert.Equal(new[] { "Meier", "Schulz" }, t.LastNamesInMailbox);
                 Assert.Equal(new[] { "Meier" }, t.LastNamesInDb);
 
@@ -91,7 +91,7 @@ namespace OutlookSyncDb.Tests.Sync
                 t.AddRow("Meier", "Anna");
                 t.AddContact("Schulz", "Clara");
                 var toDb = t.SaveProfile(connector, p => p.SyncProperties.Direction = SyncDirection.FromOutlookToDb);
-                t.Sync(toDb);
+                Assert.EndsWith("Database: 1 new, 0 changed, 0 deleted.", t.Sync(toDb).WorkResultList.Single().Result.ToString());
                 Assert.Equal(new[] { "Meier", "Schulz" }, t.LastNamesInDb);
                 Assert.Equal(new[] { "Schulz" }, t.LastNamesInMailbox);
             }
