@@ -149,6 +149,8 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateProperties() => new RepositoryItemTextEdit();
         public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
+        /// <summary>A password is shown masked (GetDisplayText) but read in clear.</summary>
+        public override string Text { get => Properties.PasswordChar == '\0' ? base.Text : Box.Text; set => base.Text = value; }
 
         protected override void ApplyProperties()
         {

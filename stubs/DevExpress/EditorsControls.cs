@@ -52,6 +52,13 @@ namespace DevExpress.XtraEditors
         public new object ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
 
         internal void UpdateImage() => base.Image = ImageOptions.Image ?? ImageCollection.GetImage(ImageOptions.ImageList, ImageOptions.ImageIndex);
+
+        /// <summary>Button turns the standard double click off; this one raises MouseDoubleClick (any mouse button).</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Clicks == 2) OnMouseDoubleClick(e);
+        }
     }
 
     /// <summary>A button with an arrow part that opens its DropDownControl (a PopupMenu); the rest clicks.</summary>

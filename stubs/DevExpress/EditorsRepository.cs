@@ -202,6 +202,7 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get; set; } = "";
         public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
         public override BaseEdit CreateEditor() { var e = new TextEdit(); e.AssignProperties(this); return e; }
+        public override string GetDisplayText(object value) { var text = base.GetDisplayText(value); return passwordChar == '\0' ? text : new string(passwordChar, text.Length); }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -145,10 +146,18 @@ namespace DevExpress.XtraGrid
 
     /// <summary>Mono's DataGridView adds a list item itself as soon as the new row is entered (re-entrantly, so its
     /// indexes go stale); the GridView adds the item when a value is written to the new row instead. Enter in the new
-    /// row's editor goes to the editor (which commits), as the grid has no row below to move to.</summary>
+    /// row's editor goes to the editor (which commits), as the grid has no row below to move to. When a reset brings a
+    /// shorter list, Mono's DataGridView moves to the binding's old position before the CurrencyManager has brought it
+    /// inside the list; the position goes to the last item once the old rows are gone (listposition is protected).</summary>
     sealed class HostGrid : DataGridView
     {
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            base.OnRowsRemoved(e);
+            if (DataSource != null && BindingContext?[DataSource, DataMember] is CurrencyManager cm && cm.Position >= cm.Count)
+                typeof(CurrencyManager).GetField("listposition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cm, cm.Count - 1);
+        }
         protected override bool ProcessDialogKey(Keys keyData) =>
             !(keyData == Keys.Enter && CurrentRow?.IsNewRow == true && Controls.OfType<BaseEdit>().Any()) && base.ProcessDialogKey(keyData);
     }
@@ -314,9 +323,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Equals(pd.GetValue(row), v)) return;
             pd.SetValue(row, v);
             (row as IEditableObject)?.EndEdit();
+            NewItemList?.EndNew(rowHandle);
             RefreshRow(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, v));
         }
+
+        /// <summary>The list under the grid's BindingSource: Mono's BindingSource doesn't hand EndNew of an item that its
+        /// AddNew added on to that list, so the grid ends it when a value is written to it or it is removed.</summary>
+        ICancelAddNew NewItemList => (GridControl.Manager?.List is BindingSource bs ? bs.List : GridControl.Manager?.List) as ICancelAddNew;
 
         int AddNewRow(int rowHandle)
         {
@@ -349,7 +363,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             var rows = grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.OwningRow).Concat(grid.SelectedRows.Cast<DataGridViewRow>())
                 .Distinct().Where(r => !r.IsNewRow).OrderByDescending(r => r.Index).ToList();
             if (rows.Count == 0 && grid.CurrentRow != null && !grid.CurrentRow.IsNewRow) rows.Add(grid.CurrentRow);
-            foreach (var r in rows) grid.Rows.Remove(r);
+            // A bound row goes from the list (Mono's DataGridView takes it off the grid only); an item just added is ended
+            // first, as a list backed by another collection takes only ended items out of that collection again.
+            var cm = GridControl.Manager;
+            if (cm == null) { foreach (var r in rows) grid.Rows.Remove(r); return; }
+            foreach (int i in rows.Select(r => r.Index).ToList())
+            {
+                NewItemList?.EndNew(i);
+                cm.RemoveAt(i);
+            }
         }
 
         /// <summary>Makes one column per property of the data source's rows.</summary>

@@ -204,6 +204,7 @@ namespace DevExpress.XtraLayout
                 AutoScrollMinSize = new Size(0, node.Height + 2 * Gap);
                 foreach (var item in AllItems(root))
                 {
+                    item.Owner = this; // hidden ones too, so that showing one lays the controls out again
                     if (item is LayoutControlItem ci && ci.Control != null && !shown.Contains(ci.Control)) ci.Control.Visible = false;
                     if (captions.TryGetValue(item, out var l) && !shown.Contains(l)) l.Visible = false;
                 }

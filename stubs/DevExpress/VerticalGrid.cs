@@ -1,13 +1,18 @@
 // Stand-in for DevExpress.XtraVerticalGrid: a PropertyGridControl shows one row per property of SelectedObject
-// (rows named by FieldName, grouped under category rows), edits them with the rows' editors and writes back.
+// (rows named by FieldName, grouped under category rows), edits them with the rows' editors and writes back;
+// a list-valued row is edited with the framework's collection editor.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Events;
@@ -197,6 +202,7 @@ namespace DevExpress.XtraVerticalGrid
             var et = t == null ? null : Nullable.GetUnderlyingType(t) ?? t;
             if (et != null && et.IsEnum) { var r = new RepositoryItemImageComboBox(); r.Items.AddEnum(et); return r; }
             if (et == typeof(DateTime)) return new RepositoryItemDateEdit();
+            if (t != null && !t.IsArray && typeof(IList).IsAssignableFrom(t)) return new RepositoryItemListEdit(t);
             return new RepositoryItemTextEdit();
         }
 
@@ -244,6 +250,38 @@ namespace DevExpress.XtraVerticalGrid
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, now));
             RefreshRows();
         }
+    }
+
+    /// <summary>A row bound to a list: its button opens the framework's collection editor, which edits the list in place.</summary>
+    sealed class RepositoryItemListEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemListEdit(Type listType)
+        {
+            TextEditStyle = TextEditStyles.HideTextEditor;
+            ButtonClick += (s, e) =>
+            {
+                var service = new ListEditService(((Control)s).FindForm());
+                new CollectionEditor(listType).EditValue(service, service, ((BaseEdit)s).EditValue);
+            };
+        }
+
+        public override string GetDisplayText(object value) => value == null ? "" : TypeDescriptor.GetConverter(value).ConvertToString(value);
+    }
+
+    /// <summary>What the collection editor asks of its host: a modal dialog over the grid's form.</summary>
+    sealed class ListEditService : ITypeDescriptorContext, IWindowsFormsEditorService
+    {
+        readonly Form owner;
+        public ListEditService(Form owner) { this.owner = owner; }
+        public object GetService(Type serviceType) => serviceType == typeof(IWindowsFormsEditorService) ? this : null;
+        public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog(owner);
+        public IContainer Container => null;
+        public object Instance => null;
+        public PropertyDescriptor PropertyDescriptor => null;
+        public bool OnComponentChanging() => true;
+        public void OnComponentChanged() { }
+        public void DropDownControl(Control control) => throw new NotSupportedException("The collection editor is a modal dialog.");
+        public void CloseDropDown() => throw new NotSupportedException("The collection editor is a modal dialog.");
     }
 
     /// <summary>Shows the description of the focused row of a PropertyGridControl.</summary>

@@ -179,6 +179,43 @@ namespace OutlookSyncDb.Tests.Wizard
         }
 
         [Fact]
+        public void ControlRowsRemovedInTheWizard_AreGoneFromTheControlDb()
+        {
+            var profile = new Profile { ProfileName = "Control rows" };
+            profile.DynamicProfileSettings.Type = DynamicProfileType.Parent;
+            profile.DynamicProfileSettings.ControlTableType = DynamicControlTableType.ManagedSqlite;
+            using (var db = new DynDataDbContext(profile.DynamicProfileSettings.ConnectionString))
+            {
+                db.Database.EnsureCreated();
+                db.ControlItem.AddRange(new ControlItem { KeyProperty = "a" }, new ControlItem { KeyProperty = "b" });
+                db.SaveChanges();
+            }
+            using (var wizard = new ProfileWizard(profile, new string[0]))
+            {
+                wizard.Show();
+                Pump();
+                next(Field<WizardControl>(wizard, "syncProfileWizardControl"));
+                Field<DevExpress.XtraLayout.TabbedControlGroup>(wizard, "tabbedControlGroup3").SelectedTabPage = Field<DevExpress.XtraLayout.LayoutControlGroup>(wizard, "dynamicProfileLayoutControlGroup");
+                Pump();
+                var rows = Field<DevExpress.XtraGrid.GridControl>(wizard, "controlTableGridControl").Controls.OfType<DataGridView>().Single();
+                rows.CurrentCell = rows[0, 1];
+                Click(wizard, "removeMgtDataItemButton"); // b
+                Click(wizard, "addMgtDataItemButton");
+                Click(wizard, "addMgtDataItemButton");
+                Pump();
+                rows.CurrentCell = rows[0, 2];
+                Click(wizard, "removeMgtDataItemButton"); // the new rows, never filled in
+                rows.CurrentCell = rows[0, 1];
+                Click(wizard, "removeMgtDataItemButton");
+                Click(wizard, "saveControlTableButton");
+                wizard.DialogResult = DialogResult.Cancel;
+                wizard.Hide();
+            }
+            using (var db = new DynDataDbContext(profile.DynamicProfileSettings.ConnectionString))
+                Assert.Equal(new[] { "a" }, db.ControlItem.Select(x => x.KeyProperty).ToArray());
+        }
+
+        [Fact]
         public void HiddenPages_AreSkippedBothWays()
         {
             var profile = new Profile { ProfileName = "Skipping" };

@@ -16,6 +16,8 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
         {
             var settings = profile.DynamicProfileSettings;
             DialogLayout.Setup(this, string.Format("Placeholders of the control data - {0}", profile.ProfileName), new Size(700, 420), false);
+            // Ohne Modalität schließt DialogResult das Formular nicht: Close (und Esc darüber) schließt es selbst.
+            ((Control)CancelButton).Click += (s, e) => Close();
             var split = DialogLayout.Fill(this, new SplitContainer());
             split.SplitterDistance = 200;
             var placeholderListBox = DialogLayout.Fill(split.Panel1, new ListBoxControl());
