@@ -169,7 +169,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Box?.Focus(); }
-        internal void CaretToEnd() => Box.Select(Box.TextLength, 0);
+        internal virtual void CaretToEnd() => Box.Select(Box.TextLength, 0);
     }
 
     public class MemoEdit : TextEdit
@@ -311,6 +311,8 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedValueChanged;
 
         protected override bool ShowsButton(EditorButton b) => b.Visible && b.Kind != ButtonPredefines.Combo && b.Kind != ButtonPredefines.DropDown;
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Combo?.Focus(); } // the text box is hidden
+        internal override void CaretToEnd() => Combo.Select(Combo.Text.Length, 0);
         protected virtual object ItemValue(object item) => item;
         protected virtual void OnDropDown() { }
         protected abstract IList DisplayItems();

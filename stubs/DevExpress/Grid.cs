@@ -145,10 +145,11 @@ namespace DevExpress.XtraGrid
     }
 
     /// <summary>Mono's DataGridView adds a list item itself as soon as the new row is entered (re-entrantly, so its
-    /// indexes go stale); the GridView adds the item when a value is written to the new row instead. Enter in the new
-    /// row's editor goes to the editor (which commits), as the grid has no row below to move to. When a reset brings a
-    /// shorter list, Mono's DataGridView moves to the binding's old position before the CurrencyManager has brought it
-    /// inside the list; the position goes to the last item once the old rows are gone (listposition is protected).</summary>
+    /// indexes go stale); the GridView adds the item when a value is written to the new row instead. Enter in the last
+    /// (or new) row's editor goes to the editor (which commits), as the grid has no row below to move to. When a reset
+    /// brings a shorter list, Mono's DataGridView moves to the binding's old position before the CurrencyManager has
+    /// brought it inside the list; the position goes to the last item once the old rows are gone (listposition is
+    /// protected).</summary>
     sealed class HostGrid : DataGridView
     {
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
@@ -159,7 +160,7 @@ namespace DevExpress.XtraGrid
                 typeof(CurrencyManager).GetField("listposition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cm, cm.Count - 1);
         }
         protected override bool ProcessDialogKey(Keys keyData) =>
-            !(keyData == Keys.Enter && CurrentRow?.IsNewRow == true && Controls.OfType<BaseEdit>().Any()) && base.ProcessDialogKey(keyData);
+            !(keyData == Keys.Enter && CurrentRow?.Index == RowCount - 1 && Controls.OfType<BaseEdit>().Any()) && base.ProcessDialogKey(keyData);
     }
 
     public class ViewCollection : Collection<BaseView>

@@ -48,10 +48,17 @@ namespace DevExpress.XtraEditors.Internal
             editor.Bounds = new Rectangle(r.X, r.Y, r.Width, Math.Max(r.Height, editor.Height));
             editor.KeyDown += OnEditorKeyDown;
             // Focus gone elsewhere in the same form closes and commits; a dialog that the editor opened keeps it open.
-            editor.Leave += (s, e) => grid.BeginInvoke((Action)(() =>
+            // The value is written at once when another control of the form becomes the active one (Mono moves the
+            // focus itself later), so that a button's Click that took the focus sees it.
+            editor.Leave += (s, e) =>
             {
-                if (ActiveEditor == editor && !editor.ContainsFocus && grid.FindForm()?.ContainsFocus == true) Close(true);
-            }));
+                var active = grid.FindForm()?.ActiveControl;
+                if (active != null && active != editor && !editor.Contains(active)) Commit(editor);
+                grid.BeginInvoke((Action)(() =>
+                {
+                    if (ActiveEditor == editor && !editor.ContainsFocus && grid.FindForm()?.ContainsFocus == true) Close(true);
+                }));
+            };
             ActiveEditor = editor;
             grid.Controls.Add(editor);
             editor.BringToFront();
@@ -80,13 +87,19 @@ namespace DevExpress.XtraEditors.Internal
             {
                 ActiveEditor = null;
                 bool hadFocus = editor.ContainsFocus;
-                if (commit && modified && row >= 0 && row < grid.RowCount && col >= 0 && col < grid.ColumnCount) SetValue(row, col, editor.EditValue);
+                if (commit) Commit(editor);
                 grid.Controls.Remove(editor);
                 editor.Dispose();
                 if (hadFocus) grid.Focus();
                 if (row >= 0 && row < grid.RowCount) grid.InvalidateRow(row);
             }
             finally { closing = false; }
+        }
+
+        void Commit(BaseEdit editor)
+        {
+            if (modified && row >= 0 && row < grid.RowCount && col >= 0 && col < grid.ColumnCount) SetValue(row, col, editor.EditValue);
+            modified = false;
         }
 
         /// <summary>Turns text typed into an editor into the type of the target property.</summary>

@@ -43,7 +43,7 @@ namespace DevExpress.XtraVerticalGrid
         public PropertyGridControl()
         {
             Rows = new VGridRows(this, null);
-            grid = new DataGridView
+            grid = new XtraGrid.HostGrid // Enter in the last row's editor commits, as in the GridControl
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, ColumnHeadersVisible = false,
                 EditMode = DataGridViewEditMode.EditProgrammatically, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
