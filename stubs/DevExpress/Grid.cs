@@ -366,12 +366,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (rows.Count == 0 && grid.CurrentRow != null && !grid.CurrentRow.IsNewRow) rows.Add(grid.CurrentRow);
             // A bound row goes from the list (Mono's DataGridView takes it off the grid only); an item just added is ended
             // first, as a list backed by another collection takes only ended items out of that collection again.
-            var cm = GridControl.Manager;
-            if (cm == null) { foreach (var r in rows) grid.Rows.Remove(r); return; }
             foreach (int i in rows.Select(r => r.Index).ToList())
             {
                 NewItemList?.EndNew(i);
-                cm.RemoveAt(i);
+                GridControl.Manager.RemoveAt(i);
             }
         }
 

@@ -421,12 +421,7 @@ namespace OutlookSyncDb.SynchronizeProfile
                         child.SaveToFile(setCurrentVersion, false);
                     }
                 }
-                foreach (var child in children)
-                {
-                    if (child.StateDbExists())
-                        child.DeleteSyncState();
-                    File.Delete(child.ProfileFilePath);
-                }
+                deleteProfiles(children);
             }
         }
 
@@ -447,7 +442,12 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// </summary>
         public void DeleteChildProfiles()
         {
-            foreach (var child in GetCurrentChildProfiles())
+            deleteProfiles(GetCurrentChildProfiles());
+        }
+
+        private static void deleteProfiles(IEnumerable<Profile> profiles)
+        {
+            foreach (var child in profiles)
             {
                 if (child.StateDbExists())
                     child.DeleteSyncState();
