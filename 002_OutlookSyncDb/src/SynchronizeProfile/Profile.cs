@@ -7,9 +7,11 @@ using System.Linq;
 using System.Reflection;
 using System.Security.Principal;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using OutlookSyncDb.Common;
+using OutlookSyncDb.Ews;
 using OutlookSyncDb.LiveSync;
 using OutlookSyncDb.Log;
 using OutlookSyncDb.Outlook;
@@ -393,10 +395,23 @@ namespace OutlookSyncDb.SynchronizeProfile
             if (saveChildren && DynamicProfileSettings.Type == DynamicProfileType.Parent)
             {
                 // Ein Kind je Schlüsselwert der Steuerungsdaten (bei mehreren Datenquellen je Quelle und
-                // Schlüsselwert); ein bestehendes Kind behält Uid (damit seinen Status), Datei und
-                // Deaktivierung, ein Kind ohne Zeile wird gelöscht.
+                // Schlüsselwert), mit GenerateSubFolderProfiles (nur EWS listet Unterordner) dazu ein Kind
+                // je passendem Unterordner seines Ordners; ein bestehendes Kind (gleicher Schlüssel und
+                // Ordner) behält Uid (damit seinen Status), Datei und Deaktivierung, ein Kind ohne Zeile
+                // oder Ordner wird gelöscht.
                 var settings = DynamicProfileSettings;
                 var children = GetCurrentChildProfiles().ToList();
+                Func<Profile, string, string, string, Profile> makeChild = (from, keyValue, sourceKey, folderId) =>
+                {
+                    var existing = children.FirstOrDefault(x => x.DynamicProfileSettings.KeyValue == keyValue && x.DynamicProfileSettings.MultiDataSourceItemKey == sourceKey && (x.DynamicProfileSettings.OutlookFolderId ?? string.Empty) == folderId);
+                    children.Remove(existing);
+                    var child = Serializer.GetFromXml<Profile>(Serializer.GetXml(from));
+                    child.afterLoad();
+                    child.Uid = existing?.Uid ?? Guid.NewGuid();
+                    child.ProfileFilePath = existing?.ProfileFilePath;
+                    child.DynamicProfileSettings.IsDeactivated = existing != null && existing.DynamicProfileSettings.IsDeactivated;
+                    return child;
+                };
                 var sources = settings.ControlTableType == DynamicControlTableType.MultiDataSource
                     ? settings.MultiDataSourceItems.Select(x => Tuple.Create(x.KeyValue, settings.GetDynamicValuesDataTable(x.DatabaseProvider, x.ConnectionString))).ToList()
                     : new[] { Tuple.Create((string)null, settings.GetDynamicValuesDataTable()) }.ToList();
@@ -405,20 +420,25 @@ namespace OutlookSyncDb.SynchronizeProfile
                     foreach (var row in source.Item2.Rows.Cast<DataRow>().GroupBy(x => x[settings.KeyField].ToString()).Select(x => x.First()))
                     {
                         var keyValue = row[settings.KeyField].ToString();
-                        var existing = children.FirstOrDefault(x => x.DynamicProfileSettings.KeyValue == keyValue && x.DynamicProfileSettings.MultiDataSourceItemKey == source.Item1);
-                        children.Remove(existing);
-                        var child = Serializer.GetFromXml<Profile>(Serializer.GetXml(this));
-                        child.afterLoad();
-                        child.Uid = existing?.Uid ?? Guid.NewGuid();
-                        child.ProfileFilePath = existing?.ProfileFilePath;
+                        var child = makeChild(this, keyValue, source.Item1, string.Empty);
                         child.ProfileName = source.Item1 == null ? string.Format("{0} - {1}", ProfileName, keyValue) : string.Format("{0} - {1} - {2}", ProfileName, source.Item1, keyValue);
                         child.DynamicProfileSettings.Type = DynamicProfileType.Child;
                         child.DynamicProfileSettings.ParentUid = Uid;
                         child.DynamicProfileSettings.KeyValue = keyValue;
                         child.DynamicProfileSettings.MultiDataSourceItemKey = source.Item1;
                         child.DynamicProfileSettings.ContactLinkValue = string.IsNullOrEmpty(settings.ContactLinkKeyField) ? null : row[settings.ContactLinkKeyField].ToString();
-                        child.DynamicProfileSettings.IsDeactivated = existing != null && existing.DynamicProfileSettings.IsDeactivated;
                         child.SaveToFile(setCurrentVersion, false);
+                        if (!settings.GenerateSubFolderProfiles || OutlookConnection.Logon != LogonMethod.ExchangeWebServiceLogon)
+                            continue;
+                        foreach (var subFolder in EwsConnector.GetSubFolderNames(child).Item1.Where(x => string.IsNullOrEmpty(settings.SubFolderFilterPattern) || Regex.IsMatch(x.FolderName, settings.SubFolderFilterPattern)))
+                        {
+                            var subFolderChild = makeChild(child, keyValue, source.Item1, subFolder.FolderId);
+                            subFolderChild.ProfileName = string.Format("{0} - {1}", child.ProfileName, subFolder.FolderName);
+                            subFolderChild.DynamicProfileSettings.OutlookFolderId = subFolder.FolderId;
+                            subFolderChild.DynamicProfileSettings.OutlookFolderDisplayName = subFolder.FolderName;
+                            subFolderChild.DynamicProfileSettings.OutlookParentFolderId = subFolder.ParentId;
+                            subFolderChild.SaveToFile(setCurrentVersion, false);
+                        }
                     }
                 }
                 deleteProfiles(children);

@@ -249,5 +249,40 @@ namespace OutlookSyncDb.Tests.Sync
                 parent.DeleteChildProfiles();
             }
         }
+
+        [Fact]
+        public void A_parent_with_sub_folder_profiles_makes_and_fills_the_matching_sub_folder_of_each_row()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddRow("Meier", "Anna");
+                t.Execute("CREATE TABLE " + t.Table + "_ctl (KeyValue TEXT, Mailbox TEXT)");
+                t.Execute("INSERT INTO " + t.Table + "_ctl VALUES ('a', 'a@example.test')");
+                var parent = t.SaveProfile("Ews", p =>
+                {
+                    p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
+                    p.OutlookConnection.EwsImpersonationId = "#Mailbox#";
+                    p.DynamicProfileSettings.Type = DynamicProfileType.Parent;
+                    p.DynamicProfileSettings.ControlTableType = DynamicControlTableType.DataSource;
+                    p.DynamicProfileSettings.DatabaseProvider = Sqlite;
+                    p.DynamicProfileSettings.ConnectionString = t.ConnectionString;
+                    p.DynamicProfileSettings.KeyField = "KeyValue";
+                    p.DynamicProfileSettings.SelectCommand = "SELECT * FROM " + t.Table + "_ctl";
+                    p.DynamicProfileSettings.GenerateSubFolderProfiles = true;
+                    p.DynamicProfileSettings.SubFolderFilterPattern = "^Kunden";
+                });
+                var contacts = t.Store.GetMailbox("a@example.test", true).GetDefaultFolder("Contacts");
+                var kunden = contacts.CreateFolder("Kunden", "IPF.Contact");
+                contacts.CreateFolder("Lieferanten", "IPF.Contact");
+                parent.SaveToFile(true, true);
+                var children = parent.GetCurrentChildProfiles().OrderBy(x => x.ProfileName).ToArray();
+                Assert.Equal(new[] { "a", "a" }, children.Select(x => x.DynamicProfileSettings.KeyValue));
+                Assert.Equal(new[] { null, kunden.Id }, children.Select(x => x.DynamicProfileSettings.OutlookFolderId));
+
+                t.Sync(parent);
+                Assert.Equal("Meier", t.Store.GetMailbox("a@example.test").GetDefaultFolder("Contacts").Folders.Single(x => x.DisplayName == "Kunden").Items.Single()["LastName"]);
+                parent.DeleteChildProfiles();
+            }
+        }
     }
 }

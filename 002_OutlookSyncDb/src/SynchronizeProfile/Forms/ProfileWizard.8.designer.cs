@@ -475,7 +475,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms {
             resources.ApplyResources(this.dynamicProfileOutlookFolderNameRow, "dynamicProfileOutlookFolderNameRow");
             this.dynamicProfileOutlookFolderNameRow.Name = "dynamicProfileOutlookFolderNameRow";
             this.dynamicProfileOutlookFolderNameRow.Properties.Caption = resources.GetString("dynamicProfileOutlookFolderNameRow.Properties.Caption");
-            this.dynamicProfileOutlookFolderNameRow.Properties.FieldName = "OutlookFolderName";
+            this.dynamicProfileOutlookFolderNameRow.Properties.FieldName = "OutlookFolderDisplayName";
             this.dynamicProfileOutlookFolderIdRow.Name = "dynamicProfileOutlookFolderIdRow";
             this.dynamicProfileOutlookFolderIdRow.Properties.Caption = resources.GetString("dynamicProfileOutlookFolderIdRow.Properties.Caption");
             this.dynamicProfileOutlookFolderIdRow.Properties.FieldName = "OutlookFolderId";
