@@ -149,10 +149,23 @@ namespace DevExpress.XtraGrid
     /// (or new) row's editor goes to the editor (which commits), as the grid has no row below to move to. When a reset
     /// brings a shorter list, Mono's DataGridView moves to the binding's old position before the CurrencyManager has
     /// brought it inside the list; the position goes to the last item once the old rows are gone (listposition is
-    /// protected).</summary>
+    /// protected). The current row follows the list's position: Mono's BindingSource.AddNew leaves the position where it
+    /// was, so it goes to the added item, as on .NET; entering the new row sets the position past the last item, which the
+    /// list keeps on its last item, and the grid follows it there: the new row is entered once more.</summary>
     sealed class HostGrid : DataGridView
     {
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (!(DataSource is BindingSource bs)) return;
+            bool adding = false;
+            bs.AddingNew += (s, a) => adding = true;
+            bs.ListChanged += (s, a) => { if (adding && a.ListChangedType == ListChangedType.ItemAdded) { adding = false; bs.Position = a.NewIndex; } };
+        }
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick) =>
+            base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick)
+            && (rowIndex != NewRowIndex || CurrentCellAddress.Y == rowIndex || base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick));
         protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
         {
             base.OnRowsRemoved(e);

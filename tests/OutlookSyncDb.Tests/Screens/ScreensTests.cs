@@ -203,20 +203,25 @@ namespace OutlookSyncDb.Tests.Screens
             var before = settings.GlobalTextSubstitutions;
             try
             {
-                settings.GlobalTextSubstitutions = new TextSubstitutions { new TextSubstitution { Name = "Mandant", Value = "alt" } };
+                settings.GlobalTextSubstitutions = new TextSubstitutions { new TextSubstitution { Name = "Mandant", Value = "alt" }, new TextSubstitution { Name = "Land" } };
                 Answer((Of<SqlTextSubstitutionsForm>(), f =>
                 {
-                    // The value edited, rows added as the grid's new-item row adds them; one is left without a name.
+                    // The value edited, a name typed into the grid's new-item row; a row is added without a name.
                     var form = (SqlTextSubstitutionsForm)f;
                     form.Substitutions[0].Value = "M'01";
-                    form.Substitutions.Add(new TextSubstitution { Name = "Owner", Value = "global" });
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "sqlTextSubstitutesGridView");
+                    var rows = Field<DevExpress.XtraGrid.GridControl>(f, "sqlTextSubstitutesGridControl").Controls.OfType<DataGridView>().Single();
+                    rows.CurrentCell = rows[0, 2];
+                    view.ShowEditorByKey(new KeyEventArgs(Keys.F2));
+                    view.ActiveEditor.EditValue = "Owner";
+                    view.CloseEditor();
                     form.Substitutions.Add(new TextSubstitution());
                     Field<BindingSource>(f, "sqlTextSubstitutionBindingSource").ResetBindings(false);
                     Field<Button>(f, "okButton").PerformClick();
                 }));
                 Assert.True(SqlTextSubstitutionsForm.EditGlobalSubstitutions(null));
-                Assert.Equal(new[] { "Mandant", "Owner" }, settings.GlobalTextSubstitutions.Select(x => x.Name));
-                Assert.Equal(2, Serializer.Load<CommonAppSettings>(settings.CommonAppSettingsFilePath).GlobalTextSubstitutions.Count);
+                Assert.Equal(new[] { "Mandant", "Land", "Owner" }, settings.GlobalTextSubstitutions.Select(x => x.Name));
+                Assert.Equal(3, Serializer.Load<CommonAppSettings>(settings.CommonAppSettingsFilePath).GlobalTextSubstitutions.Count);
 
                 // A profile's own substitution of the same name comes first.
                 var profile = new Profile();
@@ -234,7 +239,7 @@ namespace OutlookSyncDb.Tests.Screens
                 }));
                 Assert.False(SqlTextSubstitutionsForm.EditGlobalSubstitutions(null));
                 Assert.Equal("M'01", settings.GlobalTextSubstitutions[0].Value);
-                Assert.Equal(2, settings.GlobalTextSubstitutions.Count);
+                Assert.Equal(3, settings.GlobalTextSubstitutions.Count);
             }
             finally
             {

@@ -207,6 +207,8 @@ namespace OutlookSyncDb.Tests.Wizard
                 Click(wizard, "removeMgtDataItemButton"); // the new rows, never filled in
                 rows.CurrentCell = rows[0, 1];
                 Click(wizard, "removeMgtDataItemButton");
+                Click(wizard, "addMgtDataItemButton");
+                Click(wizard, "removeMgtDataItemButton"); // at once: the new row, not a
                 Click(wizard, "saveControlTableButton");
                 wizard.DialogResult = DialogResult.Cancel;
                 wizard.Hide();
