@@ -225,20 +225,7 @@ namespace OutlookSyncDb.Tests.Sync
         {
             using (var t = new SyncTestSupport(Sqlite))
             {
-                t.AddRow("Meier", "Anna");
-                t.Execute("CREATE TABLE " + t.Table + "_ctl (KeyValue TEXT, Mailbox TEXT)");
-                t.Execute("INSERT INTO " + t.Table + "_ctl VALUES ('a', 'a@example.test'), ('b', 'b@example.test')");
-                var parent = t.SaveProfile("Ews", p =>
-                {
-                    p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
-                    p.OutlookConnection.EwsImpersonationId = "#Mailbox#";
-                    p.DynamicProfileSettings.Type = DynamicProfileType.Parent;
-                    p.DynamicProfileSettings.ControlTableType = DynamicControlTableType.DataSource;
-                    p.DynamicProfileSettings.DatabaseProvider = Sqlite;
-                    p.DynamicProfileSettings.ConnectionString = t.ConnectionString;
-                    p.DynamicProfileSettings.KeyField = "KeyValue";
-                    p.DynamicProfileSettings.SelectCommand = "SELECT * FROM " + t.Table + "_ctl";
-                });
+                var parent = saveParentOnControlRows(t, "('a', 'a@example.test'), ('b', 'b@example.test')", p => { });
                 t.Store.GetMailbox("a@example.test", true);
                 t.Store.GetMailbox("b@example.test", true);
                 parent.SaveToFile(true, true);
@@ -255,19 +242,8 @@ namespace OutlookSyncDb.Tests.Sync
         {
             using (var t = new SyncTestSupport(Sqlite))
             {
-                t.AddRow("Meier", "Anna");
-                t.Execute("CREATE TABLE " + t.Table + "_ctl (KeyValue TEXT, Mailbox TEXT)");
-                t.Execute("INSERT INTO " + t.Table + "_ctl VALUES ('a', 'a@example.test')");
-                var parent = t.SaveProfile("Ews", p =>
+                var parent = saveParentOnControlRows(t, "('a', 'a@example.test')", p =>
                 {
-                    p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
-                    p.OutlookConnection.EwsImpersonationId = "#Mailbox#";
-                    p.DynamicProfileSettings.Type = DynamicProfileType.Parent;
-                    p.DynamicProfileSettings.ControlTableType = DynamicControlTableType.DataSource;
-                    p.DynamicProfileSettings.DatabaseProvider = Sqlite;
-                    p.DynamicProfileSettings.ConnectionString = t.ConnectionString;
-                    p.DynamicProfileSettings.KeyField = "KeyValue";
-                    p.DynamicProfileSettings.SelectCommand = "SELECT * FROM " + t.Table + "_ctl";
                     p.DynamicProfileSettings.GenerateSubFolderProfiles = true;
                     p.DynamicProfileSettings.SubFolderFilterPattern = "^Kunden";
                 });
@@ -283,6 +259,26 @@ namespace OutlookSyncDb.Tests.Sync
                 Assert.Equal("Meier", t.Store.GetMailbox("a@example.test").GetDefaultFolder("Contacts").Folders.Single(x => x.DisplayName == "Kunden").Items.Single()["LastName"]);
                 parent.DeleteChildProfiles();
             }
+        }
+
+        /// <summary>An EWS parent profile (database to Outlook) whose control rows (key, mailbox) are the given VALUES.</summary>
+        static Profile saveParentOnControlRows(SyncTestSupport t, string rows, Action<Profile> more)
+        {
+            t.AddRow("Meier", "Anna");
+            t.Execute("CREATE TABLE " + t.Table + "_ctl (KeyValue TEXT, Mailbox TEXT)");
+            t.Execute("INSERT INTO " + t.Table + "_ctl VALUES " + rows);
+            return t.SaveProfile("Ews", p =>
+            {
+                p.SyncProperties.Direction = SyncDirection.FromDbToOutlook;
+                p.OutlookConnection.EwsImpersonationId = "#Mailbox#";
+                p.DynamicProfileSettings.Type = DynamicProfileType.Parent;
+                p.DynamicProfileSettings.ControlTableType = DynamicControlTableType.DataSource;
+                p.DynamicProfileSettings.DatabaseProvider = Sqlite;
+                p.DynamicProfileSettings.ConnectionString = t.ConnectionString;
+                p.DynamicProfileSettings.KeyField = "KeyValue";
+                p.DynamicProfileSettings.SelectCommand = "SELECT * FROM " + t.Table + "_ctl";
+                more(p);
+            });
         }
     }
 }
