@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraLayout: a LayoutControl that places its items' controls with their captions,
 // in rows and columns read from the items' designed Location/Size, one under another otherwise; hidden items
-// (Visibility) take no room; a TabbedControlGroup is a TabControl.
+// (Visibility) take no room; a disabled item or group disables its controls on top of what the program set;
+// a TabbedControlGroup is a TabControl.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -161,7 +162,7 @@ namespace DevExpress.XtraLayout
                 Tabs.TabPages.Clear();
                 foreach (var tp in wanted) Tabs.TabPages.Add(tp);
             }
-            foreach (var g in visible) { pages[g].Text = g.Text; pages[g].Enabled = g.Enabled; }
+            foreach (var g in visible) pages[g].Text = g.Text;
             if (selected != null && pages.TryGetValue(selected, out var sel) && Tabs.TabPages.Contains(sel) && Tabs.SelectedTab != sel) Tabs.SelectedTab = sel;
             return visible.Select(g => new KeyValuePair<LayoutControlGroup, TabPage>(g, pages[g]));
         }
@@ -174,6 +175,9 @@ namespace DevExpress.XtraLayout
         LayoutControlGroup root;
         bool arranging, initializing;
         readonly Dictionary<BaseLayoutItem, Label> captions = new Dictionary<BaseLayoutItem, Label>();
+        // The controls that a disabled item or group holds disabled, with the Enabled the program set; the tabs stay
+        // enabled, as a control's Enabled reads its parent's too.
+        readonly Dictionary<Control, bool> held = new Dictionary<Control, bool>();
 
         public LayoutControl() { AutoScroll = true; }
 
@@ -336,7 +340,6 @@ namespace DevExpress.XtraLayout
                 if (t.Tabs.Parent != container) container.Controls.Add(t.Tabs);
                 t.Tabs.Bounds = r;
                 t.Tabs.Visible = true;
-                t.Tabs.Enabled = enabled;
                 shown.Add(t.Tabs);
                 var byGroup = n.Children.ToDictionary(c => c.Item);
                 foreach (var kv in t.SyncPages())
@@ -375,7 +378,8 @@ namespace DevExpress.XtraLayout
                 }
                 if (!n.Stretchy) cr.Height = Math.Min(cr.Height, c.Height);
                 c.Bounds = new Rectangle(cr.X, cr.Y, Math.Max(cr.Width, 10), Math.Max(cr.Height, 4));
-                c.Enabled = enabled;
+                if (!enabled && !held.ContainsKey(c)) { held[c] = c.Enabled; c.Enabled = false; }
+                else if (enabled && held.TryGetValue(c, out var own) && held.Remove(c)) c.Enabled = own;
                 c.Visible = true;
                 shown.Add(c);
                 return;

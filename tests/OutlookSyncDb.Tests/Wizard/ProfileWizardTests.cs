@@ -218,6 +218,22 @@ namespace OutlookSyncDb.Tests.Wizard
         }
 
         [Fact]
+        public void ChildProfile_CannotBeMadeAParentThroughTheDynamicDbMenu()
+        {
+            var profile = new Profile { ProfileName = "Child" };
+            profile.DynamicProfileSettings.Type = DynamicProfileType.Child;
+            using (var wizard = new ProfileWizard(profile, new string[0]))
+            {
+                wizard.Show();
+                Pump();
+                next(Field<WizardControl>(wizard, "syncProfileWizardControl"));
+                Assert.False(Field<DropDownButton>(wizard, "dynProfileDbDropDownButton").Enabled);
+                wizard.DialogResult = DialogResult.Cancel;
+                wizard.Hide();
+            }
+        }
+
+        [Fact]
         public void HiddenPages_AreSkippedBothWays()
         {
             var profile = new Profile { ProfileName = "Skipping" };
