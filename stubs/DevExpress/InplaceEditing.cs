@@ -21,6 +21,9 @@ namespace DevExpress.XtraEditors.Internal
             grid.Scroll += (s, e) => Close(true);
             grid.CurrentCellChanged += (s, e) => { if (ActiveEditor != null && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != row || grid.CurrentCell.ColumnIndex != col)) Close(true); };
             grid.SizeChanged += (s, e) => Close(true);
+            // A click gives the grid the keyboard focus: Mono moves the focus to a clicked control only while its form
+            // holds it, and after a message box, with no window manager, nothing gives it back to the form.
+            grid.MouseDown += (s, e) => grid.Focus();
         }
 
         /// <summary>Which editor a cell uses (null: the cell can't be edited).</summary>

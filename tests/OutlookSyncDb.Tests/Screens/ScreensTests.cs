@@ -197,6 +197,34 @@ namespace OutlookSyncDb.Tests.Screens
         }
 
         [Fact]
+        public void MgtDynFieldsDialog_AClickOnACellAfterTheMessageGivesTheGridTheFocus()
+        {
+            bool focused = false;
+            using (var dialog = new EditMgtDynFieldsDialog(new[] { new MgtDynDataField("Property1"), new MgtDynDataField("Property2") }))
+            {
+                Func<Form, DataGridView> rows = f => Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "view").GridControl.Controls.OfType<DataGridView>().Single();
+                Answer((Of<EditMgtDynFieldsDialog>(), f =>
+                {
+                    // A display name emptied: OK says "Every field needs a display name." and the dialog stays open.
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "view");
+                    rows(f).CurrentCell = rows(f)[1, 0];
+                    view.ShowEditorByKey(new KeyEventArgs(Keys.F2));
+                    view.ActiveEditor.EditValue = "";
+                    view.CloseEditor();
+                    f.AcceptButton.PerformClick();
+                }), MessageBoxAnswer(DialogResult.OK), (Of<EditMgtDynFieldsDialog>(), f =>
+                {
+                    var cell = rows(f).GetCellDisplayRectangle(1, 1, false);
+                    Click(rows(f), new System.Drawing.Point(cell.X + 5, cell.Y + 5));
+                    focused = rows(f).Focused; // typing and the arrow keys go to the grid
+                    f.DialogResult = DialogResult.Cancel;
+                }));
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+            }
+            Assert.True(focused);
+        }
+
+        [Fact]
         public void GlobalSubstitutions_SavedOnOkAndAppliedByGetResolvedValue()
         {
             var settings = AppSettings.Default;

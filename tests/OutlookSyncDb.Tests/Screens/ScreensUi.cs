@@ -64,6 +64,14 @@ namespace OutlookSyncDb.Tests.Screens
 
         public static Func<Form, bool> Of<T>() => f => f is T;
 
+        /// <summary>A left click at a point of the control, as the window system hands it on.</summary>
+        public static void Click(Control control, System.Drawing.Point at)
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int msg in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X)) });
+        }
+
         /// <summary>A message box (the system's form) answered with the given button.</summary>
         public static (Func<Form, bool>, Action<Form>) MessageBoxAnswer(DialogResult result) =>
             (f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = result);
