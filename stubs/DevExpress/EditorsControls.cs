@@ -224,6 +224,9 @@ namespace DevExpress.XtraEditors
         public ToolTipIconType ToolTipIconType { get; set; }
 
         protected abstract CurrencyManager Manager { get; }
+        /// <summary>The current item: the list's position.</summary>
+        protected virtual int Position { get => Manager.Position; set => Manager.Position = value; }
+        protected virtual void RemoveCurrent() => Manager.RemoveAt(Manager.Position);
 
         internal void UpdateButtons()
         {
@@ -244,21 +247,21 @@ namespace DevExpress.XtraEditors
             var cm = Manager;
             if (cm == null) return;
             int page = 10;
-            if (b == Buttons.First) cm.Position = 0;
-            else if (b == Buttons.Prev) cm.Position--;
-            else if (b == Buttons.Next) cm.Position++;
-            else if (b == Buttons.Last) cm.Position = cm.Count - 1;
-            else if (b == Buttons.PrevPage) cm.Position = Math.Max(0, cm.Position - page);
-            else if (b == Buttons.NextPage) cm.Position = Math.Min(cm.Count - 1, cm.Position + page);
+            if (b == Buttons.First) Position = 0;
+            else if (b == Buttons.Prev) Position--;
+            else if (b == Buttons.Next) Position++;
+            else if (b == Buttons.Last) Position = cm.Count - 1;
+            else if (b == Buttons.PrevPage) Position = Math.Max(0, Position - page);
+            else if (b == Buttons.NextPage) Position = Math.Min(cm.Count - 1, Position + page);
             else if (b == Buttons.Append) cm.AddNew();
-            else if (b == Buttons.Remove && cm.Count > 0) cm.RemoveAt(cm.Position);
+            else if (b == Buttons.Remove && cm.Count > 0) RemoveCurrent();
             ShowPosition();
         }
 
         protected void ShowPosition()
         {
             var cm = Manager;
-            position.Text = cm == null ? "" : $"{cm.Position + 1} / {cm.Count}";
+            position.Text = cm == null ? "" : $"{Position + 1} / {cm.Count}";
         }
     }
 

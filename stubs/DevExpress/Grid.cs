@@ -74,12 +74,24 @@ namespace DevExpress.XtraGrid
         public FormatConditionRuleValue Rule { get; set; }
     }
 
-    /// <summary>The navigator under a grid: moves the focused row.</summary>
+    /// <summary>The navigator under a grid: moves, shows and removes the grid's focused row.</summary>
     public class ControlNavigator : NavigatorBase
     {
         readonly GridControl grid;
-        internal ControlNavigator(GridControl grid) { this.grid = grid; }
+        internal ControlNavigator(GridControl grid)
+        {
+            this.grid = grid;
+            grid.Grid.CurrentCellChanged += (s, e) => ShowPosition();
+            grid.Grid.RowsAdded += (s, e) => ShowPosition();
+            grid.Grid.RowsRemoved += (s, e) => ShowPosition();
+        }
         protected override CurrencyManager Manager => grid?.Manager;
+        protected override int Position
+        {
+            get => grid.Grid.CurrentCell?.RowIndex ?? -1;
+            set { if (value >= 0 && value < Manager.Count && grid.Grid.ColumnCount > 0) grid.Grid.CurrentCell = grid.Grid[Math.Max(0, grid.Grid.CurrentCell?.ColumnIndex ?? 0), value]; }
+        }
+        protected override void RemoveCurrent() => (grid.MainView as GridView)?.DeleteRow(Position);
         internal void Refresh_() => ShowPosition();
     }
 
@@ -377,13 +389,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             var rows = grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.OwningRow).Concat(grid.SelectedRows.Cast<DataGridViewRow>())
                 .Distinct().Where(r => !r.IsNewRow).OrderByDescending(r => r.Index).ToList();
             if (rows.Count == 0 && grid.CurrentRow != null && !grid.CurrentRow.IsNewRow) rows.Add(grid.CurrentRow);
-            // A bound row goes from the list (Mono's DataGridView takes it off the grid only); an item just added is ended
-            // first, as a list backed by another collection takes only ended items out of that collection again.
-            foreach (int i in rows.Select(r => r.Index).ToList())
-            {
-                NewItemList?.EndNew(i);
-                GridControl.Manager.RemoveAt(i);
-            }
+            foreach (int i in rows.Select(r => r.Index).ToList()) DeleteRow(i);
+        }
+
+        /// <summary>A bound row goes from the list (Mono's DataGridView takes it off the grid only); an item just added is
+        /// ended first, as a list backed by another collection takes only ended items out of that collection again. A list
+        /// without change notification (a plain List) is read again, as the grid would keep a row for the removed item.</summary>
+        internal void DeleteRow(int rowHandle)
+        {
+            if (grid == null || rowHandle < 0 || rowHandle >= grid.RowCount || grid.Rows[rowHandle].IsNewRow) return;
+            NewItemList?.EndNew(rowHandle);
+            GridControl.Manager.RemoveAt(rowHandle);
+            if (!(GridControl.Manager.List is IBindingList)) GridControl.RefreshDataSource();
         }
 
         /// <summary>Makes one column per property of the data source's rows.</summary>

@@ -247,5 +247,39 @@ namespace OutlookSyncDb.Tests.Screens
                 settings.Save();
             }
         }
+
+        [Fact]
+        public void GlobalSubstitutions_NavigatorRemovesTheFocusedRow()
+        {
+            var settings = AppSettings.Default;
+            var before = settings.GlobalTextSubstitutions;
+            try
+            {
+                settings.GlobalTextSubstitutions = new TextSubstitutions { new TextSubstitution { Name = "A" }, new TextSubstitution { Name = "B" }, new TextSubstitution { Name = "C" } };
+                var shown = new List<string>();
+                Answer((Of<SqlTextSubstitutionsForm>(), f =>
+                {
+                    // The last row clicked, then the first; "-" twice removes the focused row each time.
+                    var grid = Field<DevExpress.XtraGrid.GridControl>(f, "sqlTextSubstitutesGridControl");
+                    var rows = grid.Controls.OfType<DataGridView>().Single();
+                    var navigator = grid.EmbeddedNavigator.Controls[0].Controls;
+                    shown.Add(navigator.OfType<Label>().Single().Text);
+                    rows.CurrentCell = rows[0, 2];
+                    rows.CurrentCell = rows[0, 0];
+                    navigator.OfType<Button>().Single(b => b.Text == "-").PerformClick();
+                    shown.Add(navigator.OfType<Label>().Single().Text);
+                    navigator.OfType<Button>().Single(b => b.Text == "-").PerformClick();
+                    Field<Button>(f, "okButton").PerformClick();
+                }));
+                Assert.True(SqlTextSubstitutionsForm.EditGlobalSubstitutions(null));
+                Assert.Equal(new[] { "1 / 3", "1 / 2" }, shown);
+                Assert.Equal(new[] { "C" }, settings.GlobalTextSubstitutions.Select(x => x.Name));
+            }
+            finally
+            {
+                settings.GlobalTextSubstitutions = before;
+                settings.Save();
+            }
+        }
     }
 }

@@ -209,12 +209,41 @@ namespace OutlookSyncDb.Tests.Wizard
                 Click(wizard, "removeMgtDataItemButton");
                 Click(wizard, "addMgtDataItemButton");
                 Click(wizard, "removeMgtDataItemButton"); // at once: the new row, not a
+                var navigator = Field<DevExpress.XtraGrid.GridControl>(wizard, "controlTableGridControl").EmbeddedNavigator.Controls[0].Controls.OfType<Button>();
+                navigator.Single(b => b.Text == "+").PerformClick();
+                navigator.Single(b => b.Text == "-").PerformClick(); // the same through the navigator
                 Click(wizard, "saveControlTableButton");
                 wizard.DialogResult = DialogResult.Cancel;
                 wizard.Hide();
             }
             using (var db = new DynDataDbContext(profile.DynamicProfileSettings.ConnectionString))
                 Assert.Equal(new[] { "a" }, db.ControlItem.Select(x => x.KeyProperty).ToArray());
+        }
+
+        [Fact]
+        public void UserDefinedLinkDeleted_LeavesNoRowInTheGrid()
+        {
+            var profile = new Profile { ProfileName = "User links" };
+            profile.WizardProperties.ShowPage1 = false; // dynamic profile
+            profile.WizardProperties.ShowPage4 = false; // database
+            profile.UserFieldRelations.AddUserFields(new[] { "Eins", "Zwei", "Drei" }.Select(n => new UserFieldProperties { Name = n }));
+            using (var wizard = new ProfileWizard(profile, new string[0]))
+            {
+                wizard.Show();
+                Pump();
+                var pages = Field<WizardControl>(wizard, "syncProfileWizardControl");
+                for (int i = 0; i < 6 && pages.SelectedPage != Field<WizardPage>(wizard, "userFieldsRelationWizardPage"); i++)
+                    next(pages);
+                var rows = Field<DevExpress.XtraGrid.GridControl>(wizard, "userFieldRelGridControl").Controls.OfType<DataGridView>().Single();
+                rows.CurrentCell = rows[0, 1];
+                Click(wizard, "deleteUserDefinedLinkButton");
+                Pump();
+
+                Assert.Equal(new[] { "Eins", "Drei" }, profile.UserFieldRelations.Select(r => r.OutlookField.Name));
+                Assert.Equal(profile.UserFieldRelations, rows.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem));
+                wizard.DialogResult = DialogResult.Cancel;
+                wizard.Hide();
+            }
         }
 
         [Fact]
