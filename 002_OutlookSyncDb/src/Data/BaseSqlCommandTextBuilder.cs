@@ -89,10 +89,10 @@ namespace OutlookSyncDb.Data
                                 {
                                     result.Add(commad);
                                     commad = string.Empty;
-                                    // Steps past the O of GO; the loop increment then moves beyond
-                                    // the separator.
-                                    i++;
                                 }
+                                // Steps past the O of GO; the loop increment then moves beyond
+                                // the separator.
+                                i++;
                             }
                         }
 
@@ -100,9 +100,9 @@ namespace OutlookSyncDb.Data
                     if (!isBatchSeparator)
                     {
                         commad += sqlBatchCommandText.Substring(i, 1);
-                        if (i == sqlBatchCommandText.Length - 1)
+                        if (i == sqlBatchCommandText.Length - 2)
                         {
-                            commad += sqlBatchCommandText.Substring(2, 1);
+                            commad += sqlBatchCommandText.Substring(i + 1, 1);
                         }
                     }
                 }
@@ -116,17 +116,21 @@ namespace OutlookSyncDb.Data
                     }
                 }
 
-                if (sqlBatchCommandText.Substring(i, 2) == "'\r\n")
+                if (i + 3 <= sqlBatchCommandText.Length && sqlBatchCommandText.Substring(i, 3) == "'\r\n")
                 {
                     literalStarted = false;
                     startNewCommand = true;
                     i++;
                 }
-                // A whitespace character next allows a following GO to count as a separator, so
-                // "xGO" is never split.
-                if (Char.IsWhiteSpace(sqlBatchCommandText, i + 1))
+                // A whitespace character allows a following GO to count as a separator; any other
+                // character blocks it, so "xGO" is never split.
+                if (Char.IsWhiteSpace(sqlBatchCommandText, i))
                 {
                     startNewCommand = true;
+                }
+                else
+                {
+                    startNewCommand = false;
                 }
                     
             }
