@@ -204,12 +204,14 @@ namespace OutlookSyncDb.Data
 
                 if (position >= 0)
                 {
-                    // Replace changes every occurrence, but only the first free position is
-                    // recorded, so a repeated field gets one entry in the list.
-                    converted = converted.Replace(placeHolder, GetPositionsParameterName(field));
+                    // Replace changes every occurrence; for "?" every free position is recorded,
+                    // so a repeated field gets one entry per occurrence in the list.
+                    string parameterName = GetPositionsParameterName(field);
+                    converted = converted.Replace(placeHolder, parameterName);
                     // The list is sorted by text position, which gives the order of positional
                     // parameters for providers that use "?".
                     UserdefinedInsertParameterList.Add(position, field);
+                    addRepeatedPositions(UserdefinedInsertParameterList, tmpInsertSql, placeHolder, parameterName, position, field);
                 }
                 
             }
@@ -262,13 +264,29 @@ namespace OutlookSyncDb.Data
 
                 if (position >= 0)
                 {
-                    converted = converted.Replace(placeHolder, GetPositionsParameterName(field));
+                    string parameterName = GetPositionsParameterName(field);
+                    converted = converted.Replace(placeHolder, parameterName);
                     UserdefinedUpdateParameterList.Add(position, field);
+                    addRepeatedPositions(UserdefinedUpdateParameterList, tmpUpdateSql, placeHolder, parameterName, position, field);
                 }
 
             }
 
             return converted;
+        }
+
+        private static void addRepeatedPositions(SortedDictionary<int, string> list, string sql, string placeHolder, string parameterName, int position, string field)
+        {
+            // Positional "?" parameters need one entry for each occurrence of the placeholder.
+            if (parameterName != @"?")
+                return;
+            position = sql.IndexOf(placeHolder, position + 1);
+            while (position >= 0)
+            {
+                if (!list.ContainsKey(position))
+                    list.Add(position, field);
+                position = sql.IndexOf(placeHolder, position + 1);
+            }
         }
 
         public static string GetPkParameterName(string dbProvider)

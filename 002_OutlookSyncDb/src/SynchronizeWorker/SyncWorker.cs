@@ -654,7 +654,7 @@ namespace OutlookSyncDb.SynchronizeWorker
             // value above, or the dictionary lookup throws.
             foreach (var item in cmdTextBuilder.UserdefinedInsertParameterList)
             {
-                cmd.Parameters.Add(paraDictionary[item.Value]);
+                cmd.Parameters.Add(parameterForPosition(cmd, paraDictionary[item.Value], item.Key));
             }
 
             // A user-defined insert may contain a --RETURN-- marker. The part before it is the
@@ -742,11 +742,26 @@ namespace OutlookSyncDb.SynchronizeWorker
             // UserdefinedUpdateParameterList, and the key PK maps to the primary key value.
             foreach (var item in cmdTextBuilder.UserdefinedUpdateParameterList)
             {
-                cmd.Parameters.Add(paraDictionary[item.Value]);
+                cmd.Parameters.Add(parameterForPosition(cmd, paraDictionary[item.Value], item.Key));
             }
 
             cmd.CommandText = cmdTextBuilder.UserdefinedUpdateCommand;
             cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// A field that stands more than once in a command with positional parameters gets a copy
+        /// of its parameter for each further place, as one parameter can be added only once.
+        /// </summary>
+        private DbParameter parameterForPosition(DbCommand cmd, DbParameter parameter, int position)
+        {
+            if (!cmd.Parameters.Contains(parameter))
+                return parameter;
+            var copy = dbProvider.CreateParameter();
+            copy.ParameterName = $"{parameter.ParameterName}_{position}";
+            copy.DbType = parameter.DbType;
+            copy.Value = parameter.Value;
+            return copy;
         }
 
         private DataRow newDataRowWithAutoPk()
