@@ -252,7 +252,7 @@ namespace OutlookSyncDb.Ews
                 // Only appointments reach this cast, so running Duplicates on any other folder
                 // type throws here. Items sharing subject, start and end form one group; ordering
                 // by creation time first makes the oldest copy the one kept.
-                var firstItems = propertySetDeleteFolder.Cast<Appointment>().OrderBy(x=>x.DateTimeCreated).GroupBy(x => new {x.Subject,x.Start,x.End}).Select(x => x.First().Id);
+                var firstItems = propertySetDeleteFolder.Cast<Appointment>().OrderBy(x=>x.DateTimeCreated).GroupBy(x => new {x.Subject,x.Start,x.End}).Select(x => x.First().Id).ToList();
                 // Keeps only the later copies, so the result is the list to delete. Three
                 // identical appointments created at 9:00, 9:05 and 9:10 leave the two created at
                 // 9:05 and 9:10.
