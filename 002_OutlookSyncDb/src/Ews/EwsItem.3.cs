@@ -183,7 +183,7 @@ namespace OutlookSyncDb.Ews
                         case "ReceivedByEntryID":
                             // The entry-ID properties in this block are always requested as
                             // binary, whatever the declared data type says.
-                            return new ExtendedPropertyDefinition(70, MapiPropertyType.Binary);
+                            return new ExtendedPropertyDefinition(63, MapiPropertyType.Binary); // 0x003F
                         case "ReceivedByName":
                             return new ExtendedPropertyDefinition(64, propType); //0x0040
                         case "ReceivedTime":
@@ -297,7 +297,7 @@ namespace OutlookSyncDb.Ews
                         case "GlobalAppointmentID":
                             return GlobalAppointmentIdPropertyDefinition;
                         case "MeetingStatus":
-                            return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Meeting, 33303, propType);
+                            return new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Appointment, 33303, propType);
                         case "ReplyTime":
                             return new ExtendedPropertyDefinition(48, propType); //0x30
                         case "ResponseStatus":
