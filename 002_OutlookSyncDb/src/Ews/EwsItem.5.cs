@@ -18,7 +18,9 @@ namespace OutlookSyncDb.Ews
                 return null;
             }
 
-            return new string(v.Where(ch => XmlConvert.IsXmlChar(ch)).ToArray());
+            return new string(v.Where((ch, i) => XmlConvert.IsXmlChar(ch)
+                || (char.IsHighSurrogate(ch) && i + 1 < v.Length && XmlConvert.IsXmlSurrogatePair(v[i + 1], ch))
+                || (char.IsLowSurrogate(ch) && i > 0 && XmlConvert.IsXmlSurrogatePair(ch, v[i - 1]))).ToArray());
         }
 
         private bool hasPicture(Item item)
