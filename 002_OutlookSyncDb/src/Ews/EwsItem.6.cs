@@ -112,6 +112,7 @@ namespace OutlookSyncDb.Ews
                                         // and the exception is logged by the catch below.
                                         var imgByte = (byte[]) value;
                                         m.Write(imgByte, 0, imgByte.Length);
+                                        m.Position = 0;
                                         pictureTempPath = Path.GetTempFileName();
                                         using (var image = new Bitmap(m))
                                         {
@@ -407,7 +408,7 @@ namespace OutlookSyncDb.Ews
                             // comparison ignores case. This keeps the organizer from being added
                             // as a required attendee.
                             var requiredEmails = Convert.ToString(value).Split(';')
-                                                    .Where(x => !string.IsNullOrWhiteSpace(x) && string.Compare(x, ((Appointment)item).Organizer.Address, true) != 0).ToArray();
+                                                    .Where(x => !string.IsNullOrWhiteSpace(x) && string.Compare(x, ((Appointment)item).Organizer?.Address, true) != 0).ToArray();
                             // The flag is only ever raised here, never cleared. An empty list
                             // still removes the existing attendees but does not set it.
                             if (requiredEmails.Length > 0)
@@ -427,7 +428,7 @@ namespace OutlookSyncDb.Ews
                             for (int i = requiredAttendees.Count - 1; i >= 0; i--)
                             {
                                 if (!requiredEmails.Any(x => string.Compare(x, requiredAttendees[i].Address, true) == 0)
-                                    && string.Compare(requiredAttendees[i].Address, ((Appointment)item).Organizer.Address, true) != 0)
+                                    && string.Compare(requiredAttendees[i].Address, ((Appointment)item).Organizer?.Address, true) != 0)
                                 {
                                     requiredAttendees.RemoveAt(i);
                                 }
