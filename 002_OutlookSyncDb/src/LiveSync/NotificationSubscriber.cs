@@ -163,7 +163,12 @@ namespace OutlookSyncDb.LiveSync
 				// is tried; an exception goes to the blocking retry loop instead.
 				if (args.Exception == null)
 				{
-					if (!removePairIfHasNoSubscripton(connection))
+					bool hasPair;
+					lock (allSubscriptionConnectionPairList)
+					{
+						hasPair = allSubscriptionConnectionPairList.Any(x => x.Connection == connection);
+					}
+					if (hasPair && !removePairIfHasNoSubscripton(connection))
 					{
 						lock (connection)
 						{
