@@ -142,7 +142,7 @@ namespace OutlookSyncDb.Oem.DalbeTor
 
                                 // GO is matched case-insensitively and only while newLine is set;
                                 // newLine is set at the start and after whitespace or a closing
-                                // comment, and is never cleared in this loop.
+                                // comment, and is cleared when a non-whitespace character is copied.
                                 if (string.Compare(sqlContent.Substring(i, 2), "GO", true) == 0 && newLine)
                                 {
                                     // GO must be followed by whitespace or end the file, so a word
@@ -152,15 +152,15 @@ namespace OutlookSyncDb.Oem.DalbeTor
                                         goSeparator = true;
 
                                         // A GO with nothing collected before it is dropped without
-                                        // running an empty batch; the i++ skips the 'O' only after
-                                        // a batch has run.
+                                        // running an empty batch; the i++ skips the 'O' in both
+                                        // cases.
                                         if (!string.IsNullOrEmpty(sqlCommand.Trim()))
                                         {
                                             command.CommandText = sqlCommand;
                                             command.ExecuteNonQuery();
                                             sqlCommand = string.Empty;
-                                            i++;
                                         }
+                                        i++;
                                     }
                                 }
 
@@ -169,6 +169,8 @@ namespace OutlookSyncDb.Oem.DalbeTor
                                     // The loop stops one character short of the end, so the final
                                     // character is appended here on the last pass.
                                     sqlCommand += sqlContent.Substring(i, 1);
+                                    if (!char.IsWhiteSpace(sqlContent, i))
+                                        newLine = false;
 
                                     if (i == sqlContent.Length - 2)
                                         sqlCommand += sqlContent.Substring(i + 1, 1);
