@@ -35,6 +35,9 @@ namespace OutlookSyncDb.Rdo {
         public bool AllSessions { get; set; }
 
         private void okButton_Click(object sender, EventArgs e) {
+            // An emptied box means the first entry, None, which the form starts with.
+            if (shortCutComboBox.SelectedItem == null) shortCutComboBox.SelectedIndex = 0;
+            if (colorComboBox.EditValue == null) colorComboBox.SelectedIndex = 0;
             var shortCut = (rdoCategoryShortcutKey) Enum.Parse(typeof (rdoCategoryShortcutKey),
                                                                shortCutComboBox.SelectedItem.ToString());
 
