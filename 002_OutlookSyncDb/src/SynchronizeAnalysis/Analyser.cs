@@ -447,6 +447,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                         SyncData = String.Empty;
                         HasSyncData = true;
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
             }
             else
