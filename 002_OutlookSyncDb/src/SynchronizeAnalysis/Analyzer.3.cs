@@ -897,7 +897,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             if (hasSyncData)
             {
                 // full-scan: previous items which were not found again are deleted
-                rawDeletedOutlookItems = previousOutlookItemList.Where(p => !newIcsItemsList.Any(x => x.OutlookSourceKey == p.OutlookSourceKey) && !p.IsOccurrences).Cast<IAnalysisItem>().ToList();
+                rawDeletedOutlookItems = previousOutlookItemList.Where(p => !newIcsItemsList.Any(x => x.OutlookSourceKey == p.OutlookSourceKey) && !p.IsOccurrences).Cast<IAnalysisItem>().Union(deletedItems).ToList();
             }
             else
             {
