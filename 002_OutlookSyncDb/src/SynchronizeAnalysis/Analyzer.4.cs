@@ -267,6 +267,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
             DbDataAdapter dtAttachment = null;
             DbParameter attachmentPkParameter = null;
 
+            try {
             if (AnalyseProfile.DbConnectionMethod == SynchronizeProfile.DbConnectionMethod.WebService) {
                 fillDataTableWithWebService(sourceDt);
             } else if (AnalyseProfile.DbConnectionMethod == SynchronizeProfile.DbConnectionMethod.Database) {
@@ -369,7 +370,9 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
                 }
             }
 
-            src?.Close();
+            } finally {
+                src?.Close();
+            }
 
             // DbItemCount counts only types 0 and 1. Occurrence rows are not included.
             DbItemCount = currentDbItemList.Count;
