@@ -416,16 +416,26 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             connectionEstablished = false;
             RdoConnector.CleanReferences();
             thTimeout.Start();
-            rdoConnector = new RdoConnector(this.AnalyseProfile);
-            RDOFolder2 folder = rdoConnector.GetFolder();
+            RDOFolder2 folder;
             bool useIcs;
-            if (rdoConnector.IsExchangeConnection)
+            try
             {
-                useIcs = AnalyseProfile.SyncProperties.UseICS;
+                rdoConnector = new RdoConnector(this.AnalyseProfile);
+                folder = rdoConnector.GetFolder();
+                if (rdoConnector.IsExchangeConnection)
+                {
+                    useIcs = AnalyseProfile.SyncProperties.UseICS;
+                }
+                else
+                {
+                    useIcs = false;
+                }
             }
-            else
+            catch
             {
-                useIcs = false;
+                // stop the watchdog from aborting this thread later
+                connectionEstablished = true;
+                throw;
             }
             connectionEstablished = true;
             if (useIcs)

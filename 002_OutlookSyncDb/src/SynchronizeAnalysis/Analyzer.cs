@@ -563,14 +563,24 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             thread.Start();
 
-            rdoConnector = new RdoConnector(AnalyseProfile);
-
-            RDOFolder2 rdoFolder = rdoConnector.GetFolder();
+            RDOFolder2 rdoFolder;
             bool useIcs;
-            if (rdoConnector.IsExchangeConnection)
-                useIcs = AnalyseProfile.SyncProperties.UseICS;
-            else
-                useIcs = false;
+            try
+            {
+                rdoConnector = new RdoConnector(AnalyseProfile);
+
+                rdoFolder = rdoConnector.GetFolder();
+                if (rdoConnector.IsExchangeConnection)
+                    useIcs = AnalyseProfile.SyncProperties.UseICS;
+                else
+                    useIcs = false;
+            }
+            catch
+            {
+                // stop the watchdog from aborting this thread later
+                connectionEstablished = true;
+                throw;
+            }
 
 
             // to prevent thread to crash rdo connection
