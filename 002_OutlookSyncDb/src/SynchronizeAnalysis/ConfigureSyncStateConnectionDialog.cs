@@ -149,6 +149,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 // The check box means SQL login, so it is the inverse of IntegratedSecurity.
                 this.sqlLoginCheckEdit.Checked = !this.sqlConnStringBuilder.IntegratedSecurity;
             }
+            else
+            {
+                this.sqlConnStringBuilder.IntegratedSecurity = !this.sqlLoginCheckEdit.Checked;
+            }
             this.sqlUsernameTextBox.Text = this.sqlConnStringBuilder.UserID;
             this.sqlPasswordTextBox.Text = this.sqlConnStringBuilder.Password;
         }
@@ -171,6 +175,10 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             if (!string.IsNullOrEmpty(this.CommonConnString))
             {
                 this.commonSqlLoginCheckEdit.Checked = !this.commonSqlConnStringBuilder.IntegratedSecurity;
+            }
+            else
+            {
+                this.commonSqlConnStringBuilder.IntegratedSecurity = !this.commonSqlLoginCheckEdit.Checked;
             }
             this.commonSqlUsernameTextBox.Text = this.commonSqlConnStringBuilder.UserID;
             this.commonSqlPasswordTextBox.Text = this.commonSqlConnStringBuilder.Password;
