@@ -146,7 +146,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
         {
             String result = value;
             // Without a response element the value is returned unchanged, tags included.
-            if (xElement != null)
+            if (xElement != null && value != null)
             {
                 String startTag = getXPathStartTag(tagName);
                 String endTag = getXPathEndTag(tagName);
@@ -415,7 +415,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
         {
             String value = Profile.GetResolvedValue(GetDynamicDataItemsRequest.Body);
             value = replaceXPathTags(initDataTag, value, initResponseElement);
-            if (offset.HasValue)
+            if (offset.HasValue && value != null)
             {
                 value = value.Replace(offsetPlaceHolder, String.Format("{0}", offset));
                 value = value.Replace(requestItemsMaxCountPlaceHolder, String.Format("{0}", GetDynamicDataItemsRequest.RequestItemsMaxCount));
@@ -486,7 +486,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
         {
             String value = Profile.GetResolvedValue(GetItemsRequest.Body);
             value = replaceXPathTags(initDataTag, value, initResponseElement);
-            if (offset.HasValue)
+            if (offset.HasValue && value != null)
             {
                 value = value.Replace(offsetPlaceHolder, String.Format("{0}", offset));
                 value = value.Replace(requestItemsMaxCountPlaceHolder, String.Format("{0}", GetItemsRequest.RequestItemsMaxCount));
