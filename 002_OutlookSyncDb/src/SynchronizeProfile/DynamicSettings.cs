@@ -427,9 +427,10 @@ namespace OutlookSyncDb.SynchronizeProfile
             set
             {
                 _SelectCommand = value;
-                // A new query can return different columns, so the cached column list is
-                // invalidated.
+                // A new query can return different columns, so the cached column list and values
+                // are invalidated.
                 hasColumnsResolved = false;
+                hasValuesResolved = false;
             }
         }
 
@@ -753,9 +754,9 @@ namespace OutlookSyncDb.SynchronizeProfile
                 return value;
             }
 
-            // Values are loaded lazily on first use; ResetResolveState, or a change of
-            // SelectCommand or ConnectionString, does not clear the cached dictionary itself, it
-            // only forces Columns to be reloaded.
+            // Values are loaded lazily on first use; ResetResolveState or a change of
+            // SelectCommand forces them to be reloaded, while a change of ConnectionString only
+            // forces Columns to be reloaded.
             if (!hasValuesResolved)
             {
                 resolveValues();
@@ -778,6 +779,11 @@ namespace OutlookSyncDb.SynchronizeProfile
                     returnValue = returnValue.Replace(GetPlaceHolderText(getDisplayName(columnName)),
                                                       Convert.ToString(currentSettingsDictionary[columnName]));
                 }
+            }
+
+            if (currentSettingsDictionary.TryGetValue(outlookFolderColumnName, out string folderValue))
+            {
+                returnValue = returnValue.Replace(GetPlaceHolderText(outlookFolderColumnName), folderValue);
             }
 
             return returnValue;
