@@ -63,11 +63,11 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                     }
 
                     selectLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-                    // These Suppress flags are applied after the CRM setting above and overwrite
-                    // its Enabled values for all three tabs.
-                    insertLayoutControlGroup.Enabled = !this.profile.SyncProperties.SuppressInsertToDb;
+                    // These Suppress flags are applied after the CRM setting above and can only
+                    // further disable the tabs.
+                    insertLayoutControlGroup.Enabled = insertLayoutControlGroup.Enabled && !this.profile.SyncProperties.SuppressInsertToDb;
                     updateLayoutControlGroup.Enabled = !this.profile.SyncProperties.SuppressUpdateToDb;
-                    deleteLayoutControlGroup.Enabled = !this.profile.SyncProperties.SuppressDeleteToDb;
+                    deleteLayoutControlGroup.Enabled = deleteLayoutControlGroup.Enabled && !this.profile.SyncProperties.SuppressDeleteToDb;
 
                     // Insert parameters are every mapped DB field sent to the database on new
                     // items or always; Union drops names present in both the standard and user
