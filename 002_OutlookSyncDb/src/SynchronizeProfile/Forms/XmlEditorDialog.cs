@@ -410,7 +410,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 				dlg.Filter = "XSD-Dokumente|*.xsd";
 
 				if (dlg.ShowDialog() == DialogResult.OK)
-					this.schemaResolver.LoadSchemaFile(dlg.FileName);
+					this.schemaResolver.AddSchemaFile(dlg.FileName);
 			}
 			catch (Exception ex)
 			{
