@@ -14,7 +14,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Templates
         /// </summary>
         public override void Apply(ref Profile profile)
         {
-            profile.SetSqlTextSubstitution("domainname", string.Format("'{0}'", System.Security.Principal.WindowsIdentity.GetCurrent().Name));
+            profile.SetSqlTextSubstitution("domainname", string.Format("'{0}'", System.Security.Principal.WindowsIdentity.GetCurrent().Name.Replace("'", "''")));
             profile.OutlookConnection.EwsAutodiscoverEmailAddress = Common.AdHelper.GetCurrentEmailAddress();
 
             // Called last so HasApplied is set only after both substitutions ran.
