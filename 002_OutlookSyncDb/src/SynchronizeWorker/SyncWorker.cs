@@ -1827,7 +1827,7 @@ namespace OutlookSyncDb.SynchronizeWorker
 
                             List<UserFieldRelation> userRelationItems;
                             if (this.resetSyncFlag == ResetSyncFlag.WritePkToOutlook)
-                                userRelationItems = this.profile.UserFieldRelations.AssignedList.Where(x => x.DbField.Name == profile.PkProperties.PrimaryKeyField.Name).ToList();
+                                userRelationItems = this.profile.UserFieldRelations.AssignedList.Where(x => x.HasDbField() && x.DbField?.Name == profile.PkProperties.PrimaryKeyField.Name).ToList();
                             else
                                 userRelationItems = this.profile.UserFieldRelations.AssignedList;
 
