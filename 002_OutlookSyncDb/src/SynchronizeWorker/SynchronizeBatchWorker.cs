@@ -299,7 +299,13 @@ namespace OutlookSyncDb.SynchronizeWorker
                         }
                     }
                     else
-                        batchResult.WorkResultList.Add( analyzerResult );
+                        batchResult.WorkResultList.Add( analyzerResult ?? new WorkResult()
+                        {
+                            Result = analyzer.Result,
+                            Cancelled = analyzer.Cancelled || isCanceled,
+                            Error = null,
+                            AnalyseResultInValid = !analyzer.IsDone,
+                        } );
                     // Lists are reset while the profile lock is still held, before the next
                     // profile starts.
                     analyzer.InitAndResetLists();
