@@ -78,7 +78,10 @@ namespace TelteZa.Shared
                         // plaintext; count gives the real plaintext length.
                         Byte[] bytes = new Byte[Convert.ToInt32(ms.Length - ivLength) + 1];
 
-                        Int32 count = cs.Read(bytes, 0, bytes.Length);
+                        Int32 count = 0;
+                        Int32 read;
+                        while ((read = cs.Read(bytes, count, bytes.Length - count)) > 0)
+                            count += read;
 
                         return Encoding.UTF8.GetString(bytes, 0, count);
                     }
