@@ -39,9 +39,24 @@ namespace OutlookSyncDb
 
         private void contextReceivedCallback(IAsyncResult asyncResult)
         {
-            HttpListenerContext context = this.listener.EndGetContext(asyncResult);
-            this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object) null);
-            this.processRequest(context);
+            HttpListenerContext context;
+            try
+            {
+                context = this.listener.EndGetContext(asyncResult);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            try
+            {
+                this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object) null);
+                this.processRequest(context);
+            }
+            catch (Exception ex)
+            {
+                LogWriter.Write(HttpResource.ErrorRequest, ex, EventIdType.WebServiceError);
+            }
         }
 
         private void writeResponse(HttpListenerContext context, string response)
