@@ -139,6 +139,33 @@ namespace OutlookSyncDb.Tests.Sync
         }
 
         [Fact]
+        public void User_defined_commands_with_a_field_twice_write_it_to_both_columns()
+        {
+            using (var t = new SyncTestSupport(Sqlite))
+            {
+                t.AddContact("Schulz", "Clara");
+                var profile = t.SaveProfile("Ews", p =>
+                {
+                    p.SyncProperties.Direction = SyncDirection.FromOutlookToDb;
+                    p.Table.UseUserdefinedSqlCommand = true;
+                    p.Table.UserdefinedSelectCommand = "SELECT * FROM " + t.Table;
+                    p.UserdefinedSqlCommands.InsertCommand = "INSERT INTO " + t.Table + " (LastName, FirstName, CompanyName) VALUES (@LastName@, @FirstName@, @LastName@)--RETURN--SELECT last_insert_rowid()";
+                    p.UserdefinedSqlCommands.UpdateCommand = "UPDATE " + t.Table + " SET LastName = @LastName@, CompanyName = @LastName@ WHERE Id = @PK@";
+                });
+
+                t.Sync(profile);
+                var row = t.Rows().Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "Schulz", "Clara", "Schulz" }, new[] { row["LastName"], row["FirstName"], row["CompanyName"] });
+
+                var schulz = t.ContactItems.Single();
+                schulz["LastName"] = "Schulz-Berg";
+                schulz.Save();
+                t.Sync(profile);
+                Assert.Equal("Schulz-Berg", t.Rows().Rows.Cast<DataRow>().Single()["CompanyName"]);
+            }
+        }
+
+        [Fact]
         public void The_option_OnlyNew_carries_only_new_items_over()
         {
             using (var t = new SyncTestSupport(Sqlite))
@@ -254,6 +281,9 @@ namespace OutlookSyncDb.Tests.Sync
                 var children = parent.GetCurrentChildProfiles().OrderBy(x => x.ProfileName).ToArray();
                 Assert.Equal(new[] { "a", "a" }, children.Select(x => x.DynamicProfileSettings.KeyValue));
                 Assert.Equal(new[] { null, kunden.Id }, children.Select(x => x.DynamicProfileSettings.OutlookFolderId));
+                Assert.Equal(kunden.Id, children[1].GetResolvedValue(DynamicSettings.GetPlaceHolderText("@ OutlookFolder")));
+                children[1].DynamicProfileSettings.SelectCommand = "SELECT KeyValue, 'c@example.test' AS Mailbox FROM " + t.Table + "_ctl";
+                Assert.Equal("c@example.test", children[1].GetResolvedValue("#Mailbox#"));
 
                 t.Sync(parent);
                 Assert.Equal("Meier", t.Store.GetMailbox("a@example.test").GetDefaultFolder("Contacts").Folders.Single(x => x.DisplayName == "Kunden").Items.Single()["LastName"]);
