@@ -124,15 +124,19 @@ namespace OutlookSyncDb.Tests.Screens
                 var rows = Field<BindingSource>(form, "categoryPropertiesBindingSource");
                 Field<ListBoxControl>(form, "sessionsListBoxControl").SelectedIndex = 0;
 
-                // "None" is the first colour: the category has no colour in the store.
-                Answer((Of<AddCategoryForm>(), f =>
+                // An emptied colour or shortcut box is the first entry, "None": the category has no colour in the store.
+                var leftOpen = Answer((Of<AddCategoryForm>(), f =>
                 {
                     Field<TextEdit>(f, "categoryNameTextEdit").Text = "Privat";
+                    Field<ImageComboBoxEdit>(f, "colorComboBox").EditValue = null;
+                    Field<ImageComboBoxEdit>(f, "shortCutComboBox").EditValue = null;
                     Field<SimpleButton>(f, "okButton").PerformClick();
-                }));
+                }), (Of<AddCategoryForm>(), f => Field<SimpleButton>(f, "cancelButton").PerformClick())); // a dialog an error left open fails below
                 Field<SimpleButton>(form, "addCategoryButton").PerformClick();
+                leftOpen.Stop();
                 Assert.Equal(new[] { "Privat:olCategoryColorNone" }, categoriesOf("carl@example.test"));
-                Assert.Equal(uint.MaxValue, Assert.Single(rows.List.Cast<CategoryProperties>()).Color);
+                var privat = Assert.Single(rows.List.Cast<CategoryProperties>());
+                Assert.Equal((uint.MaxValue, rdoCategoryShortcutKey.olCategoryShortcutKeyNone), (privat.Color, privat.ShortcutKey));
 
                 // With no session selected the grid keeps its rows and the removal asks nothing: all sessions.
                 Field<ListBoxControl>(form, "sessionsListBoxControl").SelectedIndex = -1;

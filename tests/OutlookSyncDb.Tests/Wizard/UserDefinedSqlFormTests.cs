@@ -98,5 +98,21 @@ namespace OutlookSyncDb.Tests.Wizard
                 form.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
+
+        [Fact]
+        public void CrmAdditionalUpdate_LeavesOnlyTheUpdateCommandEditable()
+        {
+            Profile profile = newProfile(TransmissionBehaviour.Always);
+            profile.SyncProperties.MicrosoftCrmAdditionalUpdateSynchronization = true;
+            using (var form = new UserDefinedSqlForm(profile, SqlEditType.InsertUpdateDeleteCommand))
+            {
+                form.Show();
+                Pump();
+                Assert.False(Field<SqlEditor>(form, "insertCmdEditor").Enabled);
+                Assert.False(Field<SqlEditor>(form, "deleteCmdEditor").Enabled);
+                Assert.True(Field<SqlEditor>(form, "updateCmdEditor").Enabled);
+                form.DialogResult = System.Windows.Forms.DialogResult.OK;
+            }
+        }
     }
 }
