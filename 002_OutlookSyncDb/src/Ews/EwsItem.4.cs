@@ -229,18 +229,18 @@ namespace OutlookSyncDb.Ews
         return "NA#" + getMD5Hash(item.Id.UniqueId);
       }
 
-      object enid;
-      if (item.TryGetProperty(EntryIDPropertyDefinition, out enid))
+      object entryId;
+      if (item.TryGetProperty(EntryIDPropertyDefinition, out entryId))
       {
-        return BitConverter.ToString(enid as byte[]).Replace("-", string.Empty);
+        return BitConverter.ToString(entryId as byte[]).Replace("-", string.Empty);
       }
 
       // The entry id may not be loaded on the item, so the item is bound again, fetching only that
       // property.
-      Item tmp = Item.Bind(item.Service, item.Id, new PropertySet(EntryIDPropertyDefinition));
-      if (tmp.TryGetProperty(EntryIDPropertyDefinition, out enid))
+      Item entryIdItem = Item.Bind(item.Service, item.Id, new PropertySet(EntryIDPropertyDefinition));
+      if (entryIdItem.TryGetProperty(EntryIDPropertyDefinition, out entryId))
       {
-        return BitConverter.ToString(enid as byte[]).Replace("-", string.Empty);
+        return BitConverter.ToString(entryId as byte[]).Replace("-", string.Empty);
       }
 
       return "NA#" + getMD5Hash(item.Id.UniqueId);

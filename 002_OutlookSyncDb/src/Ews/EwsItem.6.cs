@@ -675,7 +675,7 @@ namespace OutlookSyncDb.Ews
                                 // Both the entry ID and the subject of the linked item are
                                 // required; if either is missing the method returns, and nothing
                                 // is written for this field.
-                                if (!lookupItem.TryGetProperty(EntryIDPropertyDefinition, out byte[] bla)) return;
+                                if (!lookupItem.TryGetProperty(EntryIDPropertyDefinition, out byte[] entryId)) return;
                                 if (!lookupItem.TryGetProperty(ItemSchema.Subject, out string subject)) return;
                                 setPropertyValueWithExtendedPropertyDefinition(subject, fieldProperties);
                                 item.SetExtendedProperty(new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Common, 0x853A, MapiPropertyType.StringArray), new[] { Convert.ToString(subject) });
@@ -683,7 +683,7 @@ namespace OutlookSyncDb.Ews
                                 // 46-byte ID gives 46 % 4 = 2, so the offset is 4 - 2 = 2 and two
                                 // zero bytes are appended; a 44-byte ID gives 4 - 0 = 4, which the
                                 // next line turns back into 0.
-                                var positionOffset = 4 - Convert.ToInt32(bla.Length % 4);
+                                var positionOffset = 4 - entryId.Length % 4;
                                 if (positionOffset == 4) positionOffset = 0;
                                 var padding = string.Empty;
                                 for (var i = 0; i < positionOffset; i++)
@@ -698,11 +698,11 @@ namespace OutlookSyncDb.Ews
                                 // 46-byte ID the two length fields are 88 and 81.
                                 var byteList = new List<byte>();
                                 byteList.AddRange(BitConverter.GetBytes(1));
-                                byteList.AddRange(BitConverter.GetBytes(40 + bla.Length + positionOffset));
-                                byteList.AddRange(BitConverter.GetBytes(35 + bla.Length));
+                                byteList.AddRange(BitConverter.GetBytes(40 + entryId.Length + positionOffset));
+                                byteList.AddRange(BitConverter.GetBytes(35 + entryId.Length));
                                 byteList.AddRange(getBytesFromHex("00000000FE42AA0A18C71A10E8850B651C240000030000000400000000000000"));
-                                byteList.AddRange(BitConverter.GetBytes(Convert.ToUInt32(bla.Length)));
-                                byteList.AddRange(bla);
+                                byteList.AddRange(BitConverter.GetBytes(Convert.ToUInt32(entryId.Length)));
+                                byteList.AddRange(entryId);
                                 if (!string.IsNullOrEmpty(padding))
                                     byteList.AddRange(getBytesFromHex(padding));
                                 item.SetExtendedProperty(new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Common, 0x8585, MapiPropertyType.Binary),

@@ -241,7 +241,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             if (modifiedOccurrencesCount > 0 || deletedOccurrencesCount > 0)
             {
                 var i = 0;
-                var e = 0;
+                var errorCount = 0;
                 var broke = false;
                 var delOccurrences = appointmentItem.DeletedOccurrences;
                 var masterId = analysisItem.RecurrenceMasterId.Value;
@@ -254,17 +254,17 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                     try
                     {
                         i++;
-                        var dings = Appointment.BindToOccurrence(connector.Service, appointmentItem.Id, i, new PropertySet(AppointmentSchema.AppointmentType));
+                        var occurrence = Appointment.BindToOccurrence(connector.Service, appointmentItem.Id, i, new PropertySet(AppointmentSchema.AppointmentType));
 
-                        if (dings.AppointmentType == AppointmentType.Exception)
+                        if (occurrence.AppointmentType == AppointmentType.Exception)
                         {
-                            var tmp = GetMailHashCode(new OutlookItem(dings, AnalyseProfile, connector, masterId, i));
+                            var hashCode = GetMailHashCode(new OutlookItem(occurrence, AnalyseProfile, connector, masterId, i));
                             modified++;
                             AnalyseModifiedOccurrence item = new AnalyseModifiedOccurrence()
                             {
                                 MasterId = masterId,
-                                OutlookSourceKey = dings.Id.UniqueId,
-                                OutlookItemHashCode = tmp,
+                                OutlookSourceKey = occurrence.Id.UniqueId,
+                                OutlookItemHashCode = hashCode,
                                 RecurrenceIndex = i
                             };
 
@@ -293,11 +293,11 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                         }
                         else
                         {
-                            e++;
+                            errorCount++;
                         }
                         // Unrecognized service errors are tolerated once. The second one ends the
                         // probing, so a bad recurrence cannot loop forever.
-                        if (e > 1)
+                        if (errorCount > 1)
                         {
                             broke = true;
                         }
@@ -319,7 +319,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
         }
         private bool? getCurrentIsRead(Item item)
         {
-            bool? retboolval = null;
+            bool? isRead = null;
             ExchangeService service = item.Service;
             // Reading the read state costs an extra bind, so it is done only when UnRead is
             // mapped. Otherwise the method returns null.
@@ -327,32 +327,32 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 if (item is EmailMessage || item is PostItem)
                 {
-                    var dingsbums = Item.Bind(service, item.Id,
+                    var boundItem = Item.Bind(service, item.Id,
                         new PropertySet(EmailMessageSchema.IsRead));
-                    if (dingsbums is EmailMessage)
+                    if (boundItem is EmailMessage)
                     {
-                        retboolval = Convert.ToBoolean(((EmailMessage) dingsbums).IsRead);
+                        isRead = ((EmailMessage) boundItem).IsRead;
                     }
-                    else if (dingsbums is PostItem)
+                    else if (boundItem is PostItem)
                     {
-                        retboolval = Convert.ToBoolean(((PostItem)dingsbums).IsRead);
+                        isRead = ((PostItem)boundItem).IsRead;
                     }
                 }
             }
-            return retboolval;
+            return isRead;
         }
         private DateTime? getMaxDate(ExchangeService service, ItemId appointmentId)
         {
             DateTime? retDate = null;
             try
             {
-                var ndings = Appointment.Bind(service, appointmentId, new PropertySet(AppointmentSchema.End, AppointmentSchema.AppointmentType, AppointmentSchema.LastOccurrence));
+                var appointment = Appointment.Bind(service, appointmentId, new PropertySet(AppointmentSchema.End, AppointmentSchema.AppointmentType, AppointmentSchema.LastOccurrence));
 
-                if (ndings.AppointmentType == AppointmentType.RecurringMaster)
+                if (appointment.AppointmentType == AppointmentType.RecurringMaster)
                 {
-                    if (ndings.LastOccurrence != null)
+                    if (appointment.LastOccurrence != null)
                     {
-                        retDate = ndings.LastOccurrence.End;
+                        retDate = appointment.LastOccurrence.End;
                     }
                     else
                     {
@@ -363,7 +363,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                 }
                 else
                 {
-                    retDate = ndings.End;
+                    retDate = appointment.End;
                 }
 
             }
