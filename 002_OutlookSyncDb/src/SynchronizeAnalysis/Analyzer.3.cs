@@ -147,9 +147,8 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             {
                 syncData = AnalyseProfile.GetIcsParameter();
             }
-            // The name is inverted: this is true when there is NO stored sync state, meaning the
-            // run is a full scan from scratch.
-            bool hasSyncData = string.IsNullOrEmpty(syncData);
+            // True when there is no stored sync state, meaning the run is a full scan from scratch.
+            bool isFullScan = string.IsNullOrEmpty(syncData);
 
             bool isReverseDirection = (AnalyseProfile.SyncProperties.Direction == SyncDirection.FromDbToOutlook);
             List<string> notMatchedIds = new List<string>(); 
@@ -158,9 +157,9 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             // A full scan always counts as modified, which forces the occurrence expansion further
             // down.
-            bool modifiedRowExists = hasSyncData;
+            bool modifiedRowExists = isFullScan;
 
-            if (!hasSyncData && AnalyseProfile.EwsFolder.RecurrencesMethod == EwsRecurrencesMethod.AsOneTimeAppointment)
+            if (!isFullScan && AnalyseProfile.EwsFolder.RecurrencesMethod == EwsRecurrencesMethod.AsOneTimeAppointment)
             {
                 // With a moving recurrence window, a new calendar day since the last sync shifts
                 // the window, so occurrences have to be re-read even when nothing changed.
@@ -894,7 +893,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
             }
 
             // use report result ..
-            if (hasSyncData)
+            if (isFullScan)
             {
                 // full-scan: previous items which were not found again are deleted
                 rawDeletedOutlookItems = previousOutlookItemList.Where(p => !newIcsItemsList.Any(x => x.OutlookSourceKey == p.OutlookSourceKey) && !p.IsOccurrences).Cast<IAnalysisItem>().Union(deletedItems).ToList();
