@@ -29,7 +29,7 @@ namespace OutlookSyncDb
             this.listener = new HttpListener();
             this.listener.Prefixes.Add(serviceSettings.WebServiceUrlPrefix);
             this.listener.Start();
-            this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object)null);
+            this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), null);
         }
 
         public void ShutDown()
@@ -50,7 +50,7 @@ namespace OutlookSyncDb
             }
             try
             {
-                this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), (object) null);
+                this.listener.BeginGetContext(new AsyncCallback(this.contextReceivedCallback), null);
                 this.processRequest(context);
             }
             catch (Exception ex)
@@ -74,20 +74,20 @@ namespace OutlookSyncDb
             }
             else
             {
-                ProfileSelection fromRequestInput = ProfileSelection.GetFromRequestInput(input);
-                if (fromRequestInput == null || !selectsAnyProfile(fromRequestInput))
+                ProfileSelection selection = ProfileSelection.GetFromRequestInput(input);
+                if (selection == null || !selectsAnyProfile(selection))
                 {
                     this.writeError(context, 404);
                 }
                 else
                 {
-                    string response = HttpResource.Feedback.Replace("#synccmd#", HttpUtility.HtmlEncode(fromRequestInput.CommandDescription));
+                    string response = HttpResource.Feedback.Replace("#synccmd#", HttpUtility.HtmlEncode(selection.CommandDescription));
                     this.writeResponse(context, response);
                     try
                     {
                         ProcessStartInfo startInfo = new ProcessStartInfo(this.SyncExecutablePath)
                         {
-                            Arguments = fromRequestInput.SyncArguments
+                            Arguments = selection.SyncArguments
                         };
                         using (Process process = new Process() { StartInfo = startInfo })
                             process.Start();
@@ -123,34 +123,34 @@ namespace OutlookSyncDb
                             this.runSync(context, HttpUtility.UrlDecode(context.Request.Url.Query.Substring(1)));
                             break;
                         }
-                        List<Profile> source = Profile.GetProfileList(true);
-                        IEnumerable<DisplayProfileSelection> right = source.Select<Profile, DisplayProfileSelection>((Func<Profile, DisplayProfileSelection>) (x => new DisplayProfileSelection(x, source)));
-                        IEnumerable<DisplayProfileSelection> groups = source.Where<Profile>((Func<Profile, bool>) (x => !string.IsNullOrWhiteSpace(x.ProfileGroup))).Select<Profile, string>((Func<Profile, string>) (x => x.ProfileGroup)).Distinct<string>().Select<string, DisplayProfileSelection>((Func<string, DisplayProfileSelection>) (x => new DisplayProfileSelection(x)));
-                        if (source.Count > 0)
+                        List<Profile> profiles = Profile.GetProfileList(true);
+                        IEnumerable<DisplayProfileSelection> profileSelections = profiles.Select(x => new DisplayProfileSelection(x, profiles));
+                        IEnumerable<DisplayProfileSelection> groups = profiles.Where(x => !string.IsNullOrWhiteSpace(x.ProfileGroup)).Select(x => x.ProfileGroup).Distinct().Select(x => new DisplayProfileSelection(x));
+                        if (profiles.Count > 0)
                         {
-                            IEnumerable<DisplayProfileSelection> union1 = groups.Union<DisplayProfileSelection>(right).Union<DisplayProfileSelection>((IEnumerable<DisplayProfileSelection>) new DisplayProfileSelection[1]
+                            IEnumerable<DisplayProfileSelection> selections = groups.Union(profileSelections).Union(new DisplayProfileSelection[1]
                             {
                 new DisplayProfileSelection()
                             });
-                            DisplayProfileSelection[] array = union1.OrderBy<DisplayProfileSelection, string>((Func<DisplayProfileSelection, string>)(x => x.DisplayName)).OrderByDescending<DisplayProfileSelection, SelectionKind>((Func<DisplayProfileSelection, SelectionKind>)(x => x.Kind)).ToArray<DisplayProfileSelection>();
-                            string str = string.Empty;
-                            foreach (DisplayProfileSelection displayProfileSelection in array)
+                            DisplayProfileSelection[] sortedSelections = selections.OrderBy(x => x.DisplayName).OrderByDescending(x => x.Kind).ToArray();
+                            string tableRows = string.Empty;
+                            foreach (DisplayProfileSelection displayProfileSelection in sortedSelections)
                             {
                                 string encodedName = HttpUtility.HtmlEncode(displayProfileSelection.DisplayName);
                                 switch (displayProfileSelection.Kind)
                                 {
                                     case SelectionKind.Group:
-                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td><b>{1}</b></td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        tableRows += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td><b>{1}</b></td>\r\n\t\t</tr>\r\n", displayProfileSelection.Kind, encodedName);
                                         continue;
                                     case SelectionKind.All:
-                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input checked=\"checked\" name=\"Sync\" type=\"radio\" value=\"{0}\" /></td>\r\n\t\t\t<td><i><b>{1}</b></i></td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        tableRows += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input checked=\"checked\" name=\"Sync\" type=\"radio\" value=\"{0}\" /></td>\r\n\t\t\t<td><i><b>{1}</b></i></td>\r\n\t\t</tr>\r\n", displayProfileSelection.Kind, encodedName);
                                         continue;
                                     default:
-                                        str += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td>{1}</td>\r\n\t\t</tr>\r\n", (object) displayProfileSelection.Kind, (object) encodedName);
+                                        tableRows += string.Format("\t\t<tr>\r\n\t\t\t<td>\r\n\t\t\t<input name=\"Sync\" type=\"radio\" value=\"{0}!{1}\" /></td>\r\n\t\t\t<td>{1}</td>\r\n\t\t</tr>\r\n", displayProfileSelection.Kind, encodedName);
                                         continue;
                                 }
                             }
-                            this.writeResponse(context, HttpResource.RemoteFormular.Replace("#table#", str));
+                            this.writeResponse(context, HttpResource.RemoteFormular.Replace("#table#", tableRows));
                             break;
                         }
                         this.writeResponse(context, HttpResource.NoProfile);
@@ -163,11 +163,11 @@ namespace OutlookSyncDb
                     }
                 case "POST":
                     List<byte> byteList = new List<byte>();
-                    int num = context.Request.InputStream.ReadByte();
-                    while (num != -1)
+                    int nextByte = context.Request.InputStream.ReadByte();
+                    while (nextByte != -1)
                     {
-                        byteList.Add((byte) num);
-                        num = context.Request.InputStream.ReadByte();
+                        byteList.Add((byte) nextByte);
+                        nextByte = context.Request.InputStream.ReadByte();
                     }
                     string input = HttpUtility.UrlDecode(byteList.ToArray(), Encoding.UTF8);
                     this.runSync(context, input);
@@ -179,10 +179,10 @@ namespace OutlookSyncDb
         {
             try
             {
-                string str = string.Format(HttpResource.ErrorPage, (object) statusCode);
-                byte[] bytes = Encoding.UTF8.GetBytes(str);
+                string errorPage = string.Format(HttpResource.ErrorPage, statusCode);
+                byte[] bytes = Encoding.UTF8.GetBytes(errorPage);
                 context.Response.StatusCode = statusCode;
-                context.Response.StatusDescription = str;
+                context.Response.StatusDescription = errorPage;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
