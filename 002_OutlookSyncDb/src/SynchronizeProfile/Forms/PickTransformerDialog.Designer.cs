@@ -150,7 +150,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             resources.ApplyResources(this.closeButton, "closeButton");
             this.closeButton.Name = "closeButton";
             this.closeButton.StyleController = this.PickTransformerDialogConvertedLayout;
-            this.closeButton.Click += new System.EventHandler(this.closeButton_Click_1);
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // DbToOutlookButton
             // 

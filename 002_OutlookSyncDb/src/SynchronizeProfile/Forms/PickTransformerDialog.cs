@@ -170,7 +170,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
          base.OnFormClosed(e);
       }
 
-      private void closeButton_Click_1(object sender, EventArgs e)
+      private void closeButton_Click(object sender, EventArgs e)
       {
          this.Close();
       }
