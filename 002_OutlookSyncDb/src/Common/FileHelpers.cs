@@ -17,11 +17,11 @@ namespace OutlookSyncDb.Common
 
             if (image.Height * OutlookSyncDb.Properties.Settings.Default.MaxContactPictureWidth > image.Width * OutlookSyncDb.Properties.Settings.Default.MaxContactPictureHeight)
             {
-                targetWidth = Convert.ToInt32(((decimal)OutlookSyncDb.Properties.Settings.Default.MaxContactPictureHeight / (decimal)image.Height) * (decimal)image.Width);
+                targetWidth = Convert.ToInt32(((decimal)OutlookSyncDb.Properties.Settings.Default.MaxContactPictureHeight / image.Height) * image.Width);
             }
             else
             {
-                targetHeight = Convert.ToInt32(((decimal)OutlookSyncDb.Properties.Settings.Default.MaxContactPictureWidth / (decimal)image.Width) * (decimal)image.Height);
+                targetHeight = Convert.ToInt32(((decimal)OutlookSyncDb.Properties.Settings.Default.MaxContactPictureWidth / image.Width) * image.Height);
             }
 
             using (Image thumb = new Bitmap(targetWidth, targetHeight))

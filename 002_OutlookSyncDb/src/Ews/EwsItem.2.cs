@@ -239,8 +239,7 @@ namespace OutlookSyncDb.Ews
                             LinkName = x.LinkName
                         });
 
-                    var htmlBodyText = this.getHtmlBodyWithAttachmentsLinks(filteredWebStoreAttachmentInfos, bodyText);
-                    return htmlBodyText;
+                    return this.getHtmlBodyWithAttachmentsLinks(filteredWebStoreAttachmentInfos, bodyText);
                 }
             }
             else

@@ -426,7 +426,7 @@ namespace OutlookSyncDb.Rdo
 			}
 			catch (Exception e1)
 			{
-				DialogResult res = DevExpress.XtraEditors.XtraMessageBox.Show(e1.Message, Properties.Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				DevExpress.XtraEditors.XtraMessageBox.Show(e1.Message, Properties.Resources.MsgBoxError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{

@@ -68,8 +68,7 @@ namespace OutlookSyncDb.Rdo {
         /// </summary>
         public string ConvertedEMailMessageClass {
             get {
-                string result = null;
-                return result;
+                return null;
             }
         }
 

@@ -701,8 +701,7 @@ namespace OutlookSyncDb.SynchronizeProfile
 
                 default:
 
-                    DataTable dt = GetDynamicValuesDataTable(DatabaseProvider, ConnectionString);
-                    return dt;
+                    return GetDynamicValuesDataTable(DatabaseProvider, ConnectionString);
             }
         }
 

@@ -16,8 +16,7 @@ namespace OutlookSyncDb.SynchronizeProfile
             var xmlSer = new XmlSerializer(typeof(StdFieldsTemplate));
             var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(
                 string.Format("OutlookSyncDb.Templates.{0}StdFieldsTemplate.xml", templatePrefix));
-            var fieldsTemplate = (StdFieldsTemplate)xmlSer.Deserialize(stream);
-            return fieldsTemplate;
+            return (StdFieldsTemplate)xmlSer.Deserialize(stream);
         }
 
         public List<StdFieldProperties> MailFields { get; set; }

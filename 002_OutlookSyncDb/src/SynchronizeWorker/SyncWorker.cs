@@ -2840,7 +2840,7 @@ namespace OutlookSyncDb.SynchronizeWorker
                     // Every SyncItem of the state database is visited, not only this profile's
                     // items. Each primary key must parse as a Guid, because it becomes the CRM
                     // ObjectId. Items that fail are logged and skipped.
-                    var ic = (syncStateDataContext.SyncItems as IQueryable<SyncItem>).Count();
+                    var ic = syncStateDataContext.SyncItems.Count();
                     foreach (var item in syncStateDataContext.SyncItems)
                     {
                         string subject = string.Empty;

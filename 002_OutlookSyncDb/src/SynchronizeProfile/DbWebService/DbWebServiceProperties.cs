@@ -353,8 +353,7 @@ namespace OutlookSyncDb.SynchronizeProfile.DbWebService
 
         public List<ParaConstSelectionItem> GetAvaliableParametersForPreInit()
         {
-            List<ParaConstSelectionItem> avaliableParameters = Profile.DynamicProfileSettings.GetPlaceHolderList().Select(x => new ParaConstSelectionItem(x, Resources.ParaConstDynParaDescription)).ToList();
-            return avaliableParameters;
+            return Profile.DynamicProfileSettings.GetPlaceHolderList().Select(x => new ParaConstSelectionItem(x, Resources.ParaConstDynParaDescription)).ToList();
         }
 
         public String GetUrlForPreInit()

@@ -23,7 +23,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
             dontAskAgainCheckEdit = new CheckEdit { Dock = DockStyle.Bottom, Height = 24 };
             dontAskAgainCheckEdit.Properties.Caption = "Do not ask again";
             Controls.Add(dontAskAgainCheckEdit);
-            var text = DialogLayout.Fill(this, new LabelControl
+            DialogLayout.Fill(this, new LabelControl
             {
                 AutoSizeMode = LabelAutoSizeMode.Vertical,
                 Padding = new Padding(8),

@@ -75,16 +75,16 @@ namespace TelteZa.SharedDb
             this.quoteSuffixTextEdit.Text = this.QuoteSuffix;
 
             /* Firebird */
-            this.firebirdPropertyGridControl.SelectedObject = fbConnStringBuilder as object;
+            this.firebirdPropertyGridControl.SelectedObject = fbConnStringBuilder;
 
             /* MySql */
-            this.mySqlPropertyGridControl.SelectedObject = this.mySqlConnstringBuilder as object;
+            this.mySqlPropertyGridControl.SelectedObject = this.mySqlConnstringBuilder;
 
             /* SQL Ce */
             this.fillKeysToSqlCeConnectionStringBuilder();
             // Keys are added before binding so the grid finds the three field names it is bound
             // to.
-            this.sqlCeGridControl.SelectedObject = this.sqlCeConnstringBuilder as object;
+            this.sqlCeGridControl.SelectedObject = this.sqlCeConnstringBuilder;
             
             /* provider  selection */
             try
