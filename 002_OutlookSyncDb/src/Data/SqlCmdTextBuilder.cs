@@ -98,7 +98,7 @@ namespace OutlookSyncDb.Data
                         insertFields.Add(relation.DbField.Name);
                         // Selector index 5 uses a ConstantStringParameter; its value goes into the
                         // SQL literally, quoted only for string columns.
-                        if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == 5)
+                        if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == TransformerFactory.ConstantStringIndex)
                         {
                             if(dbColumn.DataType.FullName == @"System.String")
                                 insertValues.Add($"'{((ConstantStringParameter) relation.Transformer.Parameter).Value?.Replace("'", "''")}'");
@@ -122,7 +122,7 @@ namespace OutlookSyncDb.Data
                         && tempFieldName != relation.DbField.Name && profile.PkProperties.PrimaryKeyField.Name != relation.DbField.Name && !dbColumn.ReadOnly)
                     {
                         insertFields.Add(relation.DbField.Name);
-                        if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == 5)
+                        if (relation.Transformer != null && relation.Transformer.Selector != null && relation.Transformer.Selector.Index == TransformerFactory.ConstantStringIndex)
                         {
                             if (dbColumn.DataType.FullName == @"System.String")
                                 insertValues.Add($"'{((ConstantStringParameter)relation.Transformer.Parameter).Value?.Replace("'", "''")}'");

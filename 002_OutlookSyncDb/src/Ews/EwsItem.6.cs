@@ -496,7 +496,7 @@ namespace OutlookSyncDb.Ews
                             // The XML pattern is applied only when RecurrenceType is 1. This
                             // depends on the RecurrenceType field being processed before this one;
                             // otherwise the previous value of recurrenceType is used.
-                            if (recurrenceType != 1)
+                            if (recurrenceType != (int)OlRecurrenceType.Master)
                                 break;
                             DevExpressXmlConvert.SetRecurrencePatternFromXml(Convert.ToString(value), item);
                             break;

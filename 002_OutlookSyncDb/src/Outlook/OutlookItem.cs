@@ -71,7 +71,7 @@ namespace OutlookSyncDb.Outlook
         /// One slot per body field marker #1# to #20#. "BodyField7" lives in slot 6. The size must
         /// match the 1..20 loop in setBody.
         /// </summary>
-        private string[] namedBodyFields = new string[20];
+        private string[] namedBodyFields = new string[BodyFieldSettings.BodyFieldMaxCount];
 
         private Profile profile;
 
@@ -134,7 +134,7 @@ namespace OutlookSyncDb.Outlook
             namedBodyFields[getBodyFieldIndex(fieldName) - 1] = Convert.ToString(value);
 
             string template = profile.BodyFieldSettings.TemplateText;
-            for (int i = 1; i <= 20; i++)
+            for (int i = 1; i <= BodyFieldSettings.BodyFieldMaxCount; i++)
             {
                 // WriteOnly replaces "#i#" with the bare value, which leaves nothing for
                 // getBodyField to find. Otherwise the value is wrapped as "#i# value #i#" so it

@@ -61,8 +61,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
             var newIcsItemsList = new List<AnalysisItem>();
 
-            // 2 = olContactItem
-            var isContact = folder.DefaultItemType == 2;
+            var isContact = folder.DefaultItemType == (int)rdoItemType.olContactItem;
 
             if (icsItems.Count != 0)
             {
@@ -119,7 +118,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                 if (found.ChangeKey != item.ChangeKey)
                                 {
                                     //is item modified?
-                                    if (found.HashCode != -1)
+                                    if (found.HashCode != ItemIsNotChangedHashCode)
                                     {
                                         int newHashCode = getMailHashCodeFromRdoMail(item.Item);
                                         if (found.HashCode != newHashCode)
@@ -144,7 +143,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                             if (found != null && found.ChangeKey != item.ChangeKey)
                             {
                                 //is item modified?
-                                if (found.HashCode != -1)
+                                if (found.HashCode != ItemIsNotChangedHashCode)
                                 {
                                     int newHashCode = getMailHashCodeFromRdoMail(item.Item);
                                     if (found.HashCode != newHashCode)

@@ -396,7 +396,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                                     {
                                         // A hash code of -1 excludes the row from change
                                         // detection.
-                                        if (match.HashCode != -1)
+                                        if (match.HashCode != ItemIsNotChangedHashCode)
                                         {
                                             resolveOccurrencesIfNeeded(connector, recurringAppointment, modifiedOccurrencesCount, deletedOccurrencesCount, ref match);
 
@@ -447,7 +447,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
 
                                     if (isChanged)
                                     {
-                                        if (match.HashCode != -1)
+                                        if (match.HashCode != ItemIsNotChangedHashCode)
                                         {
                                             resolveOccurrencesIfNeeded(connector, recurringAppointment, modifiedOccurrencesCount, deletedOccurrencesCount, ref match);
 
@@ -478,7 +478,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis
                         {
                             var match = previousOutlookItemList.Find(x => x.OutlookSourceKey == itemChange.ItemId.UniqueId);
                             // A read-flag change is queued as changed without any hash comparison.
-                            if (match != null && match.HashCode != -1)
+                            if (match != null && match.HashCode != ItemIsNotChangedHashCode)
                             {
                                 ewsItemsListManager.AddToChangedItems(match);
                             }

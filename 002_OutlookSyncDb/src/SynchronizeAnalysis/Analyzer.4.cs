@@ -339,7 +339,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
                     // DevExpress recurrence XML is read. The Index is 0-based and is stored
                     // 1-based, so Index="4" becomes RecurrenceIndex 5. When no Index is found, the
                     // value falls back to 1.
-                    if (recurrenceType==3 || recurrenceType==4) {
+                    if (recurrenceType==(int)OlRecurrenceType.Exception || recurrenceType==(int)OlRecurrenceType.Deleted) {
                         var match = Regex.Match(dri, @"(?<=Index="")\d+(?="")");
                         if (!string.IsNullOrEmpty(match.Value)) {
                             dbAnalyseItem.RecurrenceIndex = Convert.ToInt32(match.Value) + 1;
@@ -351,11 +351,11 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
 
                 // Types 0 and 1 are compared as ordinary items or series. Types 3 and 4 go to the
                 // occurrence lists. Any other type value is left out of all three lists.
-                if (recurrenceType == 0 || recurrenceType==1) {
+                if (recurrenceType == (int)OlRecurrenceType.None || recurrenceType==(int)OlRecurrenceType.Master) {
                     currentDbItemList.Add(dbAnalyseItem);
-                } else if (recurrenceType == 3) {
+                } else if (recurrenceType == (int)OlRecurrenceType.Exception) {
                     modifiedOccurenceDbItemFullList.Add(dbAnalyseItem);
-                } else if (recurrenceType == 4) {
+                } else if (recurrenceType == (int)OlRecurrenceType.Deleted) {
                     deletedOccurenceDbItemFullList.Add(dbAnalyseItem);
                 }
 
@@ -428,7 +428,7 @@ namespace OutlookSyncDb.SynchronizeAnalysis {
                         p,
                         c
                     })
-                    .Where(a => a.p.HashCode != a.c.HashCode && a.p.HashCode != -1)
+                    .Where(a => a.p.HashCode != a.c.HashCode && a.p.HashCode != ItemIsNotChangedHashCode)
                     .Select(a => a.p)
                     .Cast
                     <

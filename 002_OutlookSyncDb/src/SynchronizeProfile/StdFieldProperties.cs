@@ -31,7 +31,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// </summary>
         public string GetDescription()
         {
-            var itemTypeValue = ((int)ItemType == 6) ? 0 : (int)ItemType;
+            var itemTypeValue = (ItemType == OutlookItemType.olPostItem) ? (int)OutlookItemType.olMailItem : (int)ItemType;
 
             // "DbPreset" is 8 characters long, so the text after the prefix is passed as the
             // format argument.
@@ -49,7 +49,7 @@ namespace OutlookSyncDb.SynchronizeProfile
         /// </summary>
         private string getLocFieldName()
         {
-            var itemTypeValue = ((int)ItemType == 6) ? 0 : (int)ItemType;
+            var itemTypeValue = (ItemType == OutlookItemType.olPostItem) ? (int)OutlookItemType.olMailItem : (int)ItemType;
             string locFieldName;
 
             if (FieldName != null)

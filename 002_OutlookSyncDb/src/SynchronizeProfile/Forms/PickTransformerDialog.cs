@@ -44,7 +44,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
 
          // Selector 17 is the one whose Parameter is cast to CascadeParameter. Its nested rules
          // are edited in the grid tab, and the plain property grid is hidden.
-         if (transformerProperties?.Selector != null && this.SelectedTransfomerProperties?.Selector.Index == 17)
+         if (transformerProperties?.Selector != null && this.SelectedTransfomerProperties?.Selector.Index == TransformerFactory.CascadeIndex)
          {
             this.cascadeTransformerLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
             this.parameterLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
@@ -103,7 +103,7 @@ namespace OutlookSyncDb.SynchronizeProfile.Forms
                      this.transformerPropertyGridControl.RetrieveFields();
                   }
 
-                  if (this.SelectedTransfomerProperties.Selector.Index == 17)
+                  if (this.SelectedTransfomerProperties.Selector.Index == TransformerFactory.CascadeIndex)
                   {
                      this.cascadeTransformerLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                      this.parameterLayoutControlGroup.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
