@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -373,6 +374,14 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             if (Combo != null) Combo.DropDownStyle = ComboBoxStyle.DropDownList;
+        }
+
+        /// <summary>With AllowNullInput, Ctrl+Delete or Ctrl+0 empties the box.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (Properties.AllowNullInput == DefaultBoolean.True && e.Control && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.D0))
+                EditValue = null;
         }
     }
 
