@@ -88,6 +88,11 @@ namespace OutlookSyncDb.SynchronizeProfile
             get
             {
                 string input = string.Empty;
+                // The first switch gives the command, or the sync option, as GetFromArgs reads it.
+                string commandArg = this.Command == SelectionCommand.ResetIcs ? resetIcsArg
+                    : this.Option == SyncOption.NotNew ? syncArgNotNew
+                    : this.Option == SyncOption.OnlyNew ? syncArgOnlyNew
+                    : this.Option == SyncOption.IgnoreIcs ? syncArgIgnoreIcs : SyncArg;
                 switch (this.Kind)
                 {
                     case SelectionKind.Profile:
@@ -95,23 +100,23 @@ namespace OutlookSyncDb.SynchronizeProfile
                         // can be changed.
                         if (this.Uid != System.Guid.Empty)
                         {
-                            input = string.Format("{1} {2} {0}", this.Uid, ProfileSelection.SyncArg, uidArg);
+                            input = string.Format("{1} {2} {0}", this.Uid, commandArg, uidArg);
                         }
                         else
                         {
                             // Names are quoted because they may contain spaces. A name that
                             // contains a double quote would break the argument.
-                            input = string.Format("{1} {2} \"{0}\"", this.ProfileName, ProfileSelection.SyncArg, ProfileSelection.ProfileArg);
+                            input = string.Format("{1} {2} \"{0}\"", this.ProfileName, commandArg, ProfileSelection.ProfileArg);
                         }
                         break;
                     case SelectionKind.Uid:
-                        input = string.Format("{1} {2} {0}", this.Uid, ProfileSelection.SyncArg, uidArg);
+                        input = string.Format("{1} {2} {0}", this.Uid, commandArg, uidArg);
                         break;
                     case SelectionKind.Group:
-                        input = string.Format("{1} {2} \"{0}\"", this.GroupName, ProfileSelection.SyncArg, groupArg);
+                        input = string.Format("{1} {2} \"{0}\"", this.GroupName, commandArg, groupArg);
                         break;
                     case SelectionKind.All:
-                        input = SyncArg;
+                        input = commandArg;
                         break;
                 }
 
@@ -145,8 +150,8 @@ namespace OutlookSyncDb.SynchronizeProfile
 
         /// <summary>
         /// Expected layout: args[0] is the command, then "/uid|/group|/profile value", then
-        /// "/option value" pairs from index 3 on. Returns null when args[0] is not a known command,
-        /// unless args[1..2] name a target.
+        /// "/option value" pairs from index 3 on, or from index 1 when no target is given. Returns
+        /// null when args[0] is not a known command, unless args[1..2] name a target.
         /// </summary>
         public static ProfileSelection GetFromArgs(string[] args)
         {
@@ -173,8 +178,8 @@ namespace OutlookSyncDb.SynchronizeProfile
                 {
                     repackInfo = new ProfileSelection() { Option = SyncOption.IgnoreIcs };
                 }
-                // These branches replace the object created from args[0]. Any Command (ResetIcs)
-                // or Option set there is lost once a target is given.
+                // These branches replace the object created from args[0]. Its Command (ResetIcs)
+                // and Option are copied over below.
                 var first = repackInfo;
                 if (args.Length >= 3)
                 {
@@ -212,10 +217,11 @@ namespace OutlookSyncDb.SynchronizeProfile
 
                 if (repackInfo != null)
                 {
-                    // Options are read in pairs starting at args[3]/args[4]. A flag with no value,
+                    // Options are read in pairs starting at args[3]/args[4], or at args[1]/args[2]
+                    // when no target replaced the object from args[0]. A flag with no value,
                     // such as /commonsettings placed before a pair, shifts every later pair out of
                     // alignment.
-                    for (var ix = 4; ix < args.Length; ix += 2)
+                    for (var ix = repackInfo == first ? 2 : 4; ix < args.Length; ix += 2)
                     {
                         if (string.Compare(args[ix - 1], dynDataSourceKeyArg, true) == 0)
                             repackInfo.DynDataSourceKey = args[ix];

@@ -25,6 +25,11 @@ namespace OutlookSyncDb.Tests.Foundation
 
             var all = ProfileSelection.GetFromArgs(new[] { "/sync" });
             Assert.Equal(SelectionKind.All, all.Kind);
+            // With no target the pairs start right after the command.
+            var allInFolder = ProfileSelection.GetFromArgs(new[] { "/sync", "/foldername", "Kontakte", "/key", "K" });
+            Assert.Equal(SelectionKind.All, allInFolder.Kind);
+            Assert.Equal("Kontakte", allInFolder.FolderName);
+            Assert.Equal("K", allInFolder.DynDataKey);
             Assert.Null(ProfileSelection.GetFromArgs(new[] { "/unknown" }));
         }
 
@@ -35,6 +40,8 @@ namespace OutlookSyncDb.Tests.Foundation
             Assert.Equal(SelectionCommand.ResetIcs, reset.Command);
             Assert.Equal(SelectionKind.Profile, reset.Kind);
             Assert.Equal("Termine", reset.ProfileName);
+            // Turned back into a command line (the remote start), the command and option stay.
+            Assert.Equal("/resetics /profile \"Termine\"", reset.SyncArguments);
 
             var options = ProfileSelection.GetFromArgs(new[] { "/sync-notnew", "/profile", "P", "/sourcekey", "S", "/key", "K", "/dbitemkey", "D", "/foldername", "F", "/commonsettings" });
             Assert.Equal(SelectionCommand.Sync, options.Command);
@@ -44,6 +51,7 @@ namespace OutlookSyncDb.Tests.Foundation
             Assert.Equal("D", options.DbItemKey);
             Assert.Equal("F", options.FolderName);
             Assert.True(options.UseCommonAppSettings);
+            Assert.Equal("/sync-notnew /profile \"P\" /sourcekey \"S\" /key \"K\" /dbitemkey \"D\" /foldername \"F\" /commonsettings", options.SyncArguments);
         }
     }
 }
