@@ -274,10 +274,9 @@ namespace TelteZa.SharedDb
         private void accessFilenameTextBox_TextChanged(object sender, EventArgs e)
         {
             string fileName = this.accessFilenameTextBox.Text;
-            // Path.GetExtension keeps the dot and the original case. The comparisons below are
-            // case-sensitive, so an upper-case extension such as ".MDB" matches no branch and
-            // leaves Provider as it was.
-            string ext = Path.GetExtension(fileName);
+            // Path.GetExtension keeps the dot and the original case; lower case lets an
+            // upper-case extension such as ".MDB" match the branches below.
+            string ext = Path.GetExtension(fileName).ToLowerInvariant();
             this.warningOleDbLabelControl.Text = string.Empty;
             bool quotesChanged = false;
             
@@ -297,7 +296,10 @@ namespace TelteZa.SharedDb
                 quotesChanged = true;
             }
 
-            // finally set extended properties if necessary
+            // finally set extended properties if necessary; an Access file takes none, so a
+            // spreadsheet's from an earlier pick is removed
+            if (ext == ".mdb" || ext == ".mde" || ext == ".accdb" || ext == ".accde")
+                this.oleDbConnStringBuilder.Remove("Extended Properties");
             if (ext == ".xls")
             {
                 this.oleDbConnStringBuilder.Add("Extended Properties", "Excel 8.0");
